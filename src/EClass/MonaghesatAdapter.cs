@@ -1,0 +1,273 @@
+using Melralor.ir.Model;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Android.Graphics;
+namespace Melralor.ir.EClass
+{
+     /// <summary>
+     /// Adapter for tender announcements of one MType, showing seen state, expiry state and a
+     /// favourite star per row.
+     /// </summary>
+     public class MonaghesatAdapter : BaseAdapter<MonaghesatModel>
+    {
+         public List<MonaghesatModel> items { set; get; }
+         public MType _type { set; get; }
+         public FavModel FavModel { set; get; }
+
+         public SeenModel SeenModel { set; get; }
+
+         private Android.Content.Context mycontex;
+         /// <summary>
+         /// Captured at construction, so the adapter must be created on the UI thread.
+         /// </summary>
+         readonly TaskScheduler uiScheduler = TaskScheduler.FromCurrentSynchronizationContext();
+
+
+         public MonaghesatAdapter(Android.Content.Context mc, MType type)
+        {
+            mycontex = mc;
+            items = new List<MonaghesatModel>();
+            FavModel = new FavModel();
+            SeenModel = new SeenModel();
+            _type = type;
+        }
+
+         public override int Count
+         {
+             get { return items.Count; }
+         }
+
+         public override MonaghesatModel this[int position]
+         {
+             get { return items[position]; }
+         }
+
+         public override long GetItemId(int position)
+         {
+             return position;
+         }
+
+
+         public override View GetView(int position, View convertView, ViewGroup parent)
+         {
+             View row = convertView;
+
+
+             if (row == null)
+             {
+                 row = LayoutInflater.From(mycontex).Inflate(Resource.Layout.MonakeseRow, null, false);
+
+
+             }
+             Typeface fonttf = Typeface.CreateFromAsset(mycontex.Assets, "fonts/BYekan.ttf");
+             TextView txtTitle = row.FindViewById<TextView>(Resource.Id.txtTitle);
+             TextView txtDate = row.FindViewById<TextView>(Resource.Id.txtDate);
+             TextView txtexDate = row.FindViewById<TextView>(Resource.Id.txtexDate);
+             TextView txtowner = row.FindViewById<TextView>(Resource.Id.txtowner);
+             TextView txtCountry = row.FindViewById<TextView>(Resource.Id.txtCountry);
+
+             LinearLayout MainLayout = row.FindViewById<LinearLayout>(Resource.Id.MainLayout);
+
+             ImageView btnMonagheseDetil = row.FindViewById<ImageView>(Resource.Id.btnMonagheseDetil);
+
+             ImageView img = row.FindViewById<ImageView>(Resource.Id.ImgMonaghes);
+
+             txtTitle.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+             txtDate.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+             txtCountry.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+             txtexDate.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+             txtowner.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+
+             txtTitle.TextSize = 14;
+             txtCountry.TextSize = 12;
+             txtowner.TextSize = 12;
+
+             if (position % 2 != 0)
+             {
+                 MainLayout.SetBackgroundColor(Color.ParseColor("#dddbdb"));
+             }
+             else
+             {
+                 MainLayout.SetBackgroundColor(Color.ParseColor("#ffffff"));
+             }
+
+             var Obj = items[position];
+             // Obj.id must be an integer string, since int.Parse throws otherwise.
+             if (!SeenModel.Seen(int.Parse(Obj.id), _type))
+             {
+                 txtTitle.SetTextColor(Color.Black);
+             }
+             else
+             {
+                 txtTitle.SetTextColor(Color.ParseColor("#f29393"));
+             }
+
+                 txtTitle.Text = Obj.title;
+             txtDate.Text = " انتشار : " + Obj.date.Replace("-", "/");
+             txtexDate.Text = " اعتبار : " + Obj.date_asnad.Replace("-", "/");
+             txtCountry.Text =Obj.country;
+             txtowner.Text = Obj.company;
+             // Only the date part of today is used, so an expiry of today still counts as valid.
+             DateTime edate = new DateTime( DateTime.Now.Year,DateTime.Now.Month,DateTime.Now.Day);
+             try
+             {
+                 edate = Melralor.ir.PersianDate.GetDate(Obj.date_asnad.Replace("-", "/"));
+             }
+             catch
+             {
+                 edate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+             }
+             if (edate >= new DateTime(DateTime.Now.Year,DateTime.Now.Month,DateTime.Now.Day))
+             {
+                 txtexDate.SetTextColor(Color.ParseColor("#186611"));
+                 img.SetImageResource(Resource.Drawable.ArchiveCol);
+             }
+             else
+             {
+                 txtexDate.SetTextColor(Color.Red);
+                 img.SetImageResource(Resource.Drawable.ArchiveColRed); 
+             }
+             btnMonagheseDetil.Tag = Obj.ToJava();
+             // With no stored user or no token, the star comes from the local favourites store,
+             // and Obj.fav is rewritten to match; otherwise the fav value already on the item is
+             // trusted.
+             if (new UserModel().Get() == null || string.IsNullOrEmpty(Melralor.ir.Controller.ShareController.Token))
+             {
+                 if (FavModel.Get(int.Parse(Obj.id),_type) == null)
+                 {
+                     btnMonagheseDetil.SetImageResource(Resource.Drawable.star_white);
+                     Obj.fav = 0;
+                 }
+                 else
+                 {
+                     btnMonagheseDetil.SetImageResource(Resource.Drawable.star_orange);
+                     Obj.fav = 1;
+                 }
+             }
+             else
+             {
+                 if (Obj.fav == 0)
+                 {
+                     btnMonagheseDetil.SetImageResource(Resource.Drawable.star_white);
+                 }
+                 else
+                 {
+                     btnMonagheseDetil.SetImageResource(Resource.Drawable.star_orange);
+                 }
+             }
+             if (convertView == null)
+             {
+                 // Attached only to new rows; the tag set above ties each click to the current
+                 // item.
+                 btnMonagheseDetil.Click += Like_Click;;
+             }
+
+             return row;
+         }
+
+         /// <summary>
+         /// Builds FavItem only to choose between adding and removing: without a user it is looked
+         /// up in the local store, and with a user a non-null FavItem marks an item whose fav is 1.
+         /// </summary>
+         void Like_Click(object sender, EventArgs e)
+         {
+             MonaghesatModel M = (((sender as ImageView).Tag).FromJava<MonaghesatModel>());
+             Fav FavItem =null;
+              if (new UserModel().Get() == null) {
+                   FavItem = FavModel.Get(int.Parse(M.id), _type);
+              }
+              else  if (M.fav == 1)
+              {
+                  FavItem=new Fav()
+                  {
+                      company = M.company,
+                      country = M.country,
+                      date = M.date,
+                      date_asnad = M.date_asnad,
+                      ID = int.Parse(M.id),
+                      id_melralor = int.Parse(M.id),
+                      title = M.title,
+                      type = (int)_type
+                  };
+              }
+              // The detail model is what Add stores; valmevex_id holds the numeric id of the
+              // tender.
+              MonagheseDetailModel mdl = new MonagheseDetailModel()
+              {
+                  province = M.country,
+                  date = M.date,
+                  company = M.company,
+                  date_asnad = M.date_asnad,
+                  valmevex_id = int.Parse(M.id),
+                  title = M.title
+              };
+              var text=FavItem!=null? "آیا مایلید آیتم مورد نظر از لیست علاقمندی حذف گردد ؟":"آیا مایلید آیتم مورد نظر به لیست علاقمندی اضافه گردد ؟";
+             AlertDialog.Builder alert = new AlertDialog.Builder(mycontex);
+            alert.SetMessage(text);
+            alert.SetPositiveButton("موافقم", (s, r) =>
+            {
+                ProgressDialog progressDialog = new ProgressDialog(mycontex);
+                progressDialog.Indeterminate = true;
+                progressDialog.SetMessage("در حال ثبت ...");
+                progressDialog.Show();
+
+                // A null FavItem means add; otherwise the item is removed.
+                if (FavItem == null)
+                {
+                    FavModel.Add(mdl, _type).ContinueWith(t =>
+                    {
+                        if (t.Result > 0)
+                        {
+                            // Updates the row's item in the list as well as the button, so
+                            // rebinding keeps the new star; this assumes the item is still in
+                            // items.
+                            items.Where(c => c.id == M.id).FirstOrDefault().fav = 1;
+                            (sender as ImageView).SetImageResource(Resource.Drawable.star_orange);
+                            Toast.MakeText(mycontex, "عملیات موفقیت آمیز بود", ToastLength.Long).Show();
+                            NotifyDataSetChanged();
+                        }
+                        else
+                        {
+                            Toast.MakeText(mycontex, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
+                        }
+                        progressDialog.Dismiss();
+                    }, uiScheduler);
+                }
+                else
+                {
+                    // Deletes under MType.monaghese regardless of _type.
+                    FavModel.Delete(mdl.valmevex_id, MType.monaghese).ContinueWith(t =>
+                    {
+                        if (t.Result > 0)
+                        {
+                            items.Where(c => c.id == M.id).FirstOrDefault().fav = 0;
+                            (sender as ImageView).SetImageResource(Resource.Drawable.star_white);
+                            Toast.MakeText(mycontex, "مناقصه از لیست علاقمندی حذف گردید", ToastLength.Long).Show();
+                            NotifyDataSetChanged();
+                        }
+                        else
+                        {
+                            Toast.MakeText(mycontex, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
+                        }
+                        progressDialog.Dismiss();
+                    }, uiScheduler);
+                }
+
+            });
+            alert.SetNegativeButton("مخالفم", (s, r) =>
+            {
+                return;
+            });
+            Dialog dialog = alert.Create();
+            dialog.Show();
+         }
+    }
+}

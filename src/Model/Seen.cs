@@ -1,0 +1,18 @@
+using Newtonsoft.Json;
+using SQLite;
+using System;
+
+namespace Melralor.ir.Model
+{
+    /// <summary>
+    /// The table name is Seen, though the file is Fav.cs.
+    /// </summary>
+    [Table("Seen")]
+    public class Seen
+    {
+        [PrimaryKey, AutoIncrement]
+        public int Id { set; get; }
+        public int MId { set; get; }
+        public int Type { set; get; }
+    }
+}

@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using SQLite;
+using Newtonsoft.Json;
+using Melralor.ir.Controller;
+using Melralor.ir.ir.melralor.www;
+
+namespace Melralor.ir.Model
+{
+    public class User
+    {
+        [PrimaryKey, AutoIncrement]
+        public int ID { get; set; }
+        public string UserName { get; set; }
+        public string Pass { get; set; }
+        public bool RememberMe { get; set; }
+    }
+
+    public class UserModel : BaseDb
+    {
+        public bool Add(string u, string p, bool remember)
+        {
+            if (this.GetConnection().Table<User>().CountAsync().Result > 0)
+            {
+                var us = this.GetConnection().Table<User>().FirstOrDefaultAsync().Result;
+                us.UserName = u;
+                us.Pass = p;
+                us.RememberMe = remember;
+                return this.GetConnection().UpdateAsync(us).Result > 0;
+            }
+            else
+            {
+                User us = new User();
+                us.UserName = u;
+                us.Pass = p;
+                us.RememberMe = remember;
+                return this.GetConnection().InsertAsync(us).Result > 0;
+            }
+        }
+        public User Get()
+        {
+            return this.GetConnection().Table<User>().FirstOrDefaultAsync().Result;
+        }
+        public async void DeleteAll()
+        {
+            if (await this.GetConnection().Table<User>().CountAsync() > 0)
+            {
+                var result = this.GetConnection().Table<User>().ToListAsync().Result;
+                foreach (var item in result)
+                {
+                    await this.GetConnection().DeleteAsync(item);
+                }
+            }
+        }
+
+        public void Login()
+        {
+        }
+
+
+        public string Email(string Name, string Tell, string message, string UserName)
+        {
+            try
+            {
+                TenderAppMobileServiceService sr = new TenderAppMobileServiceService();
+
+                return JsonConvert.DeserializeObject<List<string>>(sr.ContactUs(Name, Tell, message, UserName))[1];
+            }
+            catch
+            {
+                return "عملیات با شکست مواجه شد";
+            }
+        }
+
+        public string Temdid(string Name, string Tell, string message, string UserName,string Token)
+        {
+            try
+            {
+                TenderAppMobileServiceService sr = new TenderAppMobileServiceService();
+
+                return JsonConvert.DeserializeObject<List<string>>(sr.ReNewService(UserName, Token, Name, Tell, message))[1];
+            }
+            catch
+            {
+                return "عملیات با شکست مواجه شد";
+            }
+        }
+    }
+}

@@ -1,0 +1,352 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Melralor.ir.Model;
+using System.Threading.Tasks;
+using System.Threading;
+using Melralor.ir.Controller;
+using Android.Views.InputMethods;
+using Melralor.ir.EClass;
+
+namespace Melralor.ir
+{
+  
+    /// <summary>
+    /// Search form for price inquiries. Builds comma-separated id lists from the chosen categories,
+    /// subcategories and regions and hands them to EstelamActivity as intent extras.
+    /// </summary>
+    [Activity(Label = "جستجوی استعلام", Theme ="@style/CustomActionBarTheme" ,ScreenOrientation =Android.Content.PM.ScreenOrientation.Portrait)]
+    public class SearchEstelamActivity : Activity
+    {
+        private ProgressDialog progressDialog;
+        private Spinner Category;
+        private Spinner SubCategory;
+        private Spinner Etebar;
+        private Button BtnSearch;
+        private Button AddToCatList;
+        private EditText KeyWord;
+        private TextView lblSelectedCountry;
+        private ListView CatList;
+        public FavCategoryModel FavCategoryModel { get; set; }
+        public CatAdapter CatAdapter { get; set; }
+        public List<CountryModel> SelectedCountry { get; set; }
+        private readonly TaskScheduler uiScheduler = TaskScheduler.FromCurrentSynchronizationContext();
+        List<CountryModel> liCountry = new List<CountryModel>();
+        List<CountryModel> liCategory = new List<CountryModel>();
+        List<CountryModel> liSubCategory = new List<CountryModel>();
+        private int CurrentSubCatId;
+        private int CurrentCatId;
+        List<CatModel> liCat = new List<CatModel>();
+
+        public SearchEstelamActivity()
+        {
+            SelectedCountry = new List<CountryModel>();
+            FavCategoryModel = new FavCategoryModel();
+        }
+
+
+        protected override void OnCreate(Bundle bundle)
+        {
+            Typeface font = Typeface.CreateFromAsset(Assets, "fonts/BYekan.ttf");
+            base.OnCreate(bundle);
+            SetContentView(Resource.Layout.SearchEstelam);
+         
+            ActionBar.SetDisplayShowCustomEnabled(true);
+            ActionBar.SetDisplayShowTitleEnabled(false);
+            ActionBar.SetDisplayShowHomeEnabled(false);
+            ActionBar.SetCustomView(Resource.Layout.customactionbar);
+
+            ActionBar.CustomView.FindViewById<ImageView>(Resource.Id.appLogoCompany).Click += RegisterActivity_Click;
+            ActionBar.CustomView.FindViewById<TextView>(Resource.Id.appNameCompany).Click += RegisterActivity_Click;
+
+            TextView appNameCompany = ActionBar.CustomView.FindViewById<TextView>(Resource.Id.titleNameCompany);
+            appNameCompany.Text = "جستجوی پیشرفته استعلام بها";
+            appNameCompany.SetTypeface(font, TypefaceStyle.Normal);
+
+
+            TextView CtGory = FindViewById<TextView>(Resource.Id.CtGory);
+            TextView SCtGory = FindViewById<TextView>(Resource.Id.SCtGory);
+            TextView Eb = FindViewById<TextView>(Resource.Id.Eb);
+            TextView Kw = FindViewById<TextView>(Resource.Id.Kw);
+            TextView Cone = FindViewById<TextView>(Resource.Id.Cone);
+
+            lblSelectedCountry = FindViewById<TextView>(Resource.Id.CountryList);
+            Category = FindViewById<Spinner>(Resource.Id.CatList);
+            SubCategory = FindViewById<Spinner>(Resource.Id.SubCatList);
+            BtnSearch = FindViewById<Button>(Resource.Id.BtnSearch);
+            Etebar = FindViewById<Spinner>(Resource.Id.ltEitbar);
+            KeyWord = FindViewById<EditText>(Resource.Id.txtKeyWord);
+            Button BtnSeletedCountry = FindViewById<Button>(Resource.Id.BtnSeletedCountry);
+            AddToCatList = FindViewById<Button>(Resource.Id.BtnAddToCatList);
+            CatList = FindViewById<ListView>(Resource.Id.lvCat);
+            CatList.ChoiceMode = ChoiceMode.Single;
+
+            AddToCatList.Click += AddToCatList_Click;
+
+
+         
+            CtGory.SetTypeface(font, TypefaceStyle.Normal);
+            SCtGory.SetTypeface(font, TypefaceStyle.Normal);
+            Eb.SetTypeface(font, TypefaceStyle.Normal);
+            Kw.SetTypeface(font, TypefaceStyle.Normal);
+            Cone.SetTypeface(font,TypefaceStyle.Normal);
+
+            lblSelectedCountry.SetTypeface(font, TypefaceStyle.Normal);
+            BtnSeletedCountry.SetTypeface(font, TypefaceStyle.Normal);
+            AddToCatList.SetTypeface(font, TypefaceStyle.Normal);
+            BtnSearch.SetTypeface(font, TypefaceStyle.Normal);
+            KeyWord.SetTypeface(font, TypefaceStyle.Normal);
+
+            Etebar.Adapter = new SingleRowAdapter(this, new List<CountryModel>()
+            {
+                new CountryModel() { id = 0, name = "همه", } ,
+                new CountryModel() { id = 1, name = "مهلت دار", } ,
+                new CountryModel() { id = 2, name = "مهلت گذشته", }
+            });
+
+            CatAdapter = new CatAdapter(this);
+
+            Category.ItemSelected += Category_ItemSelected;
+            SubCategory.ItemSelected += SubCategory_ItemSelected;
+
+            BtnSearch.Click += BtnSearch_Click;
+            BtnSeletedCountry.Click += BtnSeletedCountry_Click;
+
+            GetAllListForSearch();
+        }
+
+      
+
+        private void AddToCatList_Click(object sender, EventArgs e)
+        {
+            string CatName = "";
+            bool Sub = false;
+            int SelectedCat=0;
+            // Position 0 is treated as "nothing picked" in both spinners. A subcategory choice
+            // takes precedence over its parent category, so only one id is added per click.
+            if (Category.SelectedItemPosition > 0 && SubCategory.SelectedItemPosition == 0)
+            {
+                 SelectedCat = CurrentCatId;
+            }
+            else if(SubCategory.SelectedItemPosition > 0)
+            {
+                 SelectedCat = CurrentSubCatId;
+                 Sub = true;
+            }
+           
+            // Zero means neither spinner has a real selection, so nothing is added to the list.
+            if(SelectedCat == 0)
+            {
+                Toast.MakeText(this, "دسته ای انتخاب نشده است", ToastLength.Short).Show();
+            }
+            else
+            {
+                if (Sub == false)
+                {
+                    CatName = liCategory[Category.SelectedItemPosition].name;
+                }
+                else
+                {
+                    CatName = liSubCategory[SubCategory.SelectedItemPosition].name;
+                }
+                // Duplicate ids are ignored. Category and subcategory ids share this check, so a
+                // category and a subcategory with the same id cannot both be added.
+                if (liCat.Where(c => c.id == SelectedCat).Count() <= 0)
+                {
+                    liCat.Add(new CatModel() { id = SelectedCat, name = CatName, sub = Sub });
+                    // The adapter is reassigned so the ListView picks up the grown list.
+                    CatAdapter.items = liCat;
+                    CatList.Adapter = CatAdapter;
+                }
+            }
+          
+        }
+
+        
+        private void BtnSeletedCountry_Click(object sender, EventArgs e)
+        {
+            // Request code 1000 must match the check in OnActivityResult. Otherwise the picked
+            // regions are dropped.
+            StartActivityForResult(SelectCountry.CreateIntent(this, liCountry, SelectedCountry), 1000);
+        }
+
+        private void RegisterActivity_Click(object sender, EventArgs e)
+        {
+            // Any tap on the custom action bar logo or name closes this screen.
+            Finish();
+            OverridePendingTransition(Resource.Animation.pull_in_left, Resource.Animation.pull_in_left);
+        }
+
+        private void BtnSearch_Click(object sender, EventArgs e)
+        {
+            
+            var CatId= "";
+            var SubCatId = "";
+            var Country = "";
+
+            // Builds an id list with the trailing comma removed, e.g. ids 4 and 9 give "4,9". With
+            // no entries it stays an empty string.
+            foreach (var c in liCat.Where(c => c.sub == false))
+            {
+                CatId += c.id + ",";
+            }
+
+            if (CatId.Count() > 0)
+                CatId = CatId.Remove(CatId.Count() - 1);
+
+            foreach (var c in liCat.Where(c => c.sub == true))
+            {
+                SubCatId += c.id + ",";
+            }
+
+            if (SubCatId.Count() > 0)
+                SubCatId = SubCatId.Remove(SubCatId.Count() - 1);
+
+            foreach (var c in SelectedCountry)
+            {
+                Country += c.id + ",";
+            }
+
+            if (Country.Count() > 0)
+                Country = Country.Remove(Country.Count() - 1);
+
+            // If nothing was added to the list, the current spinner selection is used as a single
+            // id instead. Without this, a search would ignore a category that was picked but never
+            // added.
+            if (CatId == "" && Category.SelectedItemPosition > 0)
+            {
+                CatId = CurrentCatId.ToString();
+            }
+
+            if (SubCatId == "" && SubCategory.SelectedItemPosition > 0)
+            {
+                SubCatId = CurrentSubCatId.ToString();
+            }
+
+
+            var intent = new Intent(this, typeof(EstelamActivity));
+            intent.PutExtra("CurrentCountry", Country);
+            intent.PutExtra("CurrentSubCatId", SubCatId);
+            intent.PutExtra("CurrentCatId", CatId);
+            intent.PutExtra("KeyWord", KeyWord.Text);
+            // The spinner position is sent rather than the item id. This only works because
+            // positions 0, 1 and 2 match the ids in the Etebar adapter.
+            intent.PutExtra("Etebar", Etebar.SelectedItemPosition);
+            StartActivity(intent);
+            OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.left_out);
+        }
+
+        private void Category_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        {
+            // The sub-category list is fetched from MonaghesatController, not EstelamController,
+            // even on this screen.
+            CurrentCatId = liCategory[e.Position].id;
+
+            // Fetched off the UI thread. Only the adapter assignment runs back on the UI thread.
+            Thread thread = new Thread(delegate ()
+            {
+                try
+                {
+
+                    liSubCategory = MonaghesatController.SubCategoryList(CurrentCatId);
+
+                   
+                    RunOnUiThread(() =>
+                    {
+                        var adapter = new SingleRowAdapter(this, liSubCategory);
+                        SubCategory.Adapter = adapter;
+                    });
+                }
+                catch (Exception ex)
+                {
+                  
+                }
+
+            });
+
+            // Start the thread
+            thread.Start();
+        }
+
+        private void SubCategory_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
+        {
+            // The index is taken from liSubCategory, which the background thread in
+            // Category_ItemSelected replaces. It therefore must match the adapter currently
+            // attached to the SubCategory spinner.
+            CurrentSubCatId = liSubCategory[e.Position].id;
+        }
+
+        private void GetAllListForSearch()
+        {
+
+            progressDialog = new ProgressDialog(this);
+            progressDialog.Indeterminate = true;
+            progressDialog.SetMessage("منتظر بمانید...");
+            progressDialog.Show();
+
+            Thread thread = new Thread(delegate ()
+            {
+                try
+                {
+                    // Both lists are loaded before the category spinner is filled. Its
+                    // ItemSelected handler reads liCategory by position.
+                    liCountry = ShareController.CountryList();
+                    liCategory = EstelamController.CategoryList();
+
+
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+
+                        var adapter = new SingleRowAdapter(this, liCategory);
+                        Category.Adapter = adapter;
+
+                    });
+                }
+                catch (Exception ex)
+                {
+                  
+                    // This runs on the worker thread, not through RunOnUiThread like the success
+                    // path.
+                    progressDialog.Dismiss();
+                }
+
+            });
+
+            // Start the thread
+            thread.Start();
+
+        }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+
+            // Only a successful result from the region picker replaces SelectedCountry.
+            if ((int)resultCode == (int)Result.Ok && requestCode == 1000) {
+
+                SelectedCountry = SelectCountry.GetIntent(data);
+                lblSelectedCountry.Text = "";
+                foreach (var c in SelectedCountry)
+                {
+                    lblSelectedCountry.Text += c.name + "|";
+                }
+
+                // Removes the trailing "|" separator, e.g. "A|B|" becomes "A|B". An empty
+                // selection leaves the label empty.
+                if (lblSelectedCountry.Text.Length > 0)
+                    lblSelectedCountry.Text = lblSelectedCountry.Text.Remove(lblSelectedCountry.Text.Length-1);
+            }
+        }
+    }
+
+
+    
+}
