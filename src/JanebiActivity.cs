@@ -116,7 +116,7 @@ namespace Melralor.ir
                 break;
             }
             // Runs even when no case matched, so an unmatched type still animates.
-            OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+            OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
         }
 
         void Btnfavreshte_Click(object sender, EventArgs e)

@@ -137,7 +137,7 @@ namespace Melralor.ir
             intent.PutExtra("KeyWord", "");
             intent.PutExtra("Etebar", 0);
             StartActivity(intent);
-            OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+            OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
         }
 
         void BtnOnlinePay_Click(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace Melralor.ir
         {
             User = FindViewById<TextView>(Resource.Id.id_name);
             User.SetTypeface(textfont, TypefaceStyle.Normal);
-            User.Text = "امروز " + EClass.PersianDate.Today();
+            User.Text = "امروز " + PersianDate.Today();
             Count = FindViewById<TextView>(Resource.Id.id_namealert);
             Count.Text = "تعداد آگهی امروز :";
             Count.SetTypeface(textfont, TypefaceStyle.Normal);
@@ -188,7 +188,7 @@ namespace Melralor.ir
         void Tamdid_Click(object sender, EventArgs e)
         {
             StartActivity(typeof(TamdidServiceActivity));
-            OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+            OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
         }
 
         void Btnasnad_Click(object sender, EventArgs e)
@@ -214,7 +214,7 @@ namespace Melralor.ir
         void Btnarz_Click(object sender, EventArgs e)
         {
             StartActivity(typeof(NerkhActivity));
-            OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+            OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
         }
         /// <summary>
         /// Runs network calls off the UI thread; every view change is marshalled back with
@@ -313,7 +313,7 @@ namespace Melralor.ir
             if (String.IsNullOrEmpty(ShareController.Token))
             {
                 StartActivityForResult(typeof(LoginActivity), 0);
-                OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+                OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
             }
             else
             {
@@ -330,7 +330,7 @@ namespace Melralor.ir
                     User.Text = "";
                     // Restarts the home screen so it is rebuilt without a user.
                     StartActivityForResult(typeof(MainActivity), 0);
-                    OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+                    OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
                 });
 
                 builder.SetNegativeButton("مخالفم", (s, r) => { });
@@ -346,7 +346,7 @@ namespace Melralor.ir
             if (String.IsNullOrEmpty(ShareController.Token))
             {
                 StartActivity(typeof(RegisterActivity));
-                OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+                OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
             }
             else
             {
@@ -389,13 +389,13 @@ namespace Melralor.ir
         void Btnaboutme_Click(object sender, EventArgs e)
         {
             StartActivity(typeof(AboutMeActivity));
-            OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+            OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
         }
 
         void Btncontact_Click(object sender, EventArgs e)
         {
             StartActivity(typeof(ContactActivity));
-            OverridePendingTransition(Resource.Transition.hold, Resource.Transition.left_out);
+            OverridePendingTransition(Resource.Animation.hold, Resource.Animation.left_out);
         }
         /// <summary>
         /// Any Ok result, e.g. from login, marks the launch as not from Splash and reopens home, so

@@ -11,7 +11,6 @@ using Android.Graphics;
 using Melralor.ir.Model;
 using Android.Support.V4.Widget;
 using Android.Content;
-using Cheesebaron.SlidingUpPanel;
 using Melralor.ir.EClass;
 using Melralor.ir.Controller;
 using static Android.Widget.AdapterView;
@@ -111,7 +110,7 @@ namespace Melralor.ir
         private void Search_Click(object sender, EventArgs e)
         {
             this.Finish();
-            OverridePendingTransition(Resource.Anim.fade_in, Resource.Anim.hold);
+            OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.hold);
         }
 
         private void Monlist_ItemClick(object sender, ItemClickEventArgs e)
@@ -144,7 +143,7 @@ namespace Melralor.ir
         private void RegisterActivity_Click(object sender, EventArgs e)
         {
             this.Finish();
-            OverridePendingTransition(Resource.Anim.fade_in, Resource.Anim.hold);
+            OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.hold);
         }
 
         private void GetData(int Page)

@@ -53,7 +53,7 @@ namespace Melralor.ir
         private void RegisterActivity_Click(object sender, EventArgs e)
         {
             this.Finish();
-            OverridePendingTransition(Resource.Anim.fade_in, Resource.Anim.hold);
+            OverridePendingTransition(Resource.Animation.fade_in, Resource.Animation.hold);
         }
         private void GetImage()
         {

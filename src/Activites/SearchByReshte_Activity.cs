@@ -37,14 +37,14 @@ namespace Melralor.ir.Activites
         public List<FavCategoryTemp> FavCat { get; set; }
 
         /// <summary>
-        /// The type and favourites are passed through Mvvmicros.Box, and only the returned int goes
+        /// The type and favourites are passed through Box, and only the returned int goes
         /// into the Intent; OnCreate loads them back with the same keys.
         /// </summary>
         public static Intent CreateIntent(Context C, MType T, List<FavCategoryTemp> FavCat)
         {
             Intent Intent = new Intent(C, typeof(SearchByReshte_Activity));
-            Intent.PutExtra(__Type, Mvvmicros.Box.Save(T));
-            Intent.PutExtra(__FavCat, Mvvmicros.Box.Save(FavCat));
+            Intent.PutExtra(__Type, Box.Save(T));
+            Intent.PutExtra(__FavCat, Box.Save(FavCat));
             return Intent;
         }
         public SearchByReshte_Activity()
@@ -58,10 +58,10 @@ namespace Melralor.ir.Activites
             Typeface tf = Typeface.CreateFromAsset(Assets, "fonts/BYekan.ttf");
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.SearchByReshte);
-            // The extras hold Mvvmicros.Box handles rather than the values themselves, so the int
+            // The extras hold Box handles rather than the values themselves, so the int
             // read here must be the one CreateIntent saved.
-            MType = Mvvmicros.Box.Load<MType>(Intent.GetIntExtra(__Type, 0));
-            FavCat = Mvvmicros.Box.Load<List<FavCategoryTemp>>(Intent.GetIntExtra(__FavCat, 0));
+            MType = Box.Load<MType>(Intent.GetIntExtra(__Type, 0));
+            FavCat = Box.Load<List<FavCategoryTemp>>(Intent.GetIntExtra(__FavCat, 0));
             ActionBar.SetDisplayShowCustomEnabled(true);
             ActionBar.SetDisplayShowTitleEnabled(false);
             ActionBar.SetDisplayShowHomeEnabled(false);

@@ -44,7 +44,7 @@ namespace Melralor.ir.Activites
         public static Intent CreateIntent(Context c,MType MType)
         {
             Intent Intent = new Intent(c, typeof(SearchByToday_Activity));
-            Intent.PutExtra(__MType, Mvvmicros.Box.Save(MType));
+            Intent.PutExtra(__MType, Box.Save(MType));
             return Intent;
         }
         public MonaghesatAdapter MonaghesatAdapter { get; set; }
@@ -59,7 +59,7 @@ namespace Melralor.ir.Activites
             Typeface tf = Typeface.CreateFromAsset(Assets, "fonts/BYekan.ttf");
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.SearchByToday);
-            MType = Mvvmicros.Box.Load<MType>(Intent.GetIntExtra(__MType, 0));
+            MType = Box.Load<MType>(Intent.GetIntExtra(__MType, 0));
             ActionBar.SetDisplayHomeAsUpEnabled(true);
             ActionBar.SetDisplayShowCustomEnabled(true);
             ActionBar.SetDisplayShowTitleEnabled(false);

@@ -11,7 +11,7 @@ using Melralor.ir;
 using Melralor.ir.Model;
 using Melralor.ir.Service;
 
-namespace Alarm
+namespace Melralor.ir.Alarm
 {
     /// <summary>
     /// Only entry point; NoHistory drops it from the back stack, so Back from the main screen

@@ -198,7 +198,7 @@ namespace Melralor.ir.EClass
                       type = (int)_type
                   };
               }
-              // The detail model is what Add stores; valmevex_id holds the numeric id of the
+              // The detail model is what Add stores; irantender_id holds the numeric id of the
               // tender.
               MonagheseDetailModel mdl = new MonagheseDetailModel()
               {
@@ -206,7 +206,7 @@ namespace Melralor.ir.EClass
                   date = M.date,
                   company = M.company,
                   date_asnad = M.date_asnad,
-                  valmevex_id = int.Parse(M.id),
+                  irantender_id = int.Parse(M.id),
                   title = M.title
               };
               var text=FavItem!=null? "آیا مایلید آیتم مورد نظر از لیست علاقمندی حذف گردد ؟":"آیا مایلید آیتم مورد نظر به لیست علاقمندی اضافه گردد ؟";
@@ -244,7 +244,7 @@ namespace Melralor.ir.EClass
                 else
                 {
                     // Deletes under MType.monaghese regardless of _type.
-                    FavModel.Delete(mdl.valmevex_id, MType.monaghese).ContinueWith(t =>
+                    FavModel.Delete(mdl.irantender_id, MType.monaghese).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {

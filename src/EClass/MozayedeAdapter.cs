@@ -216,14 +216,14 @@ namespace Melralor.ir.EClass
 
             }
             // This is built for both paths. Add uses all fields, while Delete uses only
-            // valmevex_id.
+            // irantender_id.
             var mdl = new MonagheseDetailModel()
             {
                 province = M.country,
                 date = M.date,
                 company = M.company,
                 date_asnad = M.date_asnad,
-                valmevex_id = int.Parse(M.id),
+                irantender_id = int.Parse(M.id),
                 title = M.title
 
             };
@@ -269,7 +269,7 @@ namespace Melralor.ir.EClass
                 {
 
 
-                    FavModel.Delete(mdl.valmevex_id, _type).ContinueWith(t =>
+                    FavModel.Delete(mdl.irantender_id, _type).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {

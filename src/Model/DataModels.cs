@@ -39,7 +39,7 @@ namespace Melralor.ir.Model
                 // the cached categories alone.
                 if (l.Count > 0)
                 {
-                    var sss = db.Table<Category>().Where(c => c.type == (int) CatType.monaghese).ToListAsync().Result;
+                    var sss = db.Table<Category>().Where(c => c.type == (int) CatType.Monaghesat).ToListAsync().Result;
                     foreach (var s in sss)
                     {
                         // The deletes are not awaited, so they may still be running during the
@@ -50,7 +50,7 @@ namespace Melralor.ir.Model
                     {
                         // The server data is stamped with the local type so Get(CatType) can
                         // filter on it.
-                        category.type = (int) CatType.monaghese;
+                        category.type = (int) CatType.Monaghesat;
                     }
                     db.InsertAllAsync(l).Wait();
                     return l;

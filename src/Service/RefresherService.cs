@@ -4,7 +4,7 @@ using Melralor.ir.Service;
 
 namespace Melralor.ir.Service
 {
-    [Service]
+    [Android.App.Service]
     public class RefresherService : BaseService
     {
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
