@@ -13,23 +13,21 @@ namespace Melralor.ir {
         }
 
         public static void UpdateIdValues() {
-            global::Cheesebaron.SlidingUpPanel.Resource.Attribute.collapsedHeight = global::Melralor.ir.Resource.Attribute.collapsedHeight;
-            global::Cheesebaron.SlidingUpPanel.Resource.Attribute.dragView = global::Melralor.ir.Resource.Attribute.dragView;
-            global::Cheesebaron.SlidingUpPanel.Resource.Attribute.fadeColor = global::Melralor.ir.Resource.Attribute.fadeColor;
-            global::Cheesebaron.SlidingUpPanel.Resource.Attribute.flingVelocity = global::Melralor.ir.Resource.Attribute.flingVelocity;
-            global::Cheesebaron.SlidingUpPanel.Resource.Attribute.shadowHeight = global::Melralor.ir.Resource.Attribute.shadowHeight;
-            global::Cheesebaron.SlidingUpPanel.Resource.Drawable.above_shadow = global::Melralor.ir.Resource.Drawable.above_shadow;
-            global::Cheesebaron.SlidingUpPanel.Resource.Styleable.SlidingUpPanelLayout = global::Melralor.ir.Resource.Styleable.SlidingUpPanelLayout;
-            global::Cheesebaron.SlidingUpPanel.Resource.Styleable.SlidingUpPanelLayout_collapsedHeight = global::Melralor.ir.Resource.Styleable.SlidingUpPanelLayout_collapsedHeight;
-            global::Cheesebaron.SlidingUpPanel.Resource.Styleable.SlidingUpPanelLayout_dragView = global::Melralor.ir.Resource.Styleable.SlidingUpPanelLayout_dragView;
-            global::Cheesebaron.SlidingUpPanel.Resource.Styleable.SlidingUpPanelLayout_fadeColor = global::Melralor.ir.Resource.Styleable.SlidingUpPanelLayout_fadeColor;
-            global::Cheesebaron.SlidingUpPanel.Resource.Styleable.SlidingUpPanelLayout_flingVelocity = global::Melralor.ir.Resource.Styleable.SlidingUpPanelLayout_flingVelocity;
-            global::Cheesebaron.SlidingUpPanel.Resource.Styleable.SlidingUpPanelLayout_shadowHeight = global::Melralor.ir.Resource.Styleable.SlidingUpPanelLayout_shadowHeight;
-            global::SQLite.Resource.String.ApplicationName = global::Melralor.ir.Resource.String.ApplicationName;
-            global::SQLite.Resource.String.Hello = global::Melralor.ir.Resource.String.Hello;
         }
         
         public class Animation {
+            
+            // aapt resource value: 0x7f040012
+            public const int animation_enter = 2130968594;
+            
+            // aapt resource value: 0x7f040013
+            public const int animation_leave = 2130968595;
+            
+            // aapt resource value: 0x7f040014
+            public const int BackPageEnter = 2130968596;
+            
+            // aapt resource value: 0x7f040015
+            public const int BackPageExit = 2130968597;
             
             // aapt resource value: 0x7f040000
             public const int blink = 2130968576;
@@ -37,14 +35,41 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f040001
             public const int bounce = 2130968577;
             
+            // aapt resource value: 0x7f040016
+            public const int EnterDown = 2130968598;
+            
+            // aapt resource value: 0x7f040017
+            public const int EnterUp = 2130968599;
+            
+            // aapt resource value: 0x7f040018
+            public const int ExitDown = 2130968600;
+            
+            // aapt resource value: 0x7f040019
+            public const int ExitUp = 2130968601;
+            
             // aapt resource value: 0x7f040002
             public const int fade_in = 2130968578;
             
             // aapt resource value: 0x7f040003
             public const int fade_out = 2130968579;
             
+            // aapt resource value: 0x7f04001a
+            public const int hold = 2130968602;
+            
+            // aapt resource value: 0x7f04001b
+            public const int left_out = 2130968603;
+            
+            // aapt resource value: 0x7f04001c
+            public const int LeftMenuAnimationIn = 2130968604;
+            
+            // aapt resource value: 0x7f04001d
+            public const int LeftMenuAnimationOut = 2130968605;
+            
             // aapt resource value: 0x7f040004
             public const int move = 2130968580;
+            
+            // aapt resource value: 0x7f04001e
+            public const int pull_in_left = 2130968606;
             
             // aapt resource value: 0x7f040005
             public const int rotate = 2130968581;
@@ -75,6 +100,18 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f04000e
             public const int slide_up = 2130968590;
+            
+            // aapt resource value: 0x7f04001f
+            public const int slideleft = 2130968607;
+            
+            // aapt resource value: 0x7f040020
+            public const int slideright = 2130968608;
+            
+            // aapt resource value: 0x7f040021
+            public const int Sliding_In_Left = 2130968609;
+            
+            // aapt resource value: 0x7f040022
+            public const int Sliding_Out_Right = 2130968610;
             
             // aapt resource value: 0x7f04000f
             public const int together = 2130968591;
@@ -235,6 +272,15 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f020006
             public const int advancesaerchh = 2130837510;
+            
+            // aapt resource value: 0x7f020076
+            public const int ArchiveCol = 2130837622;
+            
+            // aapt resource value: 0x7f020077
+            public const int ArchiveColRed = 2130837623;
+            
+            // aapt resource value: 0x7f020078
+            public const int arrow32 = 2130837624;
             
             // aapt resource value: 0x7f020007
             public const int arz = 2130837511;
@@ -416,6 +462,9 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f020042
             public const int estelam = 2130837570;
             
+            // aapt resource value: 0x7f020079
+            public const int estelamatBtn = 2130837625;
+            
             // aapt resource value: 0x7f020043
             public const int estelamatfav = 2130837571;
             
@@ -455,11 +504,29 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f02004f
             public const int forignh = 2130837583;
             
+            // aapt resource value: 0x7f02007a
+            public const int hearticon = 2130837626;
+            
+            // aapt resource value: 0x7f02007b
+            public const int hearticon2 = 2130837627;
+            
             // aapt resource value: 0x7f020050
             public const int home = 2130837584;
             
             // aapt resource value: 0x7f020051
             public const int Icon = 2130837585;
+            
+            // aapt resource value: 0x7f02007c
+            public const int icon = 2130837628;
+            
+            // aapt resource value: 0x7f02007d
+            public const int JabMonaghsatFarda = 2130837629;
+            
+            // aapt resource value: 0x7f02007e
+            public const int JamEstelamatFarda = 2130837630;
+            
+            // aapt resource value: 0x7f02007f
+            public const int JamMozayedatFardab = 2130837631;
             
             // aapt resource value: 0x7f020052
             public const int like = 2130837586;
@@ -475,6 +542,9 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f020056
             public const int loginh = 2130837590;
+            
+            // aapt resource value: 0x7f020080
+            public const int MonaghasatButton = 2130837632;
             
             // aapt resource value: 0x7f020057
             public const int monaghesat = 2130837591;
@@ -496,6 +566,9 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f02005d
             public const int mozayedat = 2130837597;
+            
+            // aapt resource value: 0x7f020081
+            public const int MozayedatButton = 2130837633;
             
             // aapt resource value: 0x7f02005e
             public const int mozayedatfav = 2130837598;
@@ -524,6 +597,9 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f020066
             public const int paymenth = 2130837606;
             
+            // aapt resource value: 0x7f020082
+            public const int Redarrow32 = 2130837634;
+            
             // aapt resource value: 0x7f020067
             public const int register = 2130837607;
             
@@ -551,6 +627,18 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f02006f
             public const int splsh = 2130837615;
             
+            // aapt resource value: 0x7f020083
+            public const int star2 = 2130837635;
+            
+            // aapt resource value: 0x7f020084
+            public const int star23 = 2130837636;
+            
+            // aapt resource value: 0x7f020085
+            public const int star_orange = 2130837637;
+            
+            // aapt resource value: 0x7f020086
+            public const int star_white = 2130837638;
+            
             // aapt resource value: 0x7f020070
             public const int state = 2130837616;
             
@@ -559,6 +647,9 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f020072
             public const int TenderApp = 2130837618;
+            
+            // aapt resource value: 0x7f020087
+            public const int unfav = 2130837639;
             
             // aapt resource value: 0x7f020073
             public const int united = 2130837619;
@@ -579,11 +670,38 @@ namespace Melralor.ir {
         
         public class Id {
             
+            // aapt resource value: 0x7f0a0092
+            public const int ActionBarText = 2131361938;
+            
             // aapt resource value: 0x7f0a0084
             public const int AddToCatList = 2131361924;
             
             // aapt resource value: 0x7f0a0082
             public const int AddToFavCat = 2131361922;
+            
+            // aapt resource value: 0x7f0a0093
+            public const int BtnActivityEstelamat = 2131361939;
+            
+            // aapt resource value: 0x7f0a0094
+            public const int BtnActivityMonafesat = 2131361940;
+            
+            // aapt resource value: 0x7f0a0095
+            public const int BtnActivityMozayedat = 2131361941;
+            
+            // aapt resource value: 0x7f0a0096
+            public const int BtnAddToCatList = 2131361942;
+            
+            // aapt resource value: 0x7f0a0097
+            public const int BtnFavSubItem = 2131361943;
+            
+            // aapt resource value: 0x7f0a0098
+            public const int BtnMonaghesatkhareji = 2131361944;
+            
+            // aapt resource value: 0x7f0a0099
+            public const int BtnNamayeshgaha = 2131361945;
+            
+            // aapt resource value: 0x7f0a009a
+            public const int BtnOnlinePay = 2131361946;
             
             // aapt resource value: 0x7f0a007d
             public const int BtnSearch = 2131361917;
@@ -591,17 +709,89 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0087
             public const int BtnSeletedCountry = 2131361927;
             
+            // aapt resource value: 0x7f0a009b
+            public const int Btnaboutme = 2131361947;
+            
+            // aapt resource value: 0x7f0a009c
+            public const int Btnarz = 2131361948;
+            
+            // aapt resource value: 0x7f0a009d
+            public const int Btnasnad = 2131361949;
+            
+            // aapt resource value: 0x7f0a009e
+            public const int Btnback = 2131361950;
+            
+            // aapt resource value: 0x7f0a009f
+            public const int Btncontact = 2131361951;
+            
+            // aapt resource value: 0x7f0a00a0
+            public const int Btnestelam = 2131361952;
+            
+            // aapt resource value: 0x7f0a00a1
+            public const int Btnfavreshte = 2131361953;
+            
+            // aapt resource value: 0x7f0a00a2
+            public const int Btnlogin = 2131361954;
+            
+            // aapt resource value: 0x7f0a00a3
+            public const int Btnmonaghesat = 2131361955;
+            
+            // aapt resource value: 0x7f0a00a4
+            public const int Btnmozayedat = 2131361956;
+            
+            // aapt resource value: 0x7f0a00a5
+            public const int Btnregister = 2131361957;
+            
+            // aapt resource value: 0x7f0a00a6
+            public const int Btnsearch = 2131361958;
+            
+            // aapt resource value: 0x7f0a00a7
+            public const int BtnsearchBargozarKonnade = 2131361959;
+            
+            // aapt resource value: 0x7f0a00a8
+            public const int BtnsearchCategory = 2131361960;
+            
+            // aapt resource value: 0x7f0a00a9
+            public const int BtnsearchCountry = 2131361961;
+            
+            // aapt resource value: 0x7f0a00aa
+            public const int BtnsearchMohlat = 2131361962;
+            
+            // aapt resource value: 0x7f0a00ab
+            public const int BtnsearchReshte = 2131361963;
+            
+            // aapt resource value: 0x7f0a00ac
+            public const int Btntoday = 2131361964;
+            
+            // aapt resource value: 0x7f0a00ad
+            public const int CareArea = 2131361965;
+            
+            // aapt resource value: 0x7f0a00ae
+            public const int Care_State = 2131361966;
+            
             // aapt resource value: 0x7f0a007f
             public const int CatList = 2131361919;
             
             // aapt resource value: 0x7f0a007a
             public const int CatName = 2131361914;
             
+            // aapt resource value: 0x7f0a00af
+            public const int Catlist = 2131361967;
+            
             // aapt resource value: 0x7f0a007c
             public const int CheckBox = 2131361916;
             
+            // aapt resource value: 0x7f0a00b0
+            public const int Cone = 2131361968;
+            
             // aapt resource value: 0x7f0a007b
             public const int Count = 2131361915;
+            
+            // aapt resource value: 0x7f0a00b1
+            public const int CountryList = 2131361969;
+            
+            // aapt resource value: 0x7f0a00b2
+            public const int CtGory = 2131361970;
             
             // aapt resource value: 0x7f0a0079
             public const int Delete = 2131361913;
@@ -609,11 +799,80 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0083
             public const int DeleteSelectedcat = 2131361923;
             
+            // aapt resource value: 0x7f0a00b3
+            public const int Eb = 2131361971;
+            
+            // aapt resource value: 0x7f0a00b4
+            public const int EtebarSpinner = 2131361972;
+            
             // aapt resource value: 0x7f0a002a
             public const int FavList = 2131361834;
             
+            // aapt resource value: 0x7f0a00b5
+            public const int ImageMenu = 2131361973;
+            
+            // aapt resource value: 0x7f0a00b6
+            public const int ImgMonaghes = 2131361974;
+            
+            // aapt resource value: 0x7f0a00b7
+            public const int KeyWord = 2131361975;
+            
+            // aapt resource value: 0x7f0a00b8
+            public const int Kw = 2131361976;
+            
+            // aapt resource value: 0x7f0a00b9
+            public const int LblCategoryItem = 2131361977;
+            
+            // aapt resource value: 0x7f0a00ba
+            public const int LikeLayout = 2131361978;
+            
             // aapt resource value: 0x7f0a000a
             public const int List = 2131361802;
+            
+            // aapt resource value: 0x7f0a00bb
+            public const int MainLayout = 2131361979;
+            
+            // aapt resource value: 0x7f0a00bc
+            public const int Message = 2131361980;
+            
+            // aapt resource value: 0x7f0a00bd
+            public const int MonagheseAdvert = 2131361981;
+            
+            // aapt resource value: 0x7f0a00be
+            public const int MonagheseCompany = 2131361982;
+            
+            // aapt resource value: 0x7f0a00bf
+            public const int MonagheseExpiration = 2131361983;
+            
+            // aapt resource value: 0x7f0a00c0
+            public const int MonagheseProvince = 2131361984;
+            
+            // aapt resource value: 0x7f0a00c1
+            public const int MonagheseTitle = 2131361985;
+            
+            // aapt resource value: 0x7f0a00c2
+            public const int MozayedDrawerLayout = 2131361986;
+            
+            // aapt resource value: 0x7f0a00c3
+            public const int MozayedLists = 2131361987;
+            
+            // aapt resource value: 0x7f0a00c4
+            public const int MozayedSlidingUpPanelLayout = 2131361988;
+            
+            // aapt resource value: 0x7f0a00c5
+            public const int MozayedpanelListview = 2131361989;
+            
+            // aapt resource value: 0x7f0a00c6
+            public const int Name = 2131361990;
+            
+            // aapt resource value: 0x7f0a00c7
+            public const int NameCompany = 2131361991;
+            
+            // aapt resource value: 0x7f0a00c8
+            public const int NamePelrson = 2131361992;
+            
+            // aapt resource value: 0x7f0a00c9
+            public const int Pass = 2131361993;
             
             // aapt resource value: 0x7f0a0075
             public const int Register_Company = 2131361909;
@@ -624,17 +883,95 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0076
             public const int Register_Name = 2131361910;
             
+            // aapt resource value: 0x7f0a00ca
+            public const int SCtGory = 2131361994;
+            
             // aapt resource value: 0x7f0a0009
             public const int Search = 2131361801;
+            
+            // aapt resource value: 0x7f0a00cb
+            public const int SubCatList = 2131361995;
+            
+            // aapt resource value: 0x7f0a00cc
+            public const int Tel = 2131361996;
+            
+            // aapt resource value: 0x7f0a00cd
+            public const int Tell = 2131361997;
+            
+            // aapt resource value: 0x7f0a00ce
+            public const int TextInfo = 2131361998;
+            
+            // aapt resource value: 0x7f0a00cf
+            public const int TextMessage = 2131361999;
+            
+            // aapt resource value: 0x7f0a00d0
+            public const int TextName = 2131362000;
+            
+            // aapt resource value: 0x7f0a00d1
+            public const int TextTell = 2131362001;
+            
+            // aapt resource value: 0x7f0a00d2
+            public const int Textback = 2131362002;
+            
+            // aapt resource value: 0x7f0a00d3
+            public const int Texttitle = 2131362003;
+            
+            // aapt resource value: 0x7f0a00d4
+            public const int TvTelegram = 2131362004;
+            
+            // aapt resource value: 0x7f0a00d5
+            public const int TvTell = 2131362005;
+            
+            // aapt resource value: 0x7f0a00d6
+            public const int TvTellBox = 2131362006;
+            
+            // aapt resource value: 0x7f0a00d7
+            public const int TxtBtnBack = 2131362007;
+            
+            // aapt resource value: 0x7f0a00d8
+            public const int TxtSearchBtn = 2131362008;
+            
+            // aapt resource value: 0x7f0a00d9
+            public const int TxtSubCategoryItem = 2131362009;
+            
+            // aapt resource value: 0x7f0a00da
+            public const int UserName = 2131362010;
             
             // aapt resource value: 0x7f0a0064
             public const int address = 2131361892;
             
+            // aapt resource value: 0x7f0a00db
+            public const int appLogoCompany = 2131362011;
+            
+            // aapt resource value: 0x7f0a00dc
+            public const int appNameCompany = 2131362012;
+            
             // aapt resource value: 0x7f0a005c
             public const int asnad = 2131361884;
             
+            // aapt resource value: 0x7f0a00dd
+            public const int autoComplete = 2131362013;
+            
+            // aapt resource value: 0x7f0a00de
+            public const int b = 2131362014;
+            
+            // aapt resource value: 0x7f0a00df
+            public const int backbtn = 2131362015;
+            
             // aapt resource value: 0x7f0a0007
             public const int btmenunsearch = 2131361799;
+            
+            // aapt resource value: 0x7f0a00e0
+            public const int btnAddcat = 2131362016;
+            
+            // aapt resource value: 0x7f0a00e1
+            public const int btnBack = 2131362017;
+            
+            // aapt resource value: 0x7f0a00e2
+            public const int btnDelete = 2131362018;
+            
+            // aapt resource value: 0x7f0a00e3
+            public const int btnFav = 2131362019;
             
             // aapt resource value: 0x7f0a0019
             public const int btnLogin = 2131361817;
@@ -642,14 +979,35 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a004a
             public const int btnMonaghesatkhareji = 2131361866;
             
+            // aapt resource value: 0x7f0a00e4
+            public const int btnMonagheseDetil = 2131362020;
+            
             // aapt resource value: 0x7f0a0049
             public const int btnNamayeshgaha = 2131361865;
             
             // aapt resource value: 0x7f0a003f
             public const int btnRegister = 2131361855;
             
+            // aapt resource value: 0x7f0a00e5
+            public const int btnSearch = 2131362021;
+            
+            // aapt resource value: 0x7f0a00e6
+            public const int btnSearchByCountry = 2131362022;
+            
+            // aapt resource value: 0x7f0a00e7
+            public const int btnSelectdCountry = 2131362023;
+            
+            // aapt resource value: 0x7f0a00e8
+            public const int btn_more = 2131362024;
+            
+            // aapt resource value: 0x7f0a00e9
+            public const int btn_search_mohlat_anjam = 2131362025;
+            
             // aapt resource value: 0x7f0a004c
             public const int btnaboutme = 2131361868;
+            
+            // aapt resource value: 0x7f0a00ea
+            public const int btnadd = 2131362026;
             
             // aapt resource value: 0x7f0a0048
             public const int btnarz = 2131361864;
@@ -663,6 +1021,9 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a004b
             public const int btncontact = 2131361867;
             
+            // aapt resource value: 0x7f0a00eb
+            public const int btndelete = 2131362027;
+            
             // aapt resource value: 0x7f0a008f
             public const int btnest = 2131361935;
             
@@ -671,6 +1032,9 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f0a002e
             public const int btnfavreshte = 2131361838;
+            
+            // aapt resource value: 0x7f0a00ec
+            public const int btnfavs = 2131362028;
             
             // aapt resource value: 0x7f0a0040
             public const int btnlogin = 2131361856;
@@ -717,6 +1081,12 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0085
             public const int btnsearchmonaghesat = 2131361925;
             
+            // aapt resource value: 0x7f0a00ed
+            public const int btnselect = 2131362029;
+            
+            // aapt resource value: 0x7f0a00ee
+            public const int btnsendmessage = 2131362030;
+            
             // aapt resource value: 0x7f0a008c
             public const int btntamdid = 2131361932;
             
@@ -725,6 +1095,9 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f0a006c
             public const int btnzip = 2131361900;
+            
+            // aapt resource value: 0x7f0a00ef
+            public const int butDown = 2131362031;
             
             // aapt resource value: 0x7f0a0029
             public const int button1 = 2131361833;
@@ -738,6 +1111,9 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0041
             public const int buttonssds = 2131361857;
             
+            // aapt resource value: 0x7f0a00f0
+            public const int cbRemeber = 2131362032;
+            
             // aapt resource value: 0x7f0a003e
             public const int checkBox1 = 2131361854;
             
@@ -746,6 +1122,9 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f0a0020
             public const int company = 2131361824;
+            
+            // aapt resource value: 0x7f0a00f1
+            public const int companylist = 2131362033;
             
             // aapt resource value: 0x7f0a0025
             public const int content_frame = 2131361829;
@@ -762,8 +1141,23 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0054
             public const int descagahi = 2131361876;
             
+            // aapt resource value: 0x7f0a00f2
+            public const int drawer_layout = 2131362034;
+            
+            // aapt resource value: 0x7f0a00f3
+            public const int drawerlayout = 2131362035;
+            
             // aapt resource value: 0x7f0a001c
             public const int etebar = 2131361820;
+            
+            // aapt resource value: 0x7f0a00f4
+            public const int expandableListView1 = 2131362036;
+            
+            // aapt resource value: 0x7f0a00f5
+            public const int favlist = 2131362037;
+            
+            // aapt resource value: 0x7f0a00f6
+            public const int favs = 2131362038;
             
             // aapt resource value: 0x7f0a001a
             public const int front = 2131361818;
@@ -777,6 +1171,18 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a004f
             public const int id = 2131361871;
             
+            // aapt resource value: 0x7f0a00f7
+            public const int id_CountPackage = 2131362039;
+            
+            // aapt resource value: 0x7f0a00f8
+            public const int id_name = 2131362040;
+            
+            // aapt resource value: 0x7f0a00f9
+            public const int id_namealert = 2131362041;
+            
+            // aapt resource value: 0x7f0a00fa
+            public const int id_tamdidservice = 2131362042;
+            
             // aapt resource value: 0x7f0a0039
             public const int imageButton1 = 2131361849;
             
@@ -785,6 +1191,33 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f0a001e
             public const int imageView2 = 2131361822;
+            
+            // aapt resource value: 0x7f0a00fb
+            public const int imgLike = 2131362043;
+            
+            // aapt resource value: 0x7f0a00fc
+            public const int imgbtnLogo = 2131362044;
+            
+            // aapt resource value: 0x7f0a00fd
+            public const int imgbtnReg = 2131362045;
+            
+            // aapt resource value: 0x7f0a00fe
+            public const int imgstate = 2131362046;
+            
+            // aapt resource value: 0x7f0a00ff
+            public const int instutiton = 2131362047;
+            
+            // aapt resource value: 0x7f0a0100
+            public const int iv_back = 2131362048;
+            
+            // aapt resource value: 0x7f0a0101
+            public const int lables1 = 2131362049;
+            
+            // aapt resource value: 0x7f0a0102
+            public const int lables2 = 2131362050;
+            
+            // aapt resource value: 0x7f0a0103
+            public const int lables3 = 2131362051;
             
             // aapt resource value: 0x7f0a003b
             public const int lbl1 = 2131361851;
@@ -834,11 +1267,35 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a005f
             public const int lbl9 = 2131361887;
             
+            // aapt resource value: 0x7f0a0104
+            public const int lblEtebar = 2131362052;
+            
             // aapt resource value: 0x7f0a002b
             public const int lblListHeader = 2131361835;
             
             // aapt resource value: 0x7f0a003a
             public const int lblListItem = 2131361850;
+            
+            // aapt resource value: 0x7f0a0105
+            public const int lblSelectCountry = 2131362053;
+            
+            // aapt resource value: 0x7f0a0106
+            public const int lblSelectedCountry = 2131362054;
+            
+            // aapt resource value: 0x7f0a0107
+            public const int lblSubCategory = 2131362055;
+            
+            // aapt resource value: 0x7f0a0108
+            public const int lbl_Pass = 2131362056;
+            
+            // aapt resource value: 0x7f0a0109
+            public const int lbl_Username = 2131362057;
+            
+            // aapt resource value: 0x7f0a010a
+            public const int lbl_back = 2131362058;
+            
+            // aapt resource value: 0x7f0a010b
+            public const int lbl_title = 2131362059;
             
             // aapt resource value: 0x7f0a0074
             public const int lblcompany = 2131361908;
@@ -864,6 +1321,12 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0042
             public const int lbluser = 2131361858;
             
+            // aapt resource value: 0x7f0a010c
+            public const int leftcontent = 2131362060;
+            
+            // aapt resource value: 0x7f0a010d
+            public const int leftlistview = 2131362061;
+            
             // aapt resource value: 0x7f0a0022
             public const int like = 2131361826;
             
@@ -873,11 +1336,29 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a006f
             public const int linearLayout2 = 2131361903;
             
+            // aapt resource value: 0x7f0a010e
+            public const int lipacket = 2131362062;
+            
             // aapt resource value: 0x7f0a0089
             public const int listView1 = 2131361929;
             
             // aapt resource value: 0x7f0a000f
             public const int lnr = 2131361807;
+            
+            // aapt resource value: 0x7f0a010f
+            public const int loadmore = 2131362063;
+            
+            // aapt resource value: 0x7f0a0110
+            public const int loginBtn = 2131362064;
+            
+            // aapt resource value: 0x7f0a0111
+            public const int ltEitbar = 2131362065;
+            
+            // aapt resource value: 0x7f0a0112
+            public const int lvCat = 2131362066;
+            
+            // aapt resource value: 0x7f0a0113
+            public const int lvMonaghesat = 2131362067;
             
             // aapt resource value: 0x7f0a008a
             public const int menuTitle = 2131361930;
@@ -909,6 +1390,9 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0027
             public const int monaghestatlist = 2131361831;
             
+            // aapt resource value: 0x7f0a0114
+            public const int monlist = 2131362068;
+            
             // aapt resource value: 0x7f0a0024
             public const int mydrawer = 2131361828;
             
@@ -917,6 +1401,21 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f0a0069
             public const int pic = 2131361897;
+            
+            // aapt resource value: 0x7f0a0115
+            public const int picArz = 2131362069;
+            
+            // aapt resource value: 0x7f0a0116
+            public const int picFav = 2131362070;
+            
+            // aapt resource value: 0x7f0a0117
+            public const int picNaft = 2131362071;
+            
+            // aapt resource value: 0x7f0a0118
+            public const int picSearch = 2131362072;
+            
+            // aapt resource value: 0x7f0a0119
+            public const int picTala = 2131362073;
             
             // aapt resource value: 0x7f0a0072
             public const int picarz = 2131361906;
@@ -963,17 +1462,29 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a004e
             public const int scrollView1 = 2131361870;
             
+            // aapt resource value: 0x7f0a011a
+            public const int search = 2131362074;
+            
+            // aapt resource value: 0x7f0a011b
+            public const int search_bar = 2131362075;
+            
             // aapt resource value: 0x7f0a001b
             public const int state = 2131361819;
             
             // aapt resource value: 0x7f0a0081
             public const int subgroup = 2131361921;
             
+            // aapt resource value: 0x7f0a011c
+            public const int t = 2131362076;
+            
             // aapt resource value: 0x7f0a0062
             public const int tell = 2131361890;
             
             // aapt resource value: 0x7f0a0001
             public const int textView1 = 2131361793;
+            
+            // aapt resource value: 0x7f0a011d
+            public const int textView10 = 2131362077;
             
             // aapt resource value: 0x7f0a0010
             public const int textView1010 = 2131361808;
@@ -984,17 +1495,131 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a000d
             public const int textView1012 = 2131361805;
             
+            // aapt resource value: 0x7f0a011e
+            public const int textView11 = 2131362078;
+            
             // aapt resource value: 0x7f0a0011
             public const int textView111 = 2131361809;
+            
+            // aapt resource value: 0x7f0a011f
+            public const int textView12 = 2131362079;
+            
+            // aapt resource value: 0x7f0a0120
+            public const int textView13 = 2131362080;
+            
+            // aapt resource value: 0x7f0a0121
+            public const int textView14 = 2131362081;
             
             // aapt resource value: 0x7f0a000e
             public const int textView2 = 2131361806;
             
+            // aapt resource value: 0x7f0a0122
+            public const int textView3 = 2131362082;
+            
+            // aapt resource value: 0x7f0a0123
+            public const int textView4 = 2131362083;
+            
+            // aapt resource value: 0x7f0a0124
+            public const int textView5 = 2131362084;
+            
+            // aapt resource value: 0x7f0a0125
+            public const int textView6 = 2131362085;
+            
+            // aapt resource value: 0x7f0a0126
+            public const int textView7 = 2131362086;
+            
+            // aapt resource value: 0x7f0a0127
+            public const int textView8 = 2131362087;
+            
+            // aapt resource value: 0x7f0a0128
+            public const int textView9 = 2131362088;
+            
+            // aapt resource value: 0x7f0a0129
+            public const int textView_value1 = 2131362089;
+            
+            // aapt resource value: 0x7f0a012a
+            public const int textView_value10 = 2131362090;
+            
+            // aapt resource value: 0x7f0a012b
+            public const int textView_value11 = 2131362091;
+            
+            // aapt resource value: 0x7f0a012c
+            public const int textView_value12 = 2131362092;
+            
+            // aapt resource value: 0x7f0a012d
+            public const int textView_value13 = 2131362093;
+            
+            // aapt resource value: 0x7f0a012e
+            public const int textView_value2 = 2131362094;
+            
+            // aapt resource value: 0x7f0a012f
+            public const int textView_value3 = 2131362095;
+            
+            // aapt resource value: 0x7f0a0130
+            public const int textView_value4 = 2131362096;
+            
+            // aapt resource value: 0x7f0a0131
+            public const int textView_value5 = 2131362097;
+            
+            // aapt resource value: 0x7f0a0132
+            public const int textView_value6 = 2131362098;
+            
+            // aapt resource value: 0x7f0a0133
+            public const int textView_value7 = 2131362099;
+            
+            // aapt resource value: 0x7f0a0134
+            public const int textView_value8 = 2131362100;
+            
+            // aapt resource value: 0x7f0a0135
+            public const int textView_value9 = 2131362101;
+            
+            // aapt resource value: 0x7f0a0136
+            public const int text_desc_value = 2131362102;
+            
             // aapt resource value: 0x7f0a001f
             public const int title = 2131361823;
             
+            // aapt resource value: 0x7f0a0137
+            public const int titleNameCompany = 2131362103;
+            
+            // aapt resource value: 0x7f0a0138
+            public const int topSimpleSearch = 2131362104;
+            
+            // aapt resource value: 0x7f0a0139
+            public const int tv_titlePage = 2131362105;
+            
+            // aapt resource value: 0x7f0a013a
+            public const int tv_title_back = 2131362106;
+            
+            // aapt resource value: 0x7f0a013b
+            public const int txtAutoComplete = 2131362107;
+            
+            // aapt resource value: 0x7f0a013c
+            public const int txtContactInfo = 2131362108;
+            
+            // aapt resource value: 0x7f0a013d
+            public const int txtCountry = 2131362109;
+            
+            // aapt resource value: 0x7f0a013e
+            public const int txtDate = 2131362110;
+            
+            // aapt resource value: 0x7f0a013f
+            public const int txtKeyWord = 2131362111;
+            
             // aapt resource value: 0x7f0a0017
             public const int txtMessage = 2131361815;
+            
+            // aapt resource value: 0x7f0a0140
+            public const int txtMessage1 = 2131362112;
+            
+            // aapt resource value: 0x7f0a0141
+            public const int txtMessage2 = 2131362113;
+            
+            // aapt resource value: 0x7f0a0142
+            public const int txtMessage3 = 2131362114;
+            
+            // aapt resource value: 0x7f0a0143
+            public const int txtName = 2131362115;
             
             // aapt resource value: 0x7f0a003c
             public const int txtPassword = 2131361852;
@@ -1002,17 +1627,41 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f0a0015
             public const int txtTell = 2131361813;
             
+            // aapt resource value: 0x7f0a0144
+            public const int txtTitle = 2131362116;
+            
             // aapt resource value: 0x7f0a0013
             public const int txtUsername = 2131361811;
+            
+            // aapt resource value: 0x7f0a0145
+            public const int txtactivating = 2131362117;
+            
+            // aapt resource value: 0x7f0a0146
+            public const int txtcount = 2131362118;
             
             // aapt resource value: 0x7f0a001d
             public const int txtdate = 2131361821;
             
+            // aapt resource value: 0x7f0a0147
+            public const int txtexDate = 2131362119;
+            
             // aapt resource value: 0x7f0a0086
             public const int txtkeyword = 2131361926;
             
+            // aapt resource value: 0x7f0a0148
+            public const int txtowner = 2131362120;
+            
+            // aapt resource value: 0x7f0a0149
+            public const int txttitle = 2131362121;
+            
+            // aapt resource value: 0x7f0a014a
+            public const int webView = 2131362122;
+            
             // aapt resource value: 0x7f0a0008
             public const int webView1 = 2131361800;
+            
+            // aapt resource value: 0x7f0a014b
+            public const int webview = 2131362123;
             
             // aapt resource value: 0x7f0a006a
             public const int zip = 2131361898;
@@ -1030,26 +1679,86 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f030000
             public const int AboutMe = 2130903040;
             
+            // aapt resource value: 0x7f03002a
+            public const int AboutMeView = 2130903082;
+            
+            // aapt resource value: 0x7f03002b
+            public const int AcionBarBack = 2130903083;
+            
+            // aapt resource value: 0x7f03002c
+            public const int ActionBar = 2130903084;
+            
+            // aapt resource value: 0x7f03002d
+            public const int Actionbar = 2130903085;
+            
+            // aapt resource value: 0x7f03002e
+            public const int actionbar_main = 2130903086;
+            
+            // aapt resource value: 0x7f03002f
+            public const int actionbar_multi = 2130903087;
+            
+            // aapt resource value: 0x7f030030
+            public const int actionbar_title = 2130903088;
+            
             // aapt resource value: 0x7f030001
             public const int ActionMenuV1 = 2130903041;
             
             // aapt resource value: 0x7f030002
             public const int ActionMenuV2 = 2130903042;
             
+            // aapt resource value: 0x7f030031
+            public const int ActivityHeaderBack = 2130903089;
+            
+            // aapt resource value: 0x7f030032
+            public const int ActivityList = 2130903090;
+            
             // aapt resource value: 0x7f030003
             public const int Asnad = 2130903043;
+            
+            // aapt resource value: 0x7f030033
+            public const int AsnadView = 2130903091;
+            
+            // aapt resource value: 0x7f030034
+            public const int autocomplete_list_item = 2130903092;
             
             // aapt resource value: 0x7f030004
             public const int BargozarkonandeActivity = 2130903044;
             
+            // aapt resource value: 0x7f030035
+            public const int CateqoryItem = 2130903093;
+            
+            // aapt resource value: 0x7f030036
+            public const int CatRow = 2130903094;
+            
             // aapt resource value: 0x7f030005
             public const int Contact = 2130903045;
+            
+            // aapt resource value: 0x7f030037
+            public const int ContactView = 2130903095;
+            
+            // aapt resource value: 0x7f030038
+            public const int CountryRow = 2130903096;
+            
+            // aapt resource value: 0x7f030039
+            public const int CustomActionbar = 2130903097;
+            
+            // aapt resource value: 0x7f03003a
+            public const int customactionbar = 2130903098;
+            
+            // aapt resource value: 0x7f03003b
+            public const int CustomActionBarView = 2130903099;
+            
+            // aapt resource value: 0x7f03003c
+            public const int CustomActionBarView2 = 2130903100;
             
             // aapt resource value: 0x7f030006
             public const int device_list = 2130903046;
             
             // aapt resource value: 0x7f030007
             public const int Estelam = 2130903047;
+            
+            // aapt resource value: 0x7f03003d
+            public const int EstelamView = 2130903101;
             
             // aapt resource value: 0x7f030008
             public const int fav_list = 2130903048;
@@ -1060,11 +1769,26 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f03000a
             public const int FavRehsteActivity = 2130903050;
             
+            // aapt resource value: 0x7f03003e
+            public const int FavReshte = 2130903102;
+            
+            // aapt resource value: 0x7f03003f
+            public const int FavRow = 2130903103;
+            
+            // aapt resource value: 0x7f030040
+            public const int FavTemplate = 2130903104;
+            
+            // aapt resource value: 0x7f030041
+            public const int FavView = 2130903105;
+            
             // aapt resource value: 0x7f03000b
             public const int HeaderCustomLayout = 2130903051;
             
             // aapt resource value: 0x7f03000c
             public const int IFream = 2130903052;
+            
+            // aapt resource value: 0x7f030042
+            public const int ImageActivity = 2130903106;
             
             // aapt resource value: 0x7f03000d
             public const int Janebi = 2130903053;
@@ -1078,17 +1802,41 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f030010
             public const int Login = 2130903056;
             
+            // aapt resource value: 0x7f030043
+            public const int login = 2130903107;
+            
+            // aapt resource value: 0x7f030044
+            public const int MahramaneItem = 2130903108;
+            
             // aapt resource value: 0x7f030011
             public const int Main = 2130903057;
+            
+            // aapt resource value: 0x7f030045
+            public const int MohlatEtebarActivity = 2130903109;
             
             // aapt resource value: 0x7f030012
             public const int Monaghesat = 2130903058;
             
+            // aapt resource value: 0x7f030046
+            public const int monaghesat_list = 2130903110;
+            
             // aapt resource value: 0x7f030013
             public const int MonaghesatDetail = 2130903059;
             
+            // aapt resource value: 0x7f030047
+            public const int monaghese_item_details = 2130903111;
+            
+            // aapt resource value: 0x7f030048
+            public const int MonakeseRow = 2130903112;
+            
             // aapt resource value: 0x7f030014
             public const int Mozayedat = 2130903060;
+            
+            // aapt resource value: 0x7f030049
+            public const int MozayedatActivity = 2130903113;
+            
+            // aapt resource value: 0x7f03004a
+            public const int MozayedeSearch = 2130903114;
             
             // aapt resource value: 0x7f030015
             public const int MyPackage = 2130903061;
@@ -1096,11 +1844,17 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f030016
             public const int Nerkh = 2130903062;
             
+            // aapt resource value: 0x7f03004b
+            public const int Package = 2130903115;
+            
             // aapt resource value: 0x7f030017
             public const int Peyment = 2130903063;
             
             // aapt resource value: 0x7f030018
             public const int Register = 2130903064;
+            
+            // aapt resource value: 0x7f03004c
+            public const int RegisterFast = 2130903116;
             
             // aapt resource value: 0x7f030019
             public const int Row_FavReshte = 2130903065;
@@ -1111,11 +1865,20 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f03001b
             public const int Row_SelectItem = 2130903067;
             
+            // aapt resource value: 0x7f03004d
+            public const int SearchByBargozarkonande = 2130903117;
+            
             // aapt resource value: 0x7f03001c
             public const int SearchByCountry = 2130903068;
             
+            // aapt resource value: 0x7f03004e
+            public const int SearchByCountry_Activity = 2130903118;
+            
             // aapt resource value: 0x7f03001d
             public const int SearchByMohlat_Activity = 2130903069;
+            
+            // aapt resource value: 0x7f03004f
+            public const int SearchByReshte = 2130903119;
             
             // aapt resource value: 0x7f03001e
             public const int SearchbyReshte_Activity = 2130903070;
@@ -1123,11 +1886,17 @@ namespace Melralor.ir {
             // aapt resource value: 0x7f03001f
             public const int SearchbyReshte_ActivityCopy = 2130903071;
             
+            // aapt resource value: 0x7f030050
+            public const int SearchByToday = 2130903120;
+            
             // aapt resource value: 0x7f030020
             public const int SearchByToday_Activity = 2130903072;
             
             // aapt resource value: 0x7f030021
             public const int SearchEstelam = 2130903073;
+            
+            // aapt resource value: 0x7f030051
+            public const int SearchMonaghesat = 2130903121;
             
             // aapt resource value: 0x7f030022
             public const int SearchMozayede = 2130903074;
@@ -1140,6 +1909,9 @@ namespace Melralor.ir {
             
             // aapt resource value: 0x7f030025
             public const int SingleRow = 2130903077;
+            
+            // aapt resource value: 0x7f030052
+            public const int SubCateqoryItem = 2130903122;
             
             // aapt resource value: 0x7f030026
             public const int TabLayout = 2130903078;
