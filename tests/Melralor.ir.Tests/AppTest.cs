@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Device;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Melralor.ir.Tests
+{
+    /// <summary>
+    /// Each test gets a fresh web service replacement on a free port, an empty personal folder
+    /// (HOME, set by test.runsettings) and drives the app on the phone stand-in.
+    /// </summary>
+    public abstract class AppTest : IDisposable
+    {
+        protected readonly TenderAppService.Service Service = new TenderAppService.Service();
+        protected Phone Phone;
+
+        protected AppTest()
+        {
+            SQLite.SQLiteAsyncConnection.ResetPool();
+            var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            if (Directory.Exists(home))
+                Directory.Delete(home, true);
+            Directory.CreateDirectory(home);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            Service.Start(port);
+            Environment.SetEnvironmentVariable("TENDERAPP_URL", Service.Url);
+        }
+
+        /// <summary>Starts the app from its MainLauncher activity and returns the first screen.</summary>
+        protected string Launch()
+        {
+            Phone?.Dispose();
+            Phone = Phone.Start();
+            return Phone.Screen();
+        }
+
+        protected string Do(string command) => Phone.Do(command);
+
+        public void Dispose()
+        {
+            Phone?.Dispose();
+            Service.Stop();
+        }
+    }
+}
