@@ -146,7 +146,7 @@ namespace Melralor.ir.EClass
                  progressDialog.Show();
                  // The continuation runs on the UI scheduler, since it touches the list, shows
                  // toasts and dismisses the dialog.
-                 FavModel.Delete(F.ID,(MType)F.type).ContinueWith(t =>
+                 FavModel.Delete(F.id_melralor,(MType)F.type).ContinueWith(t =>
                  {
                      if (t.Result > 0)
                      {

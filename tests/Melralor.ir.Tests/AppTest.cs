@@ -21,6 +21,7 @@ namespace Melralor.ir.Tests
         protected AppTest()
         {
             SQLite.SQLiteAsyncConnection.ResetPool();
+            Controller.ShareController.Token = "";
             var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             if (Directory.Exists(home))
                 Directory.Delete(home, true);
