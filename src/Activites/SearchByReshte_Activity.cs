@@ -73,12 +73,10 @@ namespace Melralor.ir.Activites
             Title.SetTypeface(tf, TypefaceStyle.Normal);
 
             CatList = FindViewById<ExpandableListView>(Resource.Id.expandableListView1);
-            // This adapter is replaced in LoadData once the server list arrives; it exists so the
-            // ChildItemClick subscription below has a target, and that subscription stays on this
-            // first instance.
+            // This adapter is replaced in LoadData once the server list arrives, and the
+            // ChildItemClick subscription is made on that new instance.
             ExpandableDataAdapter = new ExpandableDataAdapter(FavCat, this, MType);
             LoadData();
-            ExpandableDataAdapter.ChildItemClick += ExpandableDataAdapter_ChildItemClick;
         }
 
         void ExpandableDataAdapter_ChildItemClick(int groupPosition, int childPosition)
@@ -136,6 +134,7 @@ namespace Melralor.ir.Activites
                         // A fresh adapter is built so it carries the favourites just fetched,
                         // rather than those from the Intent.
                         ExpandableDataAdapter = new ExpandableDataAdapter(this.FavCat, this, MType);
+                        ExpandableDataAdapter.ChildItemClick += ExpandableDataAdapter_ChildItemClick;
                         LoadAdapter(ServerItems);
                     });
                 }
