@@ -41,14 +41,14 @@ namespace Melralor.ir.Model
         {
             return this.GetConnection().Table<User>().FirstOrDefaultAsync().Result;
         }
-        public async void DeleteAll()
+        public void DeleteAll()
         {
-            if (await this.GetConnection().Table<User>().CountAsync() > 0)
+            if (this.GetConnection().Table<User>().CountAsync().Result > 0)
             {
                 var result = this.GetConnection().Table<User>().ToListAsync().Result;
                 foreach (var item in result)
                 {
-                    await this.GetConnection().DeleteAsync(item);
+                    this.GetConnection().DeleteAsync(item).Wait();
                 }
             }
         }
