@@ -302,9 +302,7 @@ namespace Melralor.ir
                         dt = MozayedeController.Get(int.Parse(ide));
                     }
 
-                    // The local favourite lookup always uses MType.monaghese, whatever type was
-                    // passed in.
-                    favobj = obj.Get(dt.irantender_id, MType.monaghese);
+                    favobj = obj.Get(dt.irantender_id, (MType)type);
 
 
                     RunOnUiThread(() =>

@@ -127,7 +127,7 @@ namespace Melralor.ir
                 intent.PutExtra("id", id);
                 // The id string must parse as an int, or int.Parse throws here before the detail
                 // screen opens.
-                SeenModel.AddSeen(int.Parse(id), MType.monaghese);
+                SeenModel.AddSeen(int.Parse(id), MType.mozayede);
                 Adapter.NotifyDataSetChanged();
                 this.StartActivity(intent);
             }

@@ -243,8 +243,7 @@ namespace Melralor.ir.EClass
                 }
                 else
                 {
-                    // Deletes under MType.monaghese regardless of _type.
-                    FavModel.Delete(mdl.irantender_id, MType.monaghese).ContinueWith(t =>
+                    FavModel.Delete(mdl.irantender_id, _type).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {

@@ -334,6 +334,8 @@ namespace Device
                 f.Append(' ').Append(v.Visibility.ToString().ToLowerInvariant());
             if (v is TextView t && t.Error != null)
                 f.Append(" error=").Append(Quote(t.Error));
+            if (v is TextView k && k.TextColor.Argb != 0 && k.TextColor.Argb != Android.Graphics.Color.Black.Argb)
+                f.Append(" color=#").Append((k.TextColor.Argb & 0xFFFFFF).ToString("x6"));
             if (v is TextView h && !string.IsNullOrEmpty(h.Hint))
                 f.Append(" hint=").Append(Quote(h.Hint));
             if (v is ImageView i && i.Image != 0)

@@ -115,6 +115,7 @@ namespace Android.Graphics
     {
         readonly uint argb;
         Color(uint argb) { this.argb = argb; }
+        internal uint Argb => argb;
 
         public static Color Black => new Color(0xFF000000);
         public static Color Red => new Color(0xFFFF0000);
