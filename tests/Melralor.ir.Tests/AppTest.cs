@@ -44,6 +44,19 @@ namespace Melralor.ir.Tests
 
         protected string Do(string command) => Phone.Do(command);
 
+        /// <summary>Adds the paid subscriber ali (30 days) by the test's own call and signs in from the start.</summary>
+        protected string SignIn(bool remember = true)
+        {
+            Service.AddSubscriber("ali", "123", 30);
+            Launch();
+            Do("click Btnlogin");
+            Do("type UserName ali");
+            Do("type Pass 123");
+            if (remember)
+                Do("click cbRemeber");
+            return Do("click loginBtn");
+        }
+
         public void Dispose()
         {
             Phone?.Dispose();

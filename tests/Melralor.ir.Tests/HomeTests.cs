@@ -11,18 +11,6 @@ namespace Melralor.ir.Tests
         const string Guest = "Btnregister Button";
         const string Required = "toast \"فیلدهای مورد نیاز را تکمیل فرمایید\"";
 
-        string SignIn(bool remember)
-        {
-            Service.AddSubscriber("ali", "123", 30);
-            Launch();
-            Do("click Btnlogin");
-            Do("type UserName ali");
-            Do("type Pass 123");
-            if (remember)
-                Do("click cbRemeber");
-            return Do("click loginBtn");
-        }
-
         string Fill(string button, params string[] fields)
         {
             foreach (var f in fields)

@@ -10,16 +10,6 @@ namespace Melralor.ir.Tests
 
         static int Rows(string screen) => Regex.Matches(screen, @"\]\.(txtTitle|MonagheseTitle) TextView").Count;
 
-        void SignIn()
-        {
-            Service.AddSubscriber("ali", "123", 30);
-            Launch();
-            Do("click Btnlogin");
-            Do("type UserName ali");
-            Do("type Pass 123");
-            Do("click loginBtn");
-        }
-
         static void AddFav(int id, MType type) => new FavModel().Add(new MonagheseDetailModel { irantender_id = id, title = "t" + id, date = "1405-09-23", date_asnad = "1405-10-23" }, type).Wait();
 
         [Fact]

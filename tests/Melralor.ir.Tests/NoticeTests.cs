@@ -130,12 +130,7 @@ namespace Melralor.ir.Tests
                 Assert.Contains("picFav ImageView \"\" image=unfav", Do("dialog positive"));
             }
             Assert.StartsWith("--- RegisterActivity ---", Do("click btnpic"));
-            Service.AddSubscriber("ali", "123", 30);
-            Launch();
-            Do("click Btnlogin");
-            Do("type UserName ali");
-            Do("type Pass 123");
-            Do("click loginBtn");
+            SignIn();
             var m = Detail(MType.mozayede, 1022);
             Assert.Contains("bitmap=", m);
             Assert.Contains("btnpic Button \"\" invisible", m);
