@@ -43,6 +43,8 @@ namespace TenderAppService
         public int Id, Type, Cat, Sub, Province, Company, Published, Deadline;
         public string Title, Comment, Baravord, Tazmin, Tel, Address, Rasaneh, Pic;
         public bool Docs;
+        /// <summary>The notice's own picture and documents buttons: caption and page; a guest gets the register button in place of the picture one.</summary>
+        public string PicBtnText = "", PicBtnLink = "", AsnadBtnText = "", AsnadBtnLink = "";
     }
 
     public class Service
@@ -362,10 +364,10 @@ namespace TenderAppService
                 disc = "",
                 file_pic_url = member && n.Pic != "" ? site + "pic/" + n.Pic : "",
                 file_asnad_url = member && n.Docs ? site + "documents.html?id=" + n.Id : "",
-                pic_btn_link = member ? "" : site + "register.html",
-                pic_btn_text = member ? "" : "ثبت نام",
-                asnad_btn_link = "",
-                asnad_btn_text = ""
+                pic_btn_link = !member ? site + "register.html" : n.PicBtnLink == "" ? "" : site + n.PicBtnLink,
+                pic_btn_text = member ? n.PicBtnText : "ثبت نام",
+                asnad_btn_link = n.AsnadBtnLink == "" ? "" : site + n.AsnadBtnLink,
+                asnad_btn_text = n.AsnadBtnText
             });
         }
 

@@ -130,11 +130,15 @@ namespace Melralor.ir.Tests
                 Assert.Contains("picFav ImageView \"\" image=unfav", Do("dialog positive"));
             }
             Assert.StartsWith("--- RegisterActivity ---", Do("click btnpic"));
+            Assert.Contains("btnzip Button \"خرید اسناد مناقصه\"", Detail(MType.monaghese, 1004));
+            Assert.Contains("url=" + Service.Url.Replace("com/TenderAppService.php", "buy-documents.html"), Do("click btnzip"));
             SignIn();
             var m = Detail(MType.mozayede, 1022);
             Assert.Contains("bitmap=", m);
-            Assert.Contains("btnpic Button \"\" invisible", m);
+            Assert.Contains("btnpic Button \"تصاویر ملک\"", m);
             Assert.DoesNotContain("textView_value11 TextView \"\"", m);
+            Assert.Contains("url=" + Service.Url.Replace("com/TenderAppService.php", "gallery.html"), Do("click btnpic"));
+            Do("back");
             Assert.Contains("url=", Do("click zip"));
         }
     }
