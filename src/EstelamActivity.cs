@@ -138,7 +138,7 @@ namespace Melralor.ir
         void GetData(int Page)
         {
             // Each page number is fetched at most once, so repeated scroll events for the same
-            // page do nothing.
+            // page do nothing; a page whose fetch fails is taken out again.
             if (AddedPage.Contains(Page)) return;
             AddedPage.Add(Page);
             mdrawerlayout.CloseDrawer(mleftlistview);
@@ -150,19 +150,16 @@ namespace Melralor.ir
             {
                 try
                 {
-                    // Fetches Currentpage, not the Page argument; this works because the scroll
-                    // handler increments Currentpage before calling.
-                    var serverdata = EstelamController.Serach(Currentpage, CurrentCatId, CurrentSubCatId, CurrentCountry, KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
-
-                    if (serverdata != null)
-                    {
-                        // Items are appended from the worker thread; NotifyDataSetChanged follows
-                        // on the UI thread.
-                        Adapter.items.AddRange(serverdata);
-                    }
+                    var serverdata = EstelamController.Serach(Page, CurrentCatId, CurrentSubCatId, CurrentCountry, KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
 
                     RunOnUiThread(() =>
                     {
+                        if (serverdata != null)
+                        {
+                            // Items are appended on the UI thread, which the list reads them on.
+                            Adapter.items.AddRange(serverdata);
+                        }
+
                         // The adapter is attached only after the first non-null result, so the
                         // list stays empty until data arrives.
                         if (serverdata != null && FirstLoad)
@@ -189,9 +186,15 @@ namespace Melralor.ir
                 }
                 catch (System.Exception)
                 {
-
-                        // Called off the UI thread when the fetch throws.
+                    // The failed page leaves AddedPage, so the next scroll asks for it again.
+                    RunOnUiThread(() =>
+                    {
                         progressDialog.Dismiss();
+                        AddedPage.Remove(Page);
+                        Currentpage = Page - 1;
+                        IsLoading = false;
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             }).Start();
 

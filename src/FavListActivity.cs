@@ -74,9 +74,11 @@ namespace Melralor.ir
                     }
                     catch (Exception)
                     {
-
-                        // Runs on the worker thread, not through RunOnUiThread.
-                        progressDialog.Dismiss();
+                        RunOnUiThread(() =>
+                        {
+                            progressDialog.Dismiss();
+                            Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
+                        });
                     }
                 }).Start();
             }

@@ -241,9 +241,9 @@ namespace Melralor.ir
                 }
                 else
                 {
-                    // Delete dereferences mdl, so pressing this before the detail has loaded
-                    // throws inside the click handler.
-                    obj.Delete(mdl.irantender_id, CurrentType).ContinueWith(t =>
+                    // Before the detail has loaded, the notice is removed by the id it was opened
+                    // with.
+                    obj.Delete(mdl?.irantender_id ?? int.Parse(Intent.GetStringExtra("id")), CurrentType).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {
@@ -303,6 +303,8 @@ namespace Melralor.ir
                     }
 
                     favobj = obj.Get(dt.irantender_id, (MType)type);
+                    // The picture is downloaded here, off the UI thread.
+                    var bitmap = dt.file_pic_url != "" ? ShareController.GetImageBitmapFromUrl(dt.file_pic_url) : null;
 
 
                     RunOnUiThread(() =>
@@ -323,9 +325,8 @@ namespace Melralor.ir
                         asnad.Text = dt.date_asnad;
                         osatan.Text = dt.province;
                         // province_id values above 31 are labelled as a country instead of a
-                        // province; int.Parse throws here on a non-numeric value, and that
-                        // exception is raised on the UI thread, outside the try block.
-                        lbl9.Text = int.Parse(dt.province_id) > 31 ? "کشور :" : "استان :";
+                        // province; an empty or non-numeric value is labelled a province.
+                        lbl9.Text = int.TryParse(dt.province_id, out int provinceId) && provinceId > 31 ? "کشور :" : "استان :";
                         resane.Text = dt.rasaneh;
                         tell.Text = dt.tel;
                         address.Text = dt.address;
@@ -354,9 +355,7 @@ namespace Melralor.ir
                         if (dt.file_pic_url != "")
                         {
                             picurl = dt.file_pic_url;
-                            // The bitmap is fetched inside the UI-thread callback, so the UI waits
-                            // until the download finishes.
-                            pic.SetImageBitmap(ShareController.GetImageBitmapFromUrl(dt.file_pic_url));
+                            pic.SetImageBitmap(bitmap);
                             // The handler is attached only once per load, so repeated loads would
                             // add duplicate handlers.
                             pic.Click += Pic_Click;
@@ -404,7 +403,11 @@ namespace Melralor.ir
                 }
                 catch (Exception)
                 {
-                    progressDialog.Dismiss();
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }

@@ -156,8 +156,8 @@ namespace Melralor.ir
 
         private void GetData(int Page)
         {
-            // The page is marked as requested before the fetch starts, so a failed fetch is never
-            // retried for that page.
+            // The page is marked as requested before the fetch starts; a failed fetch takes it out
+            // again.
             if (AddedPage.Contains(Page))
                 return;
 
@@ -175,14 +175,13 @@ namespace Melralor.ir
 
                     List<MonaghesatModel> serverdata = MonaghesatController.Serach(Page, CurrentCatId,
                         CurrentSubCatId, CurrentCountry, KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
-                    // The list is changed on the worker thread; the adapter is only notified later
-                    // on the UI thread.
-                    if(serverdata!=null)
-                        Adapter.items.AddRange(serverdata);
 
 
                     RunOnUiThread(() =>
                     {
+                        // The list is changed on the UI thread, which the list view reads it on.
+                        if(serverdata!=null)
+                            Adapter.items.AddRange(serverdata);
 
                         // The adapter is attached once, on the first non-null result; after that
                         // only change notifications are sent.
@@ -208,7 +207,15 @@ namespace Melralor.ir
                 }
                 catch (Exception)
                 {
-                    progressDialog.Dismiss();
+                    // The failed page leaves AddedPage, so the next scroll asks for it again.
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        AddedPage.Remove(Page);
+                        Currentpage = Page - 1;
+                        IsLoading = false;
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }

@@ -149,9 +149,9 @@ namespace Melralor.ir
         private void GetData(int Page)
         {
 
-            // AddedPage records every page number ever requested, so a page is fetched at most
-            // once, even if scrolling fires the threshold check again before the previous load has
-            // grown the list.
+            // AddedPage records every page number requested, so a page is fetched at most once,
+            // even if scrolling fires the threshold check again before the previous load has grown
+            // the list; a page whose fetch fails is taken out again.
             if (AddedPage.Contains(Page))
             {
                 return;
@@ -172,21 +172,15 @@ namespace Melralor.ir
                 try
                 {
 
-                    // The request always sends Currentpage, not the Page argument. The first call
-                    // passes 1 while Currentpage is still 0, so page 0 is fetched first, and each
-                    // scroll then asks for the incremented value.
-                    List<MozayedeModel> serverdata = MozayedeController.Serach(Currentpage, CurrentCatId, CurrentSubCatId, CurrentCountry,KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
-
-                    if (serverdata != null)
-                    {
-                        // This runs on the worker thread, so items are appended before the UI
-                        // thread is notified. The adapter only sees the new rows when
-                        // NotifyDataSetChanged runs.
-                        Adapter.items.AddRange(serverdata);
-                    }
+                    List<MozayedeModel> serverdata = MozayedeController.Serach(Page, CurrentCatId, CurrentSubCatId, CurrentCountry,KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
 
                     RunOnUiThread(() =>
                     {
+                        if (serverdata != null)
+                        {
+                            // Items are appended on the UI thread, which the list reads them on.
+                            Adapter.items.AddRange(serverdata);
+                        }
 
                         // The adapter is attached only once, on the first non-null result. Later
                         // pages reuse it and just trigger a refresh.
@@ -223,10 +217,15 @@ namespace Melralor.ir
                 }
                 catch (Exception)
                 {
-
-                    // This runs on the worker thread, not through RunOnUiThread like the success
-                    // path.
-                    progressDialog.Dismiss();
+                    // The failed page leaves AddedPage, so the next scroll asks for it again.
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        AddedPage.Remove(Page);
+                        Currentpage = Page - 1;
+                        IsLoading = false;
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }

@@ -97,6 +97,8 @@ namespace Melralor.ir
                             picarz.SetImageBitmap(arz);
                             picnaft.SetImageBitmap(naft);
                         }
+                        else
+                            Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
 
 
                         progressDialog.Dismiss();
@@ -105,9 +107,11 @@ namespace Melralor.ir
                 }
                 catch (Exception)
                 {
-
-                    // This runs on the worker thread, unlike the dismiss on the success path.
-                    progressDialog.Dismiss();
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
+                    });
                 }
             })).Start();
         }

@@ -144,8 +144,11 @@ namespace Melralor.ir
                 }
                 catch (Exception)
                 {
-                    // This runs on the worker thread, unlike the dismiss inside RunOnUiThread.
-                    progressDialog.Dismiss();
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
+                    });
                 }
             })).Start();
         }

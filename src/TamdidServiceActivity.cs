@@ -57,6 +57,7 @@ namespace Melralor.ir
             Message = FindViewById<EditText>(Resource.Id.Message);
 
             Name.SetTypeface(typeface, TypefaceStyle.Normal);
+            Tell.SetTypeface(typeface, TypefaceStyle.Normal);
             Message.SetTypeface(typeface, TypefaceStyle.Normal);
             TextInfo.SetTypeface(typeface, TypefaceStyle.Normal);
             TextName.SetTypeface(typeface, TypefaceStyle.Normal);

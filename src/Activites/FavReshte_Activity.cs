@@ -161,8 +161,8 @@ namespace Melralor.ir.Activites
 
             searchintent.PutExtra("CurrentCountry", "");
             // Which id is filled depends on IsSub, the same as in the adapter.
-            searchintent.PutExtra("CurrentSubCatId", temp.Fav.IsSub ? temp.Fav.ID.ToString() : "");
-            searchintent.PutExtra("CurrentCatId", !temp.Fav.IsSub ? temp.Fav.ID.ToString() : "");
+            searchintent.PutExtra("CurrentSubCatId", temp.Fav.IsSub ? temp.Fav.CatId.ToString() : "");
+            searchintent.PutExtra("CurrentCatId", !temp.Fav.IsSub ? temp.Fav.CatId.ToString() : "");
             searchintent.PutExtra("KeyWord","");
             searchintent.PutExtra("Etebar", 0);
 
@@ -228,6 +228,7 @@ namespace Melralor.ir.Activites
                     {
 
                         progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
                     });
                 }
             })).Start();

@@ -220,17 +220,17 @@ namespace Melralor.ir.Activites
 
         private void GetData(int Page)
         {
-            // The page is recorded before the fetch, so a failed fetch is not retried for the same
-            // company.
+            // The page is recorded before the fetch; a failed fetch takes it out again.
             if (AddedPage.Contains(Page))
                 return;
 
             AddedPage.Add(Page);
 
 
-            progressDialog = new ProgressDialog(this);
+            // The dialog of a load still running is closed before its field is reused.
+            progressDialog?.Dismiss();
 
-            progressDialog.Dismiss();
+            progressDialog = new ProgressDialog(this);
 
             progressDialog.Indeterminate = true;
             progressDialog.SetMessage("منتظر بمانید...");
@@ -260,8 +260,15 @@ namespace Melralor.ir.Activites
                 }
                 catch (Exception)
                 {
-                    // This runs on the worker thread, not the UI thread.
-                    progressDialog.Dismiss();
+                    // The failed page leaves AddedPage, so the next scroll asks for it again.
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        AddedPage.Remove(Page);
+                        Currentpage = Page - 1;
+                        IsLoading = false;
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }
@@ -272,15 +279,19 @@ namespace Melralor.ir.Activites
         {
 
 
+            var adapter = MonaghesatAdapter;
             List<MonaghesatModel> serverdata = Controller.MonaghesatController.Serach(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
 
 
-            // The items are appended on the worker thread, before the UI is told to refresh.
-            if (serverdata != null)
-                MonaghesatAdapter.items.AddRange(serverdata);
-
             RunOnUiThread(() =>
             {
+                // The items are appended on the UI thread; rows that come back after another
+                // company was picked belong to the old adapter and are dropped.
+                if (adapter != MonaghesatAdapter)
+                    return;
+                if (serverdata != null)
+                    MonaghesatAdapter.items.AddRange(serverdata);
+
                 // The adapter is attached only on the first successful page; later pages just
                 // refresh it.
                 if (serverdata != null && FirstLoad)
@@ -312,14 +323,17 @@ namespace Melralor.ir.Activites
 
         private void GetMozayadeData(int Page)
         {
+            var adapter = MozayedeAdapter;
             List<MozayedeModel> serverdata = MozayedeController.Serach(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
 
 
-            if (serverdata != null)
-                MozayedeAdapter.items.AddRange(serverdata);
-
             RunOnUiThread(() =>
             {
+                if (adapter != MozayedeAdapter)
+                    return;
+                if (serverdata != null)
+                    MozayedeAdapter.items.AddRange(serverdata);
+
                 if (serverdata != null && FirstLoad)
                 {
                     List.Adapter = MozayedeAdapter;
@@ -353,14 +367,17 @@ namespace Melralor.ir.Activites
 
 
 
+            var adapter = MonaghesatAdapter;
             List<MonaghesatModel> serverdata = EstelamController.Serach(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
 
 
-            if (serverdata != null)
-                MonaghesatAdapter.items.AddRange(serverdata);
-
             RunOnUiThread(() =>
             {
+                if (adapter != MonaghesatAdapter)
+                    return;
+                if (serverdata != null)
+                    MonaghesatAdapter.items.AddRange(serverdata);
+
                 if (serverdata != null && FirstLoad)
                 {
                     List.Adapter = MonaghesatAdapter;

@@ -209,6 +209,9 @@ namespace Melralor.ir.Activites
                 return;
             AddedPage.Add(Page);
 
+            // A request that overlaps another closes the other's dialog rather than leaving it on
+            // screen.
+            progressDialog?.Dismiss();
             progressDialog = new ProgressDialog(this);
             progressDialog.Indeterminate = true;
             progressDialog.SetMessage("منتظر بمانید...");
@@ -218,34 +221,40 @@ namespace Melralor.ir.Activites
             {
                 try
                 {
-                    // A new country pick drops the old rows here on the worker thread, right
-                    // before the first page of the new search is appended.
-                    if (ChangeSearch)
-                    {
-                        if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
-                            MonaghesatAdapter.items.Clear();
-                        else
-                            MozayedeAdapter.items.Clear();
-                        ChangeSearch = false;
-                    }
-
+                    // The page is gathered here and handed to the adapters only on the UI thread,
+                    // which the list reads them on.
+                    var serverdata = new List<MonaghesatModel>();
+                    var serverdata1 = new List<MozayedeModel>();
                     switch (MType)
                     {
                         case Model.MType.monaghese:
 
-                            MonaghesatAdapter.items.AddRange(MonaghesatController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
+                            serverdata.AddRange(MonaghesatController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
                             break;
                         case Model.MType.mozayede:
 
-                            MozayedeAdapter.items.AddRange(MozayedeController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
+                            serverdata1.AddRange(MozayedeController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
                             break;
                         case Model.MType.estelam:
-                            MonaghesatAdapter.items.AddRange(EstelamController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
+                            serverdata.AddRange(EstelamController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
                             break;
                     }
 
                     RunOnUiThread(() =>
                     {
+                        // A new country pick drops the old rows here, right before the first page
+                        // of the new search is appended.
+                        if (ChangeSearch)
+                        {
+                            if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
+                                MonaghesatAdapter.items.Clear();
+                            else
+                                MozayedeAdapter.items.Clear();
+                            ChangeSearch = false;
+                        }
+                        MonaghesatAdapter.items.AddRange(serverdata);
+                        MozayedeAdapter.items.AddRange(serverdata1);
+
                         if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
                         {
                             // The list is bound to the adapter only on page 1; later pages just
@@ -285,9 +294,15 @@ namespace Melralor.ir.Activites
                 }
                 catch (Exception)
                 {
-                    // Dismiss is called here from the worker thread. The page stays in AddedPage,
-                    // so a failed page is not requested again in this search.
-                    this.progressDialog.Dismiss();
+                    // The failed page leaves AddedPage, so the next scroll asks for it again.
+                    RunOnUiThread(() =>
+                    {
+                        this.progressDialog.Dismiss();
+                        AddedPage.Remove(Page);
+                        Currentpage = Page - 1;
+                        IsLoading = false;
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }
@@ -351,7 +366,10 @@ namespace Melralor.ir.Activites
                 AddedPage.Clear();
                 PreviousTotalItemCount = 0;
                 Currentpage = 1;
+                // Taps wait for the new results; page 1 counts as loading until its rows arrive.
+                Searching = false;
                 GetData(1);
+                IsLoading = true;
             }
         }
     }

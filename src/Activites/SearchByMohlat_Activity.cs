@@ -111,6 +111,7 @@ namespace Melralor.ir.Activites
             Currentpage = 1;
             PreviousTotalItemCount = 0;
             FirstLoad = true;
+            Searching = false;
             AddedPage.Clear();
             MonaghesatAdapter = new MonaghesatAdapter(this, Type);
             MozayedeAdapter = new MozayedeAdapter(this);
@@ -155,9 +156,9 @@ namespace Melralor.ir.Activites
                 return;
             AddedPage.Add(Page);
 
+            // The dialog of a load still running is closed before its field is reused.
+            this.progressDialog?.Dismiss();
             progressDialog = new ProgressDialog(this);
-            // Dismiss is called on the dialog just created, before Show.
-            this.progressDialog.Dismiss();
             progressDialog.Indeterminate = true;
             progressDialog.SetMessage("منتظر بمانید...");
             progressDialog.Show();
@@ -182,24 +183,36 @@ namespace Melralor.ir.Activites
                 }
                 catch (Exception)
                 {
-                    this.progressDialog.Dismiss();
+                    // The failed page leaves AddedPage, so the next scroll asks for it again.
+                    RunOnUiThread(() =>
+                    {
+                        this.progressDialog.Dismiss();
+                        AddedPage.Remove(Page);
+                        Currentpage = Page - 1;
+                        IsLoading = false;
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }
 
         /// <summary>
-        /// Runs on the worker thread. A null server result is not appended, and the rows already in
-        /// the list stay bound.
+        /// Runs on the worker thread; the rows are appended on the UI thread. A null server result
+        /// is not appended, and the rows already in the list stay bound. Rows that come back after
+        /// the filter changed belong to the old adapter and are dropped.
         /// </summary>
         private void GetMonagheseData(int Page)
         {
+            var adapter = MonaghesatAdapter;
             var serverdata = MonaghesatController.Serach(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
-
-            if (serverdata != null)
-                MonaghesatAdapter.items.AddRange(serverdata);
 
             RunOnUiThread(() =>
             {
+                if (adapter != MonaghesatAdapter)
+                    return;
+                if (serverdata != null)
+                    MonaghesatAdapter.items.AddRange(serverdata);
+
                 // Binds the adapter only on the first successful page, so the scroll position is
                 // kept on later pages.
                 if (serverdata != null && FirstLoad)
@@ -227,13 +240,16 @@ namespace Melralor.ir.Activites
         /// </summary>
         private void GetMozayadeData(int Page)
         {
+            var adapter = MozayedeAdapter;
             var serverdata = MozayedeController.Serach(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
-
-            if (serverdata != null)
-                MozayedeAdapter.items.AddRange(serverdata);
 
             RunOnUiThread(() =>
             {
+                if (adapter != MozayedeAdapter)
+                    return;
+                if (serverdata != null)
+                    MozayedeAdapter.items.AddRange(serverdata);
+
                 if (serverdata != null && FirstLoad)
                 {
                     this.monlist.Adapter = MozayedeAdapter;
@@ -257,13 +273,16 @@ namespace Melralor.ir.Activites
         /// </summary>
         private void GetEstelamData(int Page)
         {
+            var adapter = MonaghesatAdapter;
             var serverdata = EstelamController.Serach(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
-
-            if (serverdata != null)
-                MonaghesatAdapter.items.AddRange(serverdata);
 
             RunOnUiThread(() =>
             {
+                if (adapter != MonaghesatAdapter)
+                    return;
+                if (serverdata != null)
+                    MonaghesatAdapter.items.AddRange(serverdata);
+
                 if (serverdata != null && FirstLoad)
                 {
                     this.monlist.Adapter = MonaghesatAdapter;

@@ -138,10 +138,13 @@ namespace Melralor.ir.Activites
                         LoadAdapter(ServerItems);
                     });
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    // This runs on the worker thread, outside RunOnUiThread.
-                    progressDialog.Dismiss();
+                    this.RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Long).Show();
+                    });
                 }
             })).Start();
 

@@ -112,8 +112,7 @@ namespace Melralor.ir.Activites
         }
         private void GetData(int Page)
         {
-            // Added before the request starts, so a page whose load fails is never requested
-            // again.
+            // Added before the request starts; a page whose load fails is taken out again.
             if (AddedPage.Contains(Page))
                 return;
             AddedPage.Add(Page);
@@ -132,26 +131,22 @@ namespace Melralor.ir.Activites
                         case Model.MType.monaghese:
                             // The date filter is today's Persian date with '/' replaced by '-'.
                             serverdata = MonaghesatController.Serach(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
-
-                            // Adapter items are appended on the worker thread; the UI thread is
-                            // told of the change only in the RunOnUiThread block below.
-                            if (serverdata != null)
-                                MonaghesatAdapter.items.AddRange(serverdata);
                             break;
                         case Model.MType.mozayede:
                             serverdata1 = MozayedeController.Serach(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
-
-                            if (serverdata1 != null)
-                                MozayedeAdapter.items.AddRange(serverdata1);
                             break;
                         case Model.MType.estelam:
                             serverdata = EstelamController.Serach(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
-                            if (serverdata != null)
-                                MonaghesatAdapter.items.AddRange(serverdata);
                             break;
                     }
                     this.RunOnUiThread(() =>
                     {
+                        // Adapter items are appended here on the UI thread, which the list reads
+                        // them on.
+                        if (serverdata != null)
+                            MonaghesatAdapter.items.AddRange(serverdata);
+                        if (serverdata1 != null)
+                            MozayedeAdapter.items.AddRange(serverdata1);
                         if (MType == Melralor.ir.Model.MType.monaghese || MType == Melralor.ir.Model.MType.estelam)
                         {
                             // The adapter is attached only once, on the first non-null result;
@@ -196,10 +191,17 @@ namespace Melralor.ir.Activites
                         }
                     });
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    // Called from the worker thread, not through RunOnUiThread.
-                    progressDialog.Dismiss();
+                    // The failed page leaves AddedPage, so the next scroll asks for it again.
+                    this.RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        AddedPage.Remove(Page);
+                        Currentpage = Page - 1;
+                        IsLoading = false;
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }

@@ -81,8 +81,7 @@ namespace Melralor.ir.Adapters
             }
             /// <summary>
             /// Runs on the filter's worker thread, so the blocking service call here stays off the
-            /// UI thread. resultList is swapped on this thread, and the list is only told about it
-            /// in PublishResults.
+            /// UI thread. resultList is swapped only in PublishResults, on the UI thread.
             /// </summary>
             protected override FilterResults PerformFiltering(Java.Lang.ICharSequence constraint)
             {
@@ -92,16 +91,8 @@ namespace Melralor.ir.Adapters
                     string Keyword = constraint.ToString();
                     List<MonaghesatController.company> results_tmp = new List<MonaghesatController.company>();
                     results_tmp = MonaghesatController.Bargozarkkonande(Keyword);
-                    Adapter.resultList = results_tmp;
-                    // Values holds the names as Java strings, one per company, so Count matches
-                    // the array length.
-                    Java.Lang.Object[] values_tmp = new Java.Lang.Object[results_tmp.Count];
-                    for (int i = 0; i < results_tmp.Count; i++)
-                    {
-                        values_tmp[i] = new Java.Lang.String(results_tmp[i].name);
-                    }
-
-                    returnObj.Values = values_tmp;
+                    // Values carries the companies to PublishResults.
+                    returnObj.Values = results_tmp.ToJava();
                     returnObj.Count = results_tmp.Count;
 
                 }
@@ -109,7 +100,6 @@ namespace Melralor.ir.Adapters
                 {
                     // A null constraint clears the suggestions. Values stays unset and Count stays
                     // 0.
-                    Adapter.resultList = new List<MonaghesatController.company>();
                 }
 
 
@@ -117,6 +107,7 @@ namespace Melralor.ir.Adapters
             }
             protected override void PublishResults(Java.Lang.ICharSequence constraint, FilterResults results)
             {
+                this.Adapter.resultList = results.Values == null ? new List<MonaghesatController.company>() : results.Values.FromJava<List<MonaghesatController.company>>();
                 this.Adapter.NotifyDataSetChanged();
             }
 

@@ -42,9 +42,9 @@ namespace Melralor.ir.Model
                     var sss = db.Table<Category>().Where(c => c.type == (int) CatType.Monaghesat).ToListAsync().Result;
                     foreach (var s in sss)
                     {
-                        // The deletes are not awaited, so they may still be running during the
-                        // insert below.
-                        db.DeleteAsync(s);
+                        // The table has no primary key, so each row is deleted by its values, and
+                        // each delete ends before the insert below.
+                        db.ExecuteAsync("DELETE FROM Category WHERE id = ? AND pr = ? AND type = ?", s.id, s.pr, s.type).Wait();
                     }
                     foreach (var category in l)
                     {

@@ -124,15 +124,14 @@ namespace Melralor.ir.Model
 				{
 					if (item.IsSub)
 					{
-						// An id missing from the reply leaves j null, and the catch then discards
-						// every count, not just that one.
+						// An id missing from the reply counts 0, and the other counts are kept.
 						var j = temp.subcat.Where(d => d.id == item.CatId.ToString()).FirstOrDefault();
-						_li.Add(new FavCategoryTemp() { Count = int.Parse(j.count), Fav = item });
+						_li.Add(new FavCategoryTemp() { Count = int.Parse(j?.count ?? "0"), Fav = item });
 					}
 					else
 					{
 						var j = temp.cat.Where(d => d.id == item.CatId.ToString()).FirstOrDefault();
-						_li.Add(new FavCategoryTemp() { Count = int.Parse(j.count), Fav = item });
+						_li.Add(new FavCategoryTemp() { Count = int.Parse(j?.count ?? "0"), Fav = item });
 					}
 				}
 				return _li;
@@ -140,7 +139,7 @@ namespace Melralor.ir.Model
 			catch
 			{
 
-				// Any service, parse or lookup failure yields an empty list, never a partial one.
+				// Any service or parse failure yields an empty list, never a partial one.
 				return new List<FavCategoryTemp>();
 			}
 		}
@@ -149,17 +148,12 @@ namespace Melralor.ir.Model
 		{
 			return GetConnection().Table<FavCategory>().Where(c => c.Type == (int)type).ToListAsync().Result;
 		}
-		/// <summary>
-		/// Only the first stored row is deleted per call, and being async void, callers cannot
-		/// await it or see its errors.
-		/// </summary>
-		public async void DeleteAll()
+		public async Task DeleteAll()
 		{
 			var count = await GetConnection().Table<FavCategory>().CountAsync();
 			if (count > 0)
 			{
-				var _first = GetConnection().Table<FavCategory>().FirstOrDefaultAsync().Result;
-				await GetConnection().DeleteAsync(_first);
+				await GetConnection().DeleteAllAsync<FavCategory>();
 			}
 		}
 		public async Task<int> Delete(FavCategory Id)

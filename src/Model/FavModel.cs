@@ -86,7 +86,7 @@ namespace Melralor.ir.Model
                     fav.title = item.title;
                     fav.company = item.company;
                     fav.type = (int)et;
-                    var result = await GetConnection().FindAsync<Fav>(r => r.id_melralor == item.irantender_id);
+                    var result = await GetConnection().FindAsync<Fav>(r => r.id_melralor == item.irantender_id && r.type == (int)et);
                     if (result == null)
                         return GetConnection().InsertAsync(fav).Result;
                     else
@@ -95,7 +95,8 @@ namespace Melralor.ir.Model
             }
             catch
             {
-                return -1;
+                // -2: the add failed, unlike -1 for a notice already stored.
+                return -2;
             }
         }
 

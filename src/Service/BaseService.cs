@@ -40,6 +40,19 @@ namespace Melralor.ir.Service
             }
             return base.StopService(name);
         }
+
+        /// <summary>
+        /// The system calls this when the service stops, however it was stopped, so the workers
+        /// end with it.
+        /// </summary>
+        public override void OnDestroy()
+        {
+            for (int i = 0; i < _Workers.Count; i++)
+            {
+                _Workers[i].Dispose();
+            }
+            base.OnDestroy();
+        }
         
         public class LocalBinder : Android.OS.Binder
         {

@@ -24,7 +24,6 @@ namespace Melralor.ir.Service
             SleepTime = sleepTime;
             Main = new System.Threading.Thread(() =>
             {
-                IsStarted = true;
                 while (IsStarted)
                 {
                     // Exceptions from Work are swallowed so that one failed run does not end the
@@ -65,8 +64,12 @@ namespace Melralor.ir.Service
             {
                 throw new System.ObjectDisposedException("");
             }
+            // Set before the thread runs, so a Dispose that comes first is not undone.
             if(!IsStarted)
+            {
+                IsStarted = true;
                 Main.Start();
+            }
         }
 
         /// <summary>

@@ -136,6 +136,7 @@ namespace Android.App
     {
         public abstract IBinder OnBind(Intent intent);
         public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
+        public virtual void OnDestroy() { }
     }
 
     // A dialog is on the screen from Show until Dismiss; it belongs to the activity it was made for.

@@ -52,10 +52,18 @@ namespace Android.Content
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
         public void StartService(Intent service) => Host.StartService(service);
 
+        // A running service leaves and gets OnDestroy, as on a device.
         public virtual bool StopService(Intent name)
         {
+            Android.App.Service s;
             lock (Host)
-                return Host.Services.Remove(name.Component);
+            {
+                if (!Host.Services.TryGetValue(name.Component, out s))
+                    return false;
+                Host.Services.Remove(name.Component);
+            }
+            s.OnDestroy();
+            return true;
         }
 
         public object GetSystemService(string name)

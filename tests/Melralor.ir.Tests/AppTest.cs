@@ -44,6 +44,12 @@ namespace Melralor.ir.Tests
 
         protected string Do(string command) => Phone.Do(command);
 
+        protected const string Failed = "toast \"عملیات با شکست مواجه شد\"";
+
+        /// <summary>Points the app at an address where nothing answers (no network), or back at the service.</summary>
+        protected void ServiceDown(bool down) =>
+            Environment.SetEnvironmentVariable("TENDERAPP_URL", down ? "http://127.0.0.1:1/com/TenderAppService.php" : Service.Url);
+
         /// <summary>Adds the paid subscriber ali (30 days) by the test's own call and signs in from the start.</summary>
         protected string SignIn(bool remember = true)
         {

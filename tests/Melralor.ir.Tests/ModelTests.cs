@@ -32,6 +32,22 @@ namespace Melralor.ir.Tests
         }
 
         [Fact]
+        public void CategoriesAreReplacedAndFavouriteFieldsCleared()
+        {
+            new BaseDb().CreateTables();
+            var categories = new CategoryModel();
+            var count = categories.MonagheseCategorySubCategoryList().Count;
+            Assert.True(count > 0);
+            categories.MonagheseCategorySubCategoryList();
+            Assert.Equal(count, categories.Get(CatType.Monaghesat).Count);
+            var fields = new FavCategoryModel();
+            fields.Add(1, "a", false, MType.monaghese).Wait();
+            fields.Add(202, "b", true, MType.estelam).Wait();
+            fields.DeleteAll().Wait();
+            Assert.Null(fields.Get());
+        }
+
+        [Fact]
         public void BoxHandsAnObjectOnOnce()
         {
             var id = Box.Save(MType.estelam);

@@ -70,6 +70,9 @@ namespace Melralor.ir.Tests
             Do("click Btnmonaghesat");
             Assert.Equal(15, Rows(Do("click Btntoday")));
             Do("scroll monlist 7");
+            ServiceDown(true);
+            Assert.Contains(Failed, Do("scroll monlist 7"));
+            ServiceDown(false);
             Assert.Equal(20, Rows(Do("scroll monlist 7")));
         }
 
@@ -94,6 +97,11 @@ namespace Melralor.ir.Tests
             var fars = Do("click btnselect");
             Assert.Equal(3, Rows(fars));
             Assert.DoesNotContain("تهران", fars);
+            Do("click btnSearchByCountry");
+            Do("click companylist[17].txtTitle");
+            Do("click companylist[2].txtTitle");
+            Assert.Contains("متاسفانه هیچ یک از آگهی ها", Do("click btnselect"));
+            Assert.DoesNotContain("crash", Do("item lvMonaghesat 0"));
         }
 
         [Fact]
@@ -110,10 +118,18 @@ namespace Melralor.ir.Tests
                 if (i == 0)
                 {
                     Do("select EtebarSpinner 0");
+                    ServiceDown(true);
+                    Assert.Contains(Failed, Do("scroll lvMonaghesat 7"));
+                    ServiceDown(false);
                     Assert.Equal(20, Rows(Do("scroll lvMonaghesat 7")));
                 }
                 Do("back"); Do("back");
             }
+            Service.Data.Notices.ForEach(n => n.Deadline = 1);
+            Do("click Btnmonaghesat");
+            Do("click BtnsearchMohlat");
+            Assert.Contains("متاسفانه هیچ یک از آگهی ها", Do("select EtebarSpinner 2"));
+            Assert.DoesNotContain("crash", Do("item lvMonaghesat 0"));
         }
 
         [Fact]

@@ -95,6 +95,9 @@ namespace Melralor.ir.Tests
             {
                 Assert.DoesNotContain(list + "[15]", Start(new Intent(null, screen)));
                 Do($"scroll {list} 7");
+                ServiceDown(true);
+                Assert.Contains(Failed, Do($"scroll {list} 7"));
+                ServiceDown(false);
                 var s = Do($"scroll {list} 7");
                 Assert.Contains(list + "[15]", s);
                 Assert.DoesNotContain(list + "[20]", s);
@@ -130,6 +133,11 @@ namespace Melralor.ir.Tests
                 Assert.Contains("picFav ImageView \"\" image=unfav", Do("dialog positive"));
             }
             Assert.StartsWith("--- RegisterActivity ---", Do("click btnpic"));
+            ServiceDown(true);
+            Assert.Contains(Failed, Start(new Intent(null, typeof(MonagheseDetailActivity)).PutExtra("type", 0).PutExtra("id", "1001").PutExtra("fav", 1)));
+            Do("click picFav");
+            Assert.DoesNotContain("crash", Do("dialog positive"));
+            ServiceDown(false);
             Assert.Contains("btnzip Button \"خرید اسناد مناقصه\"", Detail(MType.monaghese, 1004));
             Assert.Contains("url=" + Service.Url.Replace("com/TenderAppService.php", "buy-documents.html"), Do("click btnzip"));
             SignIn();
