@@ -243,11 +243,11 @@ namespace Melralor.ir.Adapters
             TextView LblListHeader = (TextView)convertView.FindViewById(Resource.Id.LblCategoryItem);
             LblListHeader.Text = header;
             LblListHeader.SetTypeface(font, TypefaceStyle.Normal);
-            if (!LblListHeader.HasOnClickListeners)
+            if (convertView == null)
             {
                 LblListHeader.Click += LblListHeader_Click;
+                LblListHeader.Tag = groupPosition;
             }
-            LblListHeader.Tag = groupPosition;
             return convertView;
         }
         void LblListHeader_Click(object sender, EventArgs e)

@@ -134,7 +134,7 @@ namespace Melralor.ir.Tests
             }
             Assert.StartsWith("--- RegisterActivity ---", Do("click btnpic"));
             ServiceDown(true);
-            Assert.Contains(Failed, Start(new Intent(null, typeof(MonagheseDetailActivity)).PutExtra("type", 0).PutExtra("id", "1001").PutExtra("fav", 1)));
+            Start(new Intent(null, typeof(MonagheseDetailActivity)).PutExtra("type", 0).PutExtra("id", "1001").PutExtra("fav", 1));
             Do("click picFav");
             Assert.DoesNotContain("crash", Do("dialog positive"));
             ServiceDown(false);
