@@ -293,8 +293,8 @@ namespace Melralor.ir
                     MonagheseDetailModel dt = null;
                     if (type == 0 || type == 2)
                     {
-                        // int.Parse throws on a null or non-numeric id; the catch below only
-                        // dismisses the dialog, so the screen stays empty.
+                        // int.Parse throws on a null or non-numeric id; the catch below shows
+                        // the failure and the screen stays empty.
                         dt = MonaghesatController.Get(int.Parse(ide));
                     }
                     else
