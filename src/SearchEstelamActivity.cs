@@ -131,7 +131,7 @@ namespace Melralor.ir
             int SelectedCat=0;
             // Position 0 is treated as "nothing picked" in both spinners. A subcategory choice
             // takes precedence over its parent category, so only one id is added per click.
-            if (Category.SelectedItemPosition > 0 && SubCategory.SelectedItemPosition == 0)
+            if (Category.SelectedItemPosition > 0 && SubCategory.SelectedItemPosition <= 0)
             {
                  SelectedCat = CurrentCatId;
             }
@@ -156,9 +156,8 @@ namespace Melralor.ir
                 {
                     CatName = liSubCategory[SubCategory.SelectedItemPosition].name;
                 }
-                // Duplicate ids are ignored. Category and subcategory ids share this check, so a
-                // category and a subcategory with the same id cannot both be added.
-                if (liCat.Where(c => c.id == SelectedCat).Count() <= 0)
+                // Duplicate ids are ignored, among categories or among subcategories.
+                if (liCat.Where(c => c.id == SelectedCat && c.sub == Sub).Count() <= 0)
                 {
                     liCat.Add(new CatModel() { id = SelectedCat, name = CatName, sub = Sub });
                     // The adapter is reassigned so the ListView picks up the grown list.
@@ -220,12 +219,12 @@ namespace Melralor.ir
             // If nothing was added to the list, the current spinner selection is used as a single
             // id instead. Without this, a search would ignore a category that was picked but never
             // added.
-            if (CatId == "" && Category.SelectedItemPosition > 0)
+            if (liCat.Count == 0 && Category.SelectedItemPosition > 0)
             {
                 CatId = CurrentCatId.ToString();
             }
 
-            if (SubCatId == "" && SubCategory.SelectedItemPosition > 0)
+            if (liCat.Count == 0 && SubCategory.SelectedItemPosition > 0)
             {
                 SubCatId = CurrentSubCatId.ToString();
             }
@@ -248,25 +247,37 @@ namespace Melralor.ir
             // The sub-category list is fetched from MonaghesatController, not EstelamController,
             // even on this screen.
             CurrentCatId = liCategory[e.Position].id;
+            int CatId = CurrentCatId;
 
-            // Fetched off the UI thread. Only the adapter assignment runs back on the UI thread.
+            // Fetched off the UI thread. The list and its adapter are set back on the UI thread.
             Thread thread = new Thread(delegate ()
             {
                 try
                 {
 
-                    liSubCategory = MonaghesatController.SubCategoryList(CurrentCatId);
+                    var list = MonaghesatController.SubCategoryList(CatId);
 
                    
                     RunOnUiThread(() =>
                     {
+                        // Only the list of the category still picked is shown.
+                        if (CatId != CurrentCatId)
+                            return;
+                        liSubCategory = list;
                         var adapter = new SingleRowAdapter(this, liSubCategory);
                         SubCategory.Adapter = adapter;
                     });
                 }
                 catch (Exception ex)
                 {
-                  
+                    RunOnUiThread(() =>
+                    {
+                        if (CatId != CurrentCatId)
+                            return;
+                        liSubCategory = new List<CountryModel>();
+                        SubCategory.Adapter = new SingleRowAdapter(this, liSubCategory);
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
 
             });
@@ -277,9 +288,8 @@ namespace Melralor.ir
 
         private void SubCategory_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            // The index is taken from liSubCategory, which the background thread in
-            // Category_ItemSelected replaces. It therefore must match the adapter currently
-            // attached to the SubCategory spinner.
+            // The index is taken from liSubCategory, which Category_ItemSelected replaces together
+            // with the adapter attached to the SubCategory spinner.
             CurrentSubCatId = liSubCategory[e.Position].id;
         }
 
@@ -312,10 +322,11 @@ namespace Melralor.ir
                 }
                 catch (Exception ex)
                 {
-                  
-                    // This runs on the worker thread, not through RunOnUiThread like the success
-                    // path.
-                    progressDialog.Dismiss();
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
 
             });

@@ -130,7 +130,7 @@ namespace Melralor.ir
             int SelectedCat = 0;
             // Position 0 is treated as "nothing picked". A chosen subcategory wins over its
             // category, so one click adds exactly one id.
-            if (Category.SelectedItemPosition > 0 && SubCategory.SelectedItemPosition == 0)
+            if (Category.SelectedItemPosition > 0 && SubCategory.SelectedItemPosition <= 0)
             {
                 SelectedCat = CurrentCatId;
             }
@@ -155,9 +155,8 @@ namespace Melralor.ir
                 {
                     CatName = liSubCategory[SubCategory.SelectedItemPosition].name;
                 }
-                // The duplicate check is by id alone and covers categories and subcategories
-                // together.
-                if (liCat.Where(c => c.id == SelectedCat).Count() <= 0)
+                // The duplicate check is by id within categories or within subcategories.
+                if (liCat.Where(c => c.id == SelectedCat && c.sub == Sub).Count() <= 0)
                 {
                     liCat.Add(new CatModel() { id = SelectedCat, name = CatName, sub = Sub });
                     // The adapter is reattached so the ListView redraws with the new entry.
@@ -216,12 +215,12 @@ namespace Melralor.ir
 
 
             // If nothing was added to the list, the live spinner selection is sent as a single id.
-            if (CatId == "" && Category.SelectedItemPosition > 0)
+            if (liCat.Count == 0 && Category.SelectedItemPosition > 0)
             {
                 CatId = CurrentCatId.ToString();
             }
 
-            if(SubCatId == "" && SubCategory.SelectedItemPosition > 0)
+            if(liCat.Count == 0 && SubCategory.SelectedItemPosition > 0)
             {
                 SubCatId = CurrentSubCatId.ToString();
             }
@@ -241,27 +240,39 @@ namespace Melralor.ir
 
         private void Category_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
-            // Selecting a category reloads the subcategory spinner on a background thread. Errors
-            // there are swallowed, so the old subcategory list stays.
+            // Selecting a category reloads the subcategory spinner on a background thread. A failed
+            // load empties it and shows a message.
             CurrentCatId = liCategory[e.Position].id;
+            int CatId = CurrentCatId;
 
             Thread thread = new Thread(delegate ()
             {
                 try
                 {
 
-                    liSubCategory = MonaghesatController.SubCategoryList(CurrentCatId);
+                    var list = MonaghesatController.SubCategoryList(CatId);
 
 
                     RunOnUiThread(() =>
                     {
+                        // Only the list of the category still picked is shown, set with its adapter.
+                        if (CatId != CurrentCatId)
+                            return;
+                        liSubCategory = list;
                         var adapter = new SingleRowAdapter(this, liSubCategory);
                         SubCategory.Adapter = adapter;
                     });
                 }
                 catch (Exception ex)
                 {
-                  
+                    RunOnUiThread(() =>
+                    {
+                        if (CatId != CurrentCatId)
+                            return;
+                        liSubCategory = new List<CountryModel>();
+                        SubCategory.Adapter = new SingleRowAdapter(this, liSubCategory);
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
 
             });
@@ -306,10 +317,11 @@ namespace Melralor.ir
                 }
                 catch (Exception ex)
                 {
-                  
-                    // The failure path dismisses the dialog from the worker thread instead of
-                    // going through RunOnUiThread.
-                    progressDialog.Dismiss();
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
 
             });
@@ -325,19 +337,17 @@ namespace Melralor.ir
             if ((int)resultCode == (int)Result.Ok && requestCode == 1000) {
 
                 SelectedCountry = SelectCountry.GetIntent(data);
-                // An empty result keeps the old label text, although SelectedCountry is already
-                // empty and no regions will be sent.
+                // An empty result leaves the label empty.
+                lblSelectedCountry.Text = "";
                 if (SelectedCountry.Count > 0)
                 {
-                    lblSelectedCountry.Text = "";
                     foreach (var c in SelectedCountry)
                     {
                         lblSelectedCountry.Text += c.name + "| ";
                     }
 
-                    // The separator here is "| ", so removing one character leaves a trailing "|".
-                    // For example, "A| B| " becomes "A| B|".
-                    lblSelectedCountry.Text = lblSelectedCountry.Text.Remove(lblSelectedCountry.Text.Length - 1);
+                    // Removes the trailing "| " separator, e.g. "A| B| " becomes "A| B".
+                    lblSelectedCountry.Text = lblSelectedCountry.Text.Remove(lblSelectedCountry.Text.Length - 2);
                 }
             }
         }

@@ -106,7 +106,7 @@ namespace Melralor.ir
         /// <summary>
         /// Adds the current spinner choice to the category list shown below. A subcategory wins
         /// whenever one is picked; the parent category is used only when the subcategory spinner is
-        /// at position 0. Position 0 is treated as "nothing chosen", so a zero id is rejected with
+        /// at position 0 or empty. Position 0 is treated as "nothing chosen", so a zero id is rejected with
         /// a toast.
         /// </summary>
         void AddToCatList_Click(object sender, EventArgs e)
@@ -114,16 +114,15 @@ namespace Melralor.ir
             string CatName = "";
             Boolean Sub = false;
             int SelectedCat = 0;
-            if (this.Category.SelectedItemPosition > 0 && this.SubCategory.SelectedItemPosition == 0) { SelectedCat = CurrentCatId; }
+            if (this.Category.SelectedItemPosition > 0 && this.SubCategory.SelectedItemPosition <= 0) { SelectedCat = CurrentCatId; }
             else if (this.SubCategory.SelectedItemPosition > 0) { SelectedCat = CurrentSubCatId; Sub = true; }
 
             if (SelectedCat == 0) { Toast.MakeText(this, "دسته ای انتخاب نشده است", ToastLength.Short).Show(); return; }
             // The name is read from the same list the spinner is bound to, so the list index and
             // the spinner position must stay aligned.
             if (Sub == false) { CatName = liCategory[this.Category.SelectedItemPosition].name; } else { CatName = liSubCategory[this.SubCategory.SelectedItemPosition].name; }
-            // Duplicates are ignored by id, so picking the same entry twice leaves one row. The id
-            // alone is checked, not the sub flag.
-            if (liCat.Where(c => c.id == SelectedCat).Count() <= 0)
+            // Duplicates are ignored by id and sub flag, so picking the same entry twice leaves one row.
+            if (liCat.Where(c => c.id == SelectedCat && c.sub == Sub).Count() <= 0)
             {
                 liCat.Add(new CatModel() { id = SelectedCat, name = CatName, sub = Sub });
                 CatAdapter.items = liCat;
@@ -184,8 +183,8 @@ namespace Melralor.ir
 
             // When nothing was added to the list, this falls back to the spinner's current choice,
             // so a single pick still filters without pressing the add button.
-            if (Category == "" && this.Category.SelectedItemPosition > 0) { Category = this.CurrentCatId.ToString(); }
-            if (SubCategory == "" && this.SubCategory.SelectedItemPosition > 0) { SubCategory = this.CurrentSubCatId.ToString(); }
+            if (liCat.Count == 0 && this.Category.SelectedItemPosition > 0) { Category = this.CurrentCatId.ToString(); }
+            if (liCat.Count == 0 && this.SubCategory.SelectedItemPosition > 0) { SubCategory = this.CurrentSubCatId.ToString(); }
             var intent = new Intent(this, typeof(MozayedatActivity));
             intent.PutExtra("CurrentCountry", Countries);
             intent.PutExtra("CurrentSubCatId", SubCategory);
@@ -200,25 +199,33 @@ namespace Melralor.ir
         void Category_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
             // Each selection starts a new thread. If selections come quickly, an earlier load can
-            // finish last, and its subcategory list then replaces the newer one.
+            // finish last; its subcategory list is then dropped.
             CurrentCatId = liCategory[e.Position].id;
+            int CatId = CurrentCatId;
             new System.Threading.Thread(new System.Threading.ThreadStart(() =>
             {
                 try
                 {
-                    // liSubCategory is replaced here, off the UI thread, before the adapter is
-                    // rebound. Until the adapter changes, SubCategory_ItemSelected indexes the new
-                    // list with positions from the old adapter.
-                    liSubCategory = MozayedeController.SubCategoryList(CurrentCatId);
+                    // liSubCategory is replaced on the UI thread together with the adapter, so
+                    // SubCategory_ItemSelected indexes the list its positions come from.
+                    var list = MozayedeController.SubCategoryList(CatId);
                     RunOnUiThread(() =>
                     {
+                        if (CatId != CurrentCatId) return;
+                        liSubCategory = list;
                         var adapter = new SingleRowAdapter(this, liSubCategory);
                         this.SubCategory.Adapter = adapter;
                     });
                 }
                 catch (Exception)
                 {
-
+                    RunOnUiThread(() =>
+                    {
+                        if (CatId != CurrentCatId) return;
+                        liSubCategory = new List<CountryModel>();
+                        this.SubCategory.Adapter = new SingleRowAdapter(this, liSubCategory);
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }
@@ -255,9 +262,11 @@ namespace Melralor.ir
                 }
                 catch (Exception)
                 {
-                    // This runs on the worker thread, not through RunOnUiThread as the success
-                    // path does.
-                    progressDialog.Dismiss();
+                    RunOnUiThread(() =>
+                    {
+                        progressDialog.Dismiss();
+                        Toast.MakeText(this, "عملیات با شکست مواجه شد", ToastLength.Short).Show();
+                    });
                 }
             })).Start();
         }
