@@ -150,7 +150,7 @@ namespace Melralor.ir
             {
                 try
                 {
-                    var serverdata = EstelamController.Serach(Page, CurrentCatId, CurrentSubCatId, CurrentCountry, KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
+                    var serverdata = EstelamController.Search(Page, CurrentCatId, CurrentSubCatId, CurrentCountry, KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
 
                     RunOnUiThread(() =>
                     {

@@ -173,7 +173,7 @@ namespace Melralor.ir
                 try
                 {
 
-                    List<MonaghesatModel> serverdata = MonaghesatController.Serach(Page, CurrentCatId,
+                    List<MonaghesatModel> serverdata = MonaghesatController.Search(Page, CurrentCatId,
                         CurrentSubCatId, CurrentCountry, KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
 
 

@@ -172,7 +172,7 @@ namespace Melralor.ir
                 try
                 {
 
-                    List<MozayedeModel> serverdata = MozayedeController.Serach(Page, CurrentCatId, CurrentSubCatId, CurrentCountry,KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
+                    List<MozayedeModel> serverdata = MozayedeController.Search(Page, CurrentCatId, CurrentSubCatId, CurrentCountry,KeyWord, Etebar, 0, "", "", 0, ShareController.Token);
 
                     RunOnUiThread(() =>
                     {

@@ -46,7 +46,7 @@ namespace Melralor.ir
             return JsonConvert.DeserializeObject<List<Melralor.ir.Model.CountryModel>>(newSrvice.MozayedeSubCategoryList(parent));
         }
 
-        public static List<MozayedeModel> Serach(int Currentpage, string catid, string subcat, string country, string keyword, int State, int companyid, string companyname, string date, int iranmelralor, string token)
+        public static List<MozayedeModel> Search(int Currentpage, string catid, string subcat, string country, string keyword, int State, int companyid, string companyname, string date, int iranmelralor, string token)
         {
             TenderAppMobileServiceService newSrvice = new TenderAppMobileServiceService();
             // The page size is fixed at 15. For example, Currentpage 2 asks the service for the

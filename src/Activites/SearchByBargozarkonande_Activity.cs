@@ -280,7 +280,7 @@ namespace Melralor.ir.Activites
 
 
             var adapter = MonaghesatAdapter;
-            List<MonaghesatModel> serverdata = Controller.MonaghesatController.Serach(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
+            List<MonaghesatModel> serverdata = Controller.MonaghesatController.Search(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
 
 
             RunOnUiThread(() =>
@@ -324,7 +324,7 @@ namespace Melralor.ir.Activites
         private void GetMozayadeData(int Page)
         {
             var adapter = MozayedeAdapter;
-            List<MozayedeModel> serverdata = MozayedeController.Serach(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
+            List<MozayedeModel> serverdata = MozayedeController.Search(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
 
 
             RunOnUiThread(() =>
@@ -368,7 +368,7 @@ namespace Melralor.ir.Activites
 
 
             var adapter = MonaghesatAdapter;
-            List<MonaghesatModel> serverdata = EstelamController.Serach(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
+            List<MonaghesatModel> serverdata = EstelamController.Search(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
 
 
             RunOnUiThread(() =>

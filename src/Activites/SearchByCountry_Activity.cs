@@ -229,14 +229,14 @@ namespace Melralor.ir.Activites
                     {
                         case Model.MType.monaghese:
 
-                            serverdata.AddRange(MonaghesatController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
+                            serverdata.AddRange(MonaghesatController.Search(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
                             break;
                         case Model.MType.mozayede:
 
-                            serverdata1.AddRange(MozayedeController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
+                            serverdata1.AddRange(MozayedeController.Search(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
                             break;
                         case Model.MType.estelam:
-                            serverdata.AddRange(EstelamController.Serach(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
+                            serverdata.AddRange(EstelamController.Search(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
                             break;
                     }
 

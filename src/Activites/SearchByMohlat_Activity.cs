@@ -204,7 +204,7 @@ namespace Melralor.ir.Activites
         private void GetMonagheseData(int Page)
         {
             var adapter = MonaghesatAdapter;
-            var serverdata = MonaghesatController.Serach(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
+            var serverdata = MonaghesatController.Search(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
 
             RunOnUiThread(() =>
             {
@@ -241,7 +241,7 @@ namespace Melralor.ir.Activites
         private void GetMozayadeData(int Page)
         {
             var adapter = MozayedeAdapter;
-            var serverdata = MozayedeController.Serach(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
+            var serverdata = MozayedeController.Search(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
 
             RunOnUiThread(() =>
             {
@@ -274,7 +274,7 @@ namespace Melralor.ir.Activites
         private void GetEstelamData(int Page)
         {
             var adapter = MonaghesatAdapter;
-            var serverdata = EstelamController.Serach(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
+            var serverdata = EstelamController.Search(Page, "", "", "", "", CurrentEtebar, 0, "", "", 0, ShareController.Token);
 
             RunOnUiThread(() =>
             {

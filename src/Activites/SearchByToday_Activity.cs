@@ -130,13 +130,13 @@ namespace Melralor.ir.Activites
                     {
                         case Model.MType.monaghese:
                             // The date filter is today's Persian date with '/' replaced by '-'.
-                            serverdata = MonaghesatController.Serach(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
+                            serverdata = MonaghesatController.Search(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
                             break;
                         case Model.MType.mozayede:
-                            serverdata1 = MozayedeController.Serach(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
+                            serverdata1 = MozayedeController.Search(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
                             break;
                         case Model.MType.estelam:
-                            serverdata = EstelamController.Serach(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
+                            serverdata = EstelamController.Search(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
                             break;
                     }
                     this.RunOnUiThread(() =>

@@ -33,7 +33,7 @@ namespace Melralor.ir.Controller
         /// <summary>
         /// Fetches one results page. The first and third service arguments are fixed here.
         /// </summary>
-        public static List<Model.MonaghesatModel> Serach(int CurrentPage, string catid, string subcat,
+        public static List<Model.MonaghesatModel> Search(int CurrentPage, string catid, string subcat,
             string country, string keyword, int state, int companyid, string companyname, string date, int iranmelralor,
             string token)
         {

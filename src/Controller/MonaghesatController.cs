@@ -32,7 +32,7 @@ namespace Melralor.ir.Controller
             var subCategory = new TenderAppMobileServiceService();
             return JsonConvert.DeserializeObject<List<CountryModel>>(subCategory.MonagheseSubCategoryList(parent));
         }
-        static public List<MonaghesatModel> Serach(int CurrentPage, string catid, string subcat, string country, string keyword, int state, int companyid, string companyname, string date, int iranmelralor, string token)
+        static public List<MonaghesatModel> Search(int CurrentPage, string catid, string subcat, string country, string keyword, int state, int companyid, string companyname, string date, int iranmelralor, string token)
         {
             var ftp = new TenderAppMobileServiceService();
             // The first argument is always 0 and the page size is fixed at 15, so CurrentPage

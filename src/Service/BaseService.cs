@@ -25,7 +25,7 @@ namespace Melralor.ir.Service
         {
             worker.Service = this;
             _Workers.Add(worker);
-            worker.Strat();
+            worker.Start();
             worker.OnServiceAttached();
         }
         /// <summary>

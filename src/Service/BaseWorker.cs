@@ -58,7 +58,7 @@ namespace Melralor.ir.Service
                 }
             });
         }
-        public void Strat()
+        public void Start()
         {
             if(IsDisposed)
             {
