@@ -27,14 +27,14 @@ namespace Melralor.ir
         /// </summary>
         public static Melralor.ir.Model.MonagheseDetailModel Get(int id)
         {
-            TenderAppMobileServiceService newSrvice = new TenderAppMobileServiceService();
-            return JsonConvert.DeserializeObject<Melralor.ir.Model.MonagheseDetailModel>(newSrvice.DetailMozayede(id, ShareController.Token));
+            TenderAppMobileServiceService service = new TenderAppMobileServiceService();
+            return JsonConvert.DeserializeObject<Melralor.ir.Model.MonagheseDetailModel>(service.DetailMozayede(id, ShareController.Token));
 
         }
         public static List<Melralor.ir.Model.CountryModel> CategoryList()
         {
-            TenderAppMobileServiceService newSrvice = new TenderAppMobileServiceService();
-            return JsonConvert.DeserializeObject<List<Melralor.ir.Model.CountryModel>>(newSrvice.MozayedeCategoryList());
+            TenderAppMobileServiceService service = new TenderAppMobileServiceService();
+            return JsonConvert.DeserializeObject<List<Melralor.ir.Model.CountryModel>>(service.MozayedeCategoryList());
         }
 
         /// <summary>
@@ -42,16 +42,16 @@ namespace Melralor.ir
         /// </summary>
         public static List<Melralor.ir.Model.CountryModel> SubCategoryList(int parent)
         {
-            TenderAppMobileServiceService newSrvice = new TenderAppMobileServiceService();
-            return JsonConvert.DeserializeObject<List<Melralor.ir.Model.CountryModel>>(newSrvice.MozayedeSubCategoryList(parent));
+            TenderAppMobileServiceService service = new TenderAppMobileServiceService();
+            return JsonConvert.DeserializeObject<List<Melralor.ir.Model.CountryModel>>(service.MozayedeSubCategoryList(parent));
         }
 
         public static List<MozayedeModel> Search(int Currentpage, string catid, string subcat, string country, string keyword, int State, int companyid, string companyname, string date, int iranmelralor, string token)
         {
-            TenderAppMobileServiceService newSrvice = new TenderAppMobileServiceService();
+            TenderAppMobileServiceService service = new TenderAppMobileServiceService();
             // The page size is fixed at 15. For example, Currentpage 2 asks the service for the
             // second block of 15 results.
-            string result = newSrvice.SearchMozayede(Currentpage, 15, catid, subcat, country, keyword, State, companyid, companyname, date, iranmelralor, token);
+            string result = service.SearchMozayede(Currentpage, 15, catid, subcat, country, keyword, State, companyid, companyname, date, iranmelralor, token);
             // An empty response gives null, not an empty list, so callers must check for null.
             if (result != "")
             {

@@ -26,14 +26,12 @@ namespace Melralor.ir.Alarm
             base.OnCreate(bundle);
             Thread.Sleep(150);
             FromMain = true;
-            #region
             var db = new BaseDb();
             // Tables must exist before the service or the main screen touches the database, so
             // this runs before both starts.
             db.CreateTables();
             StartService(new Intent(this, typeof(RefresherService)));
-            StartActivity((typeof(MainActivity)));
-            #endregion
+            StartActivity(typeof(MainActivity));
 
         }
     }

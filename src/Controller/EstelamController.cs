@@ -33,7 +33,7 @@ namespace Melralor.ir.Controller
         /// <summary>
         /// Fetches one results page. The first and third service arguments are fixed here.
         /// </summary>
-        public static List<Model.MonaghesatModel> Search(int CurrentPage, string catid, string subcat,
+        public static List<MonaghesatModel> Search(int CurrentPage, string catid, string subcat,
             string country, string keyword, int state, int companyid, string companyname, string date, int iranmelralor,
             string token)
         {
@@ -44,10 +44,7 @@ namespace Melralor.ir.Controller
             // An empty response yields null, not an empty list, so callers must check for null.
             if (json != "")
             {
-                var listmonaghesat = JsonConvert.DeserializeObject<List<Model.MonaghesatModel>>(json);
-
-
-                return listmonaghesat;
+                return JsonConvert.DeserializeObject<List<MonaghesatModel>>(json);
             }
 
             return null;

@@ -15,45 +15,45 @@ namespace Melralor.ir.Controller
     {
         public static MonagheseDetailModel Get(int id)
         {
-            var MonagheseDetailModel = new TenderAppMobileServiceService();
-            return JsonConvert.DeserializeObject<MonagheseDetailModel>(MonagheseDetailModel.DetailMonaghese_EstelamBaha(id, ShareController.Token));
+            var service = new TenderAppMobileServiceService();
+            return JsonConvert.DeserializeObject<MonagheseDetailModel>(service.DetailMonaghese_EstelamBaha(id, ShareController.Token));
 
         }
         public static List<CountryModel> CategoryList()
         {
-            using (TenderAppMobileServiceService Category = new TenderAppMobileServiceService())
+            using (TenderAppMobileServiceService service = new TenderAppMobileServiceService())
             {
-                return JsonConvert.DeserializeObject<List<CountryModel>>(Category.MonagheseCategoryList());
+                return JsonConvert.DeserializeObject<List<CountryModel>>(service.MonagheseCategoryList());
             }
         }
         public static List<CountryModel> SubCategoryList(int parent)
         {
 
-            var subCategory = new TenderAppMobileServiceService();
-            return JsonConvert.DeserializeObject<List<CountryModel>>(subCategory.MonagheseSubCategoryList(parent));
+            var service = new TenderAppMobileServiceService();
+            return JsonConvert.DeserializeObject<List<CountryModel>>(service.MonagheseSubCategoryList(parent));
         }
         static public List<MonaghesatModel> Search(int CurrentPage, string catid, string subcat, string country, string keyword, int state, int companyid, string companyname, string date, int iranmelralor, string token)
         {
-            var ftp = new TenderAppMobileServiceService();
+            var service = new TenderAppMobileServiceService();
             // The first argument is always 0 and the page size is fixed at 15, so CurrentPage
             // selects a 15-item page.
-            string ff = ftp.SearchMonaghese_EstelamBaha(0, CurrentPage, 15, catid, subcat, country, keyword, state, companyid, companyname, date, iranmelralor, token);
+            string result = service.SearchMonaghese_EstelamBaha(0, CurrentPage, 15, catid, subcat, country, keyword, state, companyid, companyname, date, iranmelralor, token);
             // An empty response gives null, not an empty list, so callers must check for null.
-            if (ff != "")
+            if (result != "")
             {
-                return JsonConvert.DeserializeObject<List<MonaghesatModel>>(ff);
+                return JsonConvert.DeserializeObject<List<MonaghesatModel>>(result);
             }
             return null;
         }
-        static public List<company> Bargozarkkonande(string K)
+        static public List<company> Bargozarkkonande(string search)
         {
             try
             {
-                var ftp = new TenderAppMobileServiceService();
+                var service = new TenderAppMobileServiceService();
                 // An empty response and any exception both give an empty list, so suggestion
                 // lookups never throw into the filter.
-                string f = ftp.CompanyList(K, 10);
-                return (f != "" ? JsonConvert.DeserializeObject<List<company>>(f) : new List<company>());
+                string result = service.CompanyList(search, 10);
+                return (result != "" ? JsonConvert.DeserializeObject<List<company>>(result) : new List<company>());
             }
             catch
             {

@@ -37,8 +37,7 @@ namespace Melralor.ir.Controller
         {
             // Divides by the display density and truncates. At density 2.0, 300 px gives 150 dp,
             // and 301 px also gives 150.
-            int dp = (int)((pixelValue) / Android.Content.Res.Resources.System.DisplayMetrics.Density);
-            return dp;
+            return (int)(pixelValue / Android.Content.Res.Resources.System.DisplayMetrics.Density);
         }
         public static Bitmap GetImageBitmapFromUrl(string url)
         {
@@ -57,36 +56,36 @@ namespace Melralor.ir.Controller
         }
         public static List<MyPackage> PackageList()
         {
-            var ftp = new TenderAppMobileServiceService();
-            return JsonConvert.DeserializeObject<List<MyPackage>>(ftp.RegisterPackageList());
+            var service = new TenderAppMobileServiceService();
+            return JsonConvert.DeserializeObject<List<MyPackage>>(service.RegisterPackageList());
         }
 
         /// <summary>
         /// Reads a positional string array. Indexes 0 to 7 and 9 are used; index 8 is not read. A
-        /// parse failure or a short array returns 0, with _Version at 1 and UpdateLink empty.
+        /// parse failure or a short array returns 0, with version at 1 and UpdateLink empty.
         /// Fields assigned before the failure keep their new values.
         /// </summary>
-        public static int GetAllDoc(out int _Version, out string UpdateLink)
+        public static int GetAllDoc(out int version, out string UpdateLink)
         {
-            _Version = 1;
+            version = 1;
             UpdateLink = "";
             try
             {
-                var ftp = new TenderAppMobileServiceService();
-                var TMP = JsonConvert.DeserializeObject<List<string>>(ftp.OnlineDataVersion8());
+                var service = new TenderAppMobileServiceService();
+                var result = JsonConvert.DeserializeObject<List<string>>(service.OnlineDataVersion8());
 
-                TodayAgahiCount = TMP[0];
-                AsnadLogin = TMP[1];
-                AsnadLogout = TMP[2];
-                NamayeshgahLink = TMP[3];
-                OnlinePaymentLink = TMP[4];
-                ForignMonagheseCategoryID = TMP[5];
-                _Version = int.Parse(TMP[6]);
-                UpdateLink = TMP[7];
-                CanUpdateCat = bool.Parse(TMP[9]);
+                TodayAgahiCount = result[0];
+                AsnadLogin = result[1];
+                AsnadLogout = result[2];
+                NamayeshgahLink = result[3];
+                OnlinePaymentLink = result[4];
+                ForignMonagheseCategoryID = result[5];
+                version = int.Parse(result[6]);
+                UpdateLink = result[7];
+                CanUpdateCat = bool.Parse(result[9]);
 
                 // The return value is index 0, today's count, parsed as an int.
-                return int.Parse(TMP[0]);
+                return int.Parse(result[0]);
             }
             catch (Exception)
             {
@@ -97,8 +96,8 @@ namespace Melralor.ir.Controller
         {
             try
             {
-                var ftp = new TenderAppMobileServiceService();
-                return JsonConvert.DeserializeObject<List<CountryModel>>(ftp.CountryUnitedList());
+                var service = new TenderAppMobileServiceService();
+                return JsonConvert.DeserializeObject<List<CountryModel>>(service.CountryUnitedList());
             }
             catch (Exception)
             {
@@ -110,27 +109,27 @@ namespace Melralor.ir.Controller
         /// successful Add, later calls skip the send. This runs on a background thread and swallows
         /// every error, so a failed send is tried again on the next call.
         /// </summary>
-        public static void CheckNumber(string Numebr)
+        public static void CheckNumber(string number)
         {
-            if (string.IsNullOrEmpty(Numebr))
+            if (string.IsNullOrEmpty(number))
             {
                 return;
             }
 
-            SoftModel SoftModel = new SoftModel();
+            SoftModel softModel = new SoftModel();
             int count = 0;
 
             var ThreadSentDevice = new Thread(() =>
             {
                 try
                 {
-                    count = SoftModel.GetAll().Result;
+                    count = softModel.GetAll().Result;
 
                     if (count <= 0)
                     {
-                        var ftp = new TenderAppMobileServiceService();
-                        ftp.SetMobileNumber(Numebr, Android.OS.Build.Model, Android.OS.Build.VERSION.Release);
-                        var Count = SoftModel.Add().Result;
+                        var service = new TenderAppMobileServiceService();
+                        service.SetMobileNumber(number, Android.OS.Build.Model, Android.OS.Build.VERSION.Release);
+                        softModel.Add().Wait();
                     }
                 }
                 catch (Exception)
@@ -146,20 +145,20 @@ namespace Melralor.ir.Controller
         /// status of 1 or more means success. Then [1] also becomes the token and [0] becomes
         /// CountPackage. Any exception returns 0.
         /// </summary>
-        public static int Login(string U, string P, out string message, out string Token, out string username)
+        public static int Login(string user, string pass, out string message, out string Token, out string username)
         {
             message = "";
             Token = "";
             username = "";
             try
             {
-                var ftp = new TenderAppMobileServiceService();
-                var TMP = JsonConvert.DeserializeObject<List<string>>(ftp.UserLogin(U, P));
-                message = TMP[1];
-                username = TMP[2];
-                if (int.Parse(TMP[0]) >= 1)
-                { Token = ShareController.Token = TMP[1]; CountPackage = TMP[0]; }
-                return int.Parse(TMP[0]);
+                var service = new TenderAppMobileServiceService();
+                var result = JsonConvert.DeserializeObject<List<string>>(service.UserLogin(user, pass));
+                message = result[1];
+                username = result[2];
+                if (int.Parse(result[0]) >= 1)
+                { Token = ShareController.Token = result[1]; CountPackage = result[0]; }
+                return int.Parse(result[0]);
             }
             catch (Exception)
             {

@@ -32,28 +32,27 @@ namespace Melralor.ir.Model
             try
             {
                 var db = GetConnection();
-                var o = new TenderAppMobileServiceService();
-                var aa = o.MonagheseCategorySubCategoryList();
-                var l = JsonConvert.DeserializeObject<List<Category>>(aa);
+                var service = new TenderAppMobileServiceService();
+                var categories = JsonConvert.DeserializeObject<List<Category>>(service.MonagheseCategorySubCategoryList());
                 // Local rows are replaced only when the server returns items. An empty list leaves
                 // the cached categories alone.
-                if (l.Count > 0)
+                if (categories.Count > 0)
                 {
-                    var sss = db.Table<Category>().Where(c => c.type == (int) CatType.Monaghesat).ToListAsync().Result;
-                    foreach (var s in sss)
+                    var stored = db.Table<Category>().Where(c => c.type == (int) CatType.Monaghesat).ToListAsync().Result;
+                    foreach (var s in stored)
                     {
                         // The table has no primary key, so each row is deleted by its values, and
                         // each delete ends before the insert below.
                         db.ExecuteAsync("DELETE FROM Category WHERE id = ? AND pr = ? AND type = ?", s.id, s.pr, s.type).Wait();
                     }
-                    foreach (var category in l)
+                    foreach (var category in categories)
                     {
                         // The server data is stamped with the local type so Get(CatType) can
                         // filter on it.
                         category.type = (int) CatType.Monaghesat;
                     }
-                    db.InsertAllAsync(l).Wait();
-                    return l;
+                    db.InsertAllAsync(categories).Wait();
+                    return categories;
                 }
                 return new List<Category>();
             }
@@ -71,17 +70,15 @@ namespace Melralor.ir.Model
         {
             try
             {
-                var db = GetConnection();
-                var o = new TenderAppMobileServiceService();
-                var aa = o.CategorySubCategoryListWithFav(ShareController.Token, (int) Type);
-                var l = JsonConvert.DeserializeObject<List<Category>>(aa);
-                if (l.Count > 0)
+                var service = new TenderAppMobileServiceService();
+                var categories = JsonConvert.DeserializeObject<List<Category>>(service.CategorySubCategoryListWithFav(ShareController.Token, (int) Type));
+                if (categories.Count > 0)
                 {
-                    foreach (var category in l)
+                    foreach (var category in categories)
                     {
                         category.type = (int) Type;
                     }
-                    return l;
+                    return categories;
                 }
                 return new List<Category>();
             }
@@ -98,8 +95,7 @@ namespace Melralor.ir.Model
         {
             try
             {
-                var l = GetConnection().Table<Category>().Where(c => c.type == (int) t).ToListAsync().Result;
-                return l;
+                return GetConnection().Table<Category>().Where(c => c.type == (int) t).ToListAsync().Result;
             }
             catch
             {

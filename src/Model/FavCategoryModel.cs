@@ -12,36 +12,36 @@ namespace Melralor.ir.Model
   /// to the web service.
   /// </summary>
   public   class FavCategoryModel : BaseDb
-	{   public class temp
+	{   public class CategoryCounts
 		{
-			public List<g> cat { get; set; }
-			public List<g> subcat { get; set; }
+			public List<CategoryCount> cat { get; set; }
+			public List<CategoryCount> subcat { get; set; }
 		}
-		public class tempnew
+		public class NamedCategoryCounts
 		{
-			public List<g1> cat { get; set; }
-			public List<g1> subcat { get; set; }
+			public List<NamedCategoryCount> cat { get; set; }
+			public List<NamedCategoryCount> subcat { get; set; }
 		}
-		public class g
+		public class CategoryCount
 		{
 			public string id { get; set; }
 			public string count { get; set; }
 		}
-		public class g1
+		public class NamedCategoryCount
 		{
 			public string id { get; set; }
 			public string count { get; set; }
 			public string name { get; set; }
 		}
 
-		public async Task<int> Add(int CatId, string CatName, bool IsSub, MType T)
+		public async Task<int> Add(int CatId, string CatName, bool IsSub, MType type)
 		{
-			UserModel U = new UserModel();
+			UserModel userModel = new UserModel();
 			// Both a stored user and a token are needed to use the server; lacking either, the
 			// favourite is kept only in the local database.
-			if (U.Get() == null || string.IsNullOrEmpty(ShareController.Token))
+			if (userModel.Get() == null || string.IsNullOrEmpty(ShareController.Token))
 			{
-				FavCategory fav = new FavCategory() { CatId = CatId, CatName = CatName, IsSub = IsSub, Type = (int)T };
+				FavCategory fav = new FavCategory() { CatId = CatId, CatName = CatName, IsSub = IsSub, Type = (int)type };
 				return await GetConnection().InsertAsync(fav);
 			}
 			else
@@ -50,7 +50,7 @@ namespace Melralor.ir.Model
 				var api = new ir.melralor.www.TenderAppMobileServiceService();
 				// The reply is a JSON array of strings; "1" in the first element means success and
 				// the third element holds the new id.
-				var result = JsonConvert.DeserializeObject<List<string>>(api.AddCategoryToFav(ShareController.Token, CatId, IsSub ? 1 : 0, (int)T));
+				var result = JsonConvert.DeserializeObject<List<string>>(api.AddCategoryToFav(ShareController.Token, CatId, IsSub ? 1 : 0, (int)type));
 				if (result[0] == "1")
 				{
 					return int.Parse(result[2]);
@@ -85,37 +85,37 @@ namespace Melralor.ir.Model
 		public List<FavCategoryTemp> GetCount(List<FavCategory> li, MType et)
 		{
 			var api = new ir.melralor.www.TenderAppMobileServiceService();
-			string result1 = "";
-			string result = "";
+			string categoryIds = "";
+			string subCategoryIds = "";
 			// Sub-category ids and top-level ids go in two separate comma lists, so ids 3 and 7
 			// become "3,7" with the trailing comma cut.
 			foreach (var item in li.Where(c => c.IsSub))
 			{
-				result = result + item.CatId + ",";
+				subCategoryIds = subCategoryIds + item.CatId + ",";
 			}
-			if(result != "")
-			   result = result.Remove(result.Length - 1);
+			if(subCategoryIds != "")
+			   subCategoryIds = subCategoryIds.Remove(subCategoryIds.Length - 1);
 			foreach (var item in li.Where(c => c.IsSub == false))
 			{
-				result1 = result1 + item.CatId + ",";
+				categoryIds = categoryIds + item.CatId + ",";
 			}
-			if(result1 != "")
-			   result1 = result1.Remove(result1.Length - 1);
-			var temp = new temp();
-			List<FavCategoryTemp> _li = new List<FavCategoryTemp>();
+			if(categoryIds != "")
+			   categoryIds = categoryIds.Remove(categoryIds.Length - 1);
+			var counts = new CategoryCounts();
+			List<FavCategoryTemp> favCounts = new List<FavCategoryTemp>();
 			try
 			{
 				switch (et)
 				{
 					case MType.monaghese:
 						// Top-level ids are passed first and sub-category ids second.
-						temp = JsonConvert.DeserializeObject<temp>(api.MonagheseFavoriteCount(result1, result));
+						counts = JsonConvert.DeserializeObject<CategoryCounts>(api.MonagheseFavoriteCount(categoryIds, subCategoryIds));
 						break;
 					case MType.mozayede:
-						temp = JsonConvert.DeserializeObject<temp>(api.MozayedeFavoriteCount(result1, result));
+						counts = JsonConvert.DeserializeObject<CategoryCounts>(api.MozayedeFavoriteCount(categoryIds, subCategoryIds));
 						break;
 					case MType.estelam:
-						temp = JsonConvert.DeserializeObject<temp>(api.EstelamFavoriteCount(result1, result));
+						counts = JsonConvert.DeserializeObject<CategoryCounts>(api.EstelamFavoriteCount(categoryIds, subCategoryIds));
 						break;
 					default:
 						break;
@@ -125,16 +125,16 @@ namespace Melralor.ir.Model
 					if (item.IsSub)
 					{
 						// An id missing from the reply counts 0, and the other counts are kept.
-						var j = temp.subcat.Where(d => d.id == item.CatId.ToString()).FirstOrDefault();
-						_li.Add(new FavCategoryTemp() { Count = int.Parse(j?.count ?? "0"), Fav = item });
+						var match = counts.subcat.Where(d => d.id == item.CatId.ToString()).FirstOrDefault();
+						favCounts.Add(new FavCategoryTemp() { Count = int.Parse(match?.count ?? "0"), Fav = item });
 					}
 					else
 					{
-						var j = temp.cat.Where(d => d.id == item.CatId.ToString()).FirstOrDefault();
-						_li.Add(new FavCategoryTemp() { Count = int.Parse(j?.count ?? "0"), Fav = item });
+						var match = counts.cat.Where(d => d.id == item.CatId.ToString()).FirstOrDefault();
+						favCounts.Add(new FavCategoryTemp() { Count = int.Parse(match?.count ?? "0"), Fav = item });
 					}
 				}
-				return _li;
+				return favCounts;
 			}
 			catch
 			{
@@ -156,21 +156,21 @@ namespace Melralor.ir.Model
 				await GetConnection().DeleteAllAsync<FavCategory>();
 			}
 		}
-		public async Task<int> Delete(FavCategory Id)
+		public async Task<int> Delete(FavCategory fav)
 		{
-			UserModel U = new UserModel();
+			UserModel userModel = new UserModel();
 			// The same signed-in test as Add picks local or server removal.
-			if (U.Get() == null || string.IsNullOrEmpty(ShareController.Token))
+			if (userModel.Get() == null || string.IsNullOrEmpty(ShareController.Token))
 			{
-				var _first = GetConnection().Table<FavCategory>().Where(c => c.ID == Id.ID).FirstOrDefaultAsync().Result;
-				return await GetConnection().DeleteAsync(_first);
+				var stored = GetConnection().Table<FavCategory>().Where(c => c.ID == fav.ID).FirstOrDefaultAsync().Result;
+				return await GetConnection().DeleteAsync(stored);
 			}
 			else
 			{
 
 				var api = new ir.melralor.www.TenderAppMobileServiceService();
 				// The server matches on category id, sub flag and type, not on the local row ID.
-				var result = JsonConvert.DeserializeObject<List<string>>(api.RemoveCategoryFromFav(ShareController.Token, Id.CatId, Id.IsSub ? 1 : 0, Id.Type));
+				var result = JsonConvert.DeserializeObject<List<string>>(api.RemoveCategoryFromFav(ShareController.Token, fav.CatId, fav.IsSub ? 1 : 0, fav.Type));
 				if (result[0] == "1")
 				{
 					return 1;
@@ -182,18 +182,15 @@ namespace Melralor.ir.Model
 			}
 		}
 
-		public List<FavCategoryTemp> GetFav(MType _Type)
+		public List<FavCategoryTemp> GetFav(MType type)
 		{
 			var api = new ir.melralor.www.TenderAppMobileServiceService();
-			var temp1 = api.FavoriteCategorysListWithCountOfUser(ShareController.Token, (int)_Type);
-           var temp = new tempnew();
-			
-			temp = JsonConvert.DeserializeObject<tempnew>(temp1);
-			var result1 = new List<FavCategoryTemp>();
-			foreach (var item in temp.cat)
+			var counts = JsonConvert.DeserializeObject<NamedCategoryCounts>(api.FavoriteCategorysListWithCountOfUser(ShareController.Token, (int)type));
+			var result = new List<FavCategoryTemp>();
+			foreach (var item in counts.cat)
 			{
 
-				result1.Add(new FavCategoryTemp()
+				result.Add(new FavCategoryTemp()
 				{
 					Count = int.Parse(item.count),
 					Fav = new FavCategory()
@@ -201,15 +198,15 @@ namespace Melralor.ir.Model
 						CatId = int.Parse(item.id),
 						IsSub = false,
 						CatName = item.name,
-						Type = (int)_Type,
+						Type = (int)type,
 						ID = int.Parse(item.id)
 					}
 				});
 
 			}
-			foreach (var item in temp.subcat)
+			foreach (var item in counts.subcat)
 			{
-				result1.Add(new FavCategoryTemp()
+				result.Add(new FavCategoryTemp()
 				{
 					Count = int.Parse(item.count),
 					Fav = new FavCategory()
@@ -217,13 +214,13 @@ namespace Melralor.ir.Model
 						CatId = int.Parse(item.id),
 						IsSub = true,
 						CatName = item.name,
-						Type = (int)_Type,
+						Type = (int)type,
 						ID = int.Parse(item.id)
 					}
 				});
 				
 			}
-			return result1;
+			return result;
 		}
 	}
 

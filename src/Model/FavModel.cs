@@ -52,7 +52,7 @@ namespace Melralor.ir.Model
             {
                 //آنلاین
 
-                return (JsonConvert.DeserializeObject<List<string>>(new Melralor.ir.ir.melralor.www.TenderAppMobileServiceService().RemoveFromFav(ShareController.Token, iranmelralorId, (int)et))[0] == "1") ? 1 : -1;
+                return (JsonConvert.DeserializeObject<List<string>>(new TenderAppMobileServiceService().RemoveFromFav(ShareController.Token, iranmelralorId, (int)et))[0] == "1") ? 1 : -1;
             }
             else
             {
@@ -73,7 +73,7 @@ namespace Melralor.ir.Model
                 {
                     //آنلاین
 
-                    return (JsonConvert.DeserializeObject<List<string>>(new Melralor.ir.ir.melralor.www.TenderAppMobileServiceService().AddToFav(ShareController.Token, item.irantender_id, (int)et))[0] == "1") ? 1 : -4;
+                    return (JsonConvert.DeserializeObject<List<string>>(new TenderAppMobileServiceService().AddToFav(ShareController.Token, item.irantender_id, (int)et))[0] == "1") ? 1 : -4;
                 }
                 else
                 {
@@ -106,17 +106,15 @@ namespace Melralor.ir.Model
                 return this.GetConnection().Table<Fav>().Where(c => c.type == (int)et).ToListAsync().Result.OrderByDescending(x => x.ID).ToList();
             else
             {
-                Melralor.ir.ir.melralor.www.TenderAppMobileServiceService sr = new Melralor.ir.ir.melralor.www.TenderAppMobileServiceService();
+                TenderAppMobileServiceService service = new TenderAppMobileServiceService();
 
-                var lststr = sr.GetFavList(ShareController.Token, (int)et, 1, 100);
+                var notices = JsonConvert.DeserializeObject<List<MonaghesatModel>>(service.GetFavList(ShareController.Token, (int)et, 1, 100));
 
-                var rst = JsonConvert.DeserializeObject<List<MonaghesatModel>>(lststr);
+                List<Fav> favs = new List<Fav>();
 
-                List<Fav> fv = new List<Fav>();
-
-                foreach (var item in rst)
+                foreach (var item in notices)
                 {
-                    fv.Add(new Fav
+                    favs.Add(new Fav
                     {
                         company = item.company,
                         country = item.country,
@@ -132,7 +130,7 @@ namespace Melralor.ir.Model
 
 
 
-                return fv;
+                return favs;
 
             }
         }

@@ -11,8 +11,8 @@ namespace Melralor.ir.Model
         {
             try
             {
-                TenderAppMobileServiceService sr = new TenderAppMobileServiceService();
-                return JsonConvert.DeserializeObject<List<NerkhModel>>(sr.GetNerkh());
+                TenderAppMobileServiceService service = new TenderAppMobileServiceService();
+                return JsonConvert.DeserializeObject<List<NerkhModel>>(service.GetNerkh());
             }
             catch
             {

@@ -4,9 +4,6 @@ using System;
 
 namespace Melralor.ir.Model
 {
-    /// <summary>
-    /// The table name is Seen, though the file is Fav.cs.
-    /// </summary>
     [Table("Seen")]
     public class Seen
     {

@@ -15,9 +15,9 @@ namespace Melralor.ir.Model
     {
         public async Task<int> Add()
         {
-            Soft us = new Soft();
-            us.FirstRun = false;
-            return await GetConnection().InsertAsync(us);
+            Soft soft = new Soft();
+            soft.FirstRun = false;
+            return await GetConnection().InsertAsync(soft);
         }
 
         public Task<int> GetAll()

@@ -18,23 +18,23 @@ namespace Melralor.ir.Model
 
     public class UserModel : BaseDb
     {
-        public bool Add(string u, string p, bool remember)
+        public bool Add(string userName, string password, bool remember)
         {
             if (this.GetConnection().Table<User>().CountAsync().Result > 0)
             {
-                var us = this.GetConnection().Table<User>().FirstOrDefaultAsync().Result;
-                us.UserName = u;
-                us.Pass = p;
-                us.RememberMe = remember;
-                return this.GetConnection().UpdateAsync(us).Result > 0;
+                var user = this.GetConnection().Table<User>().FirstOrDefaultAsync().Result;
+                user.UserName = userName;
+                user.Pass = password;
+                user.RememberMe = remember;
+                return this.GetConnection().UpdateAsync(user).Result > 0;
             }
             else
             {
-                User us = new User();
-                us.UserName = u;
-                us.Pass = p;
-                us.RememberMe = remember;
-                return this.GetConnection().InsertAsync(us).Result > 0;
+                User user = new User();
+                user.UserName = userName;
+                user.Pass = password;
+                user.RememberMe = remember;
+                return this.GetConnection().InsertAsync(user).Result > 0;
             }
         }
         public User Get()
@@ -62,9 +62,9 @@ namespace Melralor.ir.Model
         {
             try
             {
-                TenderAppMobileServiceService sr = new TenderAppMobileServiceService();
+                TenderAppMobileServiceService service = new TenderAppMobileServiceService();
 
-                return JsonConvert.DeserializeObject<List<string>>(sr.ContactUs(Name, Tell, message, UserName))[1];
+                return JsonConvert.DeserializeObject<List<string>>(service.ContactUs(Name, Tell, message, UserName))[1];
             }
             catch
             {
@@ -76,9 +76,9 @@ namespace Melralor.ir.Model
         {
             try
             {
-                TenderAppMobileServiceService sr = new TenderAppMobileServiceService();
+                TenderAppMobileServiceService service = new TenderAppMobileServiceService();
 
-                return JsonConvert.DeserializeObject<List<string>>(sr.ReNewService(UserName, Token, Name, Tell, message))[1];
+                return JsonConvert.DeserializeObject<List<string>>(service.ReNewService(UserName, Token, Name, Tell, message))[1];
             }
             catch
             {

@@ -24,10 +24,10 @@ namespace Melralor.ir.Service
             {
                 try
                 {
-                    var Pre =
+                    var preferences =
                         Android.App.Application.Context.GetSharedPreferences("SettingPreferences",
                             FileCreationMode.Private);
-                    var s = Pre.GetString("Date", null);
+                    var s = preferences.GetString("Date", null);
                     return DateTime.Parse(s);
                 }
                 catch
@@ -37,9 +37,9 @@ namespace Melralor.ir.Service
             }
             set
             {
-                var Pre =
+                var preferences =
                     Android.App.Application.Context.GetSharedPreferences("SettingPreferences", FileCreationMode.Private);
-                var editor = Pre.Edit();
+                var editor = preferences.Edit();
                 editor.PutString("Date", value.ToString());
                 editor.Commit();
             }
@@ -56,17 +56,17 @@ namespace Melralor.ir.Service
         {
             get
             {
-                var Pre =
+                var preferences =
                     Android.App.Application.Context.GetSharedPreferences("SettingPreferences",
                         FileCreationMode.Private);
-                var s = Pre.GetString("_ShowNotify", null);
+                var s = preferences.GetString("_ShowNotify", null);
                 return bool.Parse(s);
             }
             set
             {
-                var Pre =
+                var preferences =
                     Android.App.Application.Context.GetSharedPreferences("SettingPreferences", FileCreationMode.Private);
-                var editor = Pre.Edit();
+                var editor = preferences.Edit();
                 editor.PutString("_ShowNotify", value.ToString());
                 editor.Commit();
             }
@@ -111,22 +111,22 @@ namespace Melralor.ir.Service
                     if (LastSeen.Month == DateTime.Now.Month)
                         if (LastSeen.Day == DateTime.Now.Day && _ShowNotify) return;
 
-                var o = new TenderAppMobileServiceService();
+                var service = new TenderAppMobileServiceService();
                 var userModel = new UserModel();
                 var user = userModel.Get();
                 var str = "";
                 if (user == null)
                 {
-                    str = GetCountNoLogin(o);
+                    str = GetCountNoLogin(service);
                 }
                 else
                 {
                     // Only a remembered user gets the per-user server count. Everyone else gets
                     // counts built from the local favourites.
                     if (!user.RememberMe)
-                        str = GetCountNoLogin(o);
+                        str = GetCountNoLogin(service);
                     else
-                        str = GetCountForLogin(o, user);
+                        str = GetCountForLogin(service, user);
                 }
                 // An empty string means there are no local favourites, so nothing is shown and
                 // LastSeen stays as is. The run repeats on later runs that pass the time checks.
@@ -142,99 +142,99 @@ namespace Melralor.ir.Service
             }
         }
 
-        private static string GetCountForLogin(TenderAppMobileServiceService o, User user)
+        private static string GetCountForLogin(TenderAppMobileServiceService service, User user)
         {
             // An empty user name is sent when user is null. The user.UserName below is
             // dereferenced without that guard.
-            var s = JsonConvert.DeserializeObject<C1>(o.AllFavoriteTotalCountOfUser(user?.UserName ?? ""));
+            var counts = JsonConvert.DeserializeObject<FavoriteTotalCount>(service.AllFavoriteTotalCountOfUser(user?.UserName ?? ""));
             return
-                "مناقصات:" + s.monaghese + "\n" +
-                " مزایدات:" + s.mozayede + " \n" +
-                "استعلام بها:" + s.estelam +
+                "مناقصات:" + counts.monaghese + "\n" +
+                " مزایدات:" + counts.mozayede + " \n" +
+                "استعلام بها:" + counts.estelam +
                 "_" + user.UserName;
         }
 
         /// <summary>
-        /// Builds six comma-joined CatId lists, main and sub for each Type. Type 1 goes to mss, 0
-        /// to mds and 2 to es. An example: ids 4 and 9 give "4,9", and a list with no matches stays
+        /// Builds six comma-joined CatId lists, main and sub for each Type. Type 1 goes to mozayede, 0
+        /// to monaghese and 2 to estelam. An example: ids 4 and 9 give "4,9", and a list with no matches stays
         /// "".
         /// </summary>
-        private string GetCountNoLogin(TenderAppMobileServiceService o)
+        private string GetCountNoLogin(TenderAppMobileServiceService service)
         {
             // Blocks on the async query with .Result. Zero favourites returns "" and no server
             // call is made.
             var Favs = Database.GetConnection().Table<FavCategory>().ToListAsync().Result;
             if (Favs.Count > 0)
             {
-                var ms = Favs.Where(c => c.Type == 1);
-                var mds = Favs.Where(c => c.Type == 0);
-                var es = Favs.Where(c => c.Type == 2);
-                var mss = "";
-                foreach (var f in ms.Where(c => !c.IsSub))
+                var mozayede = Favs.Where(c => c.Type == (int)MType.mozayede);
+                var monaghese = Favs.Where(c => c.Type == (int)MType.monaghese);
+                var estelam = Favs.Where(c => c.Type == (int)MType.estelam);
+                var mozayede_main = "";
+                foreach (var f in mozayede.Where(c => !c.IsSub))
                 {
-                    mss += f.CatId + ",";
+                    mozayede_main += f.CatId + ",";
                 }
-                if (mss != "")
+                if (mozayede_main != "")
                 {
-                    mss = mss.Remove(mss.Length - 1);
-                }
-
-                var mss_sub = "";
-                foreach (var f in ms.Where(c => c.IsSub))
-                {
-                    mss_sub += f.CatId + ",";
-                }
-                if (mss_sub != "")
-                {
-                    mss_sub = mss_sub.Remove(mss_sub.Length - 1);
+                    mozayede_main = mozayede_main.Remove(mozayede_main.Length - 1);
                 }
 
-                var mds_f = "";
-                foreach (var f in mds.Where(c => !c.IsSub))
+                var mozayede_sub = "";
+                foreach (var f in mozayede.Where(c => c.IsSub))
                 {
-                    mds_f += f.CatId + ",";
+                    mozayede_sub += f.CatId + ",";
                 }
-                if (mds_f != "")
+                if (mozayede_sub != "")
                 {
-                    mds_f = mds_f.Remove(mds_f.Length - 1);
-                }
-
-                var mds_sub = "";
-                foreach (var f in mds.Where(c => c.IsSub))
-                {
-                    mds_sub += f.CatId + ",";
-                }
-                if (mds_sub != "")
-                {
-                    mds_sub = mds_sub.Remove(mds_sub.Length - 1);
+                    mozayede_sub = mozayede_sub.Remove(mozayede_sub.Length - 1);
                 }
 
-                var es_main = "";
-                foreach (var f in es.Where(c => !c.IsSub))
+                var monaghese_main = "";
+                foreach (var f in monaghese.Where(c => !c.IsSub))
                 {
-                    es_main += f.CatId + ",";
+                    monaghese_main += f.CatId + ",";
                 }
-                if (es_main != "")
+                if (monaghese_main != "")
                 {
-                    es_main = es_main.Remove(es_main.Length - 1);
-                }
-
-                var es_sub = "";
-                foreach (var f in es.Where(c => c.IsSub))
-                {
-                    es_sub += f.CatId + ",";
-                }
-                if (es_sub != "")
-                {
-                    es_sub = es_sub.Remove(es_sub.Length - 1);
+                    monaghese_main = monaghese_main.Remove(monaghese_main.Length - 1);
                 }
 
-                // The argument order is mds before mss, so Type 0 lists fill the first two
+                var monaghese_sub = "";
+                foreach (var f in monaghese.Where(c => c.IsSub))
+                {
+                    monaghese_sub += f.CatId + ",";
+                }
+                if (monaghese_sub != "")
+                {
+                    monaghese_sub = monaghese_sub.Remove(monaghese_sub.Length - 1);
+                }
+
+                var estelam_main = "";
+                foreach (var f in estelam.Where(c => !c.IsSub))
+                {
+                    estelam_main += f.CatId + ",";
+                }
+                if (estelam_main != "")
+                {
+                    estelam_main = estelam_main.Remove(estelam_main.Length - 1);
+                }
+
+                var estelam_sub = "";
+                foreach (var f in estelam.Where(c => c.IsSub))
+                {
+                    estelam_sub += f.CatId + ",";
+                }
+                if (estelam_sub != "")
+                {
+                    estelam_sub = estelam_sub.Remove(estelam_sub.Length - 1);
+                }
+
+                // The argument order is monaghese before mozayede, so Type 0 lists fill the first two
                 // parameters.
-                var sm = JsonConvert.DeserializeObject<C1>(o.MonagheseMozayedehEstelamFavoriteTotalCount(mds_f, mds_sub, 
-                    mss, mss_sub, es_main, es_sub));
+                var counts = JsonConvert.DeserializeObject<FavoriteTotalCount>(service.MonagheseMozayedehEstelamFavoriteTotalCount(monaghese_main, monaghese_sub, 
+                    mozayede_main, mozayede_sub, estelam_main, estelam_sub));
 
-                return "مناقصات:" + sm.monaghese + " مزایدات:" + sm.mozayede + " استعلام بها:" + sm.estelam;
+                return "مناقصات:" + counts.monaghese + " مزایدات:" + counts.mozayede + " استعلام بها:" + counts.estelam;
             }
             return "";
         }
@@ -243,7 +243,7 @@ namespace Melralor.ir.Service
         {    
             // Every notification opens the favourites screen with MType.monaghese, whatever counts
             // it shows.
-            var notIntent = Activites.FavReshte_Activity.CreateIntent(Context, MType.monaghese);
+            var notIntent = FavReshte_Activity.CreateIntent(Context, MType.monaghese);
             notIntent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ClearTop | ActivityFlags.ClearTask);
             // Request code 0 and flags 0 mean a matching earlier PendingIntent is reused as it is.
             var pendingIntent = Android.App.PendingIntent.GetActivity(Context, 0, notIntent, 0);
@@ -264,7 +264,7 @@ namespace Melralor.ir.Service
         /// <summary>
         /// The JSON field names must match these lowercase property names for the counts to bind.
         /// </summary>
-        public class C1
+        public class FavoriteTotalCount
         {
             public int monaghese { get; set; }
             public int mozayede { get; set; }

@@ -6,7 +6,7 @@ namespace Melralor.ir.Tests
     public class ServiceSearchTests : AppTest
     {
         static int Tenders(int page = 1, string cat = "", string sub = "", string country = "", string keyword = "", int state = 0, string date = "")
-            => MonaghesatController.Serach(page, cat, sub, country, keyword, state, 0, "", date, 0, "").Count;
+            => MonaghesatController.Search(page, cat, sub, country, keyword, state, 0, "", date, 0, "").Count;
 
         [Fact]
         public void SearchFiltersAndPages()
@@ -20,9 +20,9 @@ namespace Melralor.ir.Tests
             Assert.Equal(4, Tenders(date: PersianDate.GetNowDate().Replace('/', '-')));
             Assert.Equal(15, Tenders());
             Assert.Equal(5, Tenders(page: 2));
-            Assert.Empty(MonaghesatController.Serach(3, "", "", "", "", 0, 0, "", "", 0, ""));
-            Assert.Equal(8, EstelamController.Serach(1, "", "", "", "", 0, 0, "", "", 0, "").Count);
-            Assert.Equal(3, MozayedeController.Serach(1, "11", "", "", "", 0, 0, "", "", 0, "").Count);
+            Assert.Empty(MonaghesatController.Search(3, "", "", "", "", 0, 0, "", "", 0, ""));
+            Assert.Equal(8, EstelamController.Search(1, "", "", "", "", 0, 0, "", "", 0, "").Count);
+            Assert.Equal(3, MozayedeController.Search(1, "11", "", "", "", 0, 0, "", "", 0, "").Count);
         }
 
         [Fact]
