@@ -89,8 +89,7 @@ namespace Melralor.ir.Adapters
                 if (constraint != null)
                 {
                     string Keyword = constraint.ToString();
-                    List<MonaghesatController.company> results_tmp = new List<MonaghesatController.company>();
-                    results_tmp = MonaghesatController.Bargozarkkonande(Keyword);
+                    List<MonaghesatController.company> results_tmp = MonaghesatController.Bargozarkkonande(Keyword);
                     // Values carries the companies to PublishResults.
                     returnObj.Values = results_tmp.ToJava();
                     returnObj.Count = results_tmp.Count;

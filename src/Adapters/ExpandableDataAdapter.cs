@@ -36,15 +36,15 @@ namespace Melralor.ir.Adapters
         public MType MType { get; set; }
         public FavCategoryModel FavCategoryModel { get; set; }
         public List<FavCategoryTemp> FavCat { get; set; }
-        private Model.UserModel U = new Model.UserModel();
+        private UserModel userModel = new UserModel();
 
 
-        public ExpandableDataAdapter(List<FavCategoryTemp> _FavCat, Activity context, MType T)
+        public ExpandableDataAdapter(List<FavCategoryTemp> _FavCat, Activity context, MType type)
         {
             _context = context;
             DataHeader = new List<Category>();
             DataChild = new Dictionary<Category, List<Category>>();
-            MType = T;
+            MType = type;
             FavCategoryModel = new FavCategoryModel();
             FavCat = _FavCat;
         }
@@ -80,12 +80,12 @@ namespace Melralor.ir.Adapters
                 BtnFavCat.Click += Fav_Click;
             }
 
-            var Find = DataChild[DataHeader[groupPosition]][childPosition];
+            var category = DataChild[DataHeader[groupPosition]][childPosition];
 
-            if (U.Get() == null || string.IsNullOrEmpty(Controller.ShareController.Token))
+            if (userModel.Get() == null || string.IsNullOrEmpty(Controller.ShareController.Token))
             {
                 // A pr of 0 is treated as a top-level entry, and any other value as a subcategory.
-                if (FavCategoryModel.Get(Find.id, (Find.pr == 0 ? false : true), this.MType) == null)
+                if (FavCategoryModel.Get(category.id, (category.pr == 0 ? false : true), this.MType) == null)
                 {
                     BtnFavCat.SetImageResource(Resource.Drawable.star23);
                 }
@@ -96,9 +96,9 @@ namespace Melralor.ir.Adapters
             }
             else
             {
-                var Issub = (Find.pr == 0 ? false : true);
+                var Issub = (category.pr == 0 ? false : true);
                 // A favourite matches only when the id, the sub flag and the type are all equal.
-                if (FavCat.Where(c => c.Fav.CatId == Find.id && c.Fav.IsSub == Issub && c.Fav.Type == Find.type).FirstOrDefault() == null)
+                if (FavCat.Where(c => c.Fav.CatId == category.id && c.Fav.IsSub == Issub && c.Fav.Type == category.type).FirstOrDefault() == null)
                 {
                     BtnFavCat.SetImageResource(Resource.Drawable.star23);
                 }
@@ -124,32 +124,32 @@ namespace Melralor.ir.Adapters
         }
         void Fav_Click(object sender, EventArgs e)
         {
-            var Item = (sender as ImageButton).Tag.FromJava<List<int>>();
-            var g = Item[0];
-            var c = Item[1];
-            var Find = this.DataChild[DataHeader[g]][c];
+            var positions = (sender as ImageButton).Tag.FromJava<List<int>>();
+            var groupPosition = positions[0];
+            var childPosition = positions[1];
+            var category = this.DataChild[DataHeader[groupPosition]][childPosition];
             FavCategory FavItem = null;
             // Same source choice as in GetChildView. If FavCat is null while signed in, the item
             // is treated as not a favourite.
-            if (new Model.UserModel().Get() == null || String.IsNullOrEmpty(Controller.ShareController.Token))
+            if (new UserModel().Get() == null || String.IsNullOrEmpty(Controller.ShareController.Token))
             {
-                FavItem = FavCategoryModel.Get(Find.id, (Find.pr == 0 ? false : true), this.MType);
+                FavItem = FavCategoryModel.Get(category.id, (category.pr == 0 ? false : true), this.MType);
             }
             else
             {
                 if (FavCat != null)
                 {
-                    var O = FavCat.Where(f => f.Fav.CatId == Find.id && (f.Fav.IsSub == (Find.pr == 0 ? false : true)) && f.Fav.Type == (int)this.MType).FirstOrDefault();
-                    if (O != null)
-                        FavItem = O.Fav;
+                    var match = FavCat.Where(f => f.Fav.CatId == category.id && (f.Fav.IsSub == (category.pr == 0 ? false : true)) && f.Fav.Type == (int)this.MType).FirstOrDefault();
+                    if (match != null)
+                        FavItem = match.Fav;
                 }
             }
             string message = (FavItem != null ? "آیا مایلید دسته مورد نظر از لیست علاقمندی حذف گردد ؟" : "آیا مایلید دسته مورد نظر به لیست علاقمندی اضافه گردد ؟");
 
 
             // For a top-level entry the group's name is saved rather than the child's.
-            var Name = Find.pr == 0 ? this.DataHeader[g].name : Find.name;
-            Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(_context);
+            var Name = category.pr == 0 ? this.DataHeader[groupPosition].name : category.name;
+            AlertDialog.Builder alert = new AlertDialog.Builder(_context);
             alert.SetMessage(message);
             alert.SetPositiveButton("موافقم", (s, r) =>
             {
@@ -159,7 +159,7 @@ namespace Melralor.ir.Adapters
                 progressDialog.Show();
                 if (FavItem == null)
                 {
-                    FavCategoryModel.Add(Find.id, Name, (Find.pr == 0 ? false : true), this.MType).ContinueWith(t =>
+                    FavCategoryModel.Add(category.id, Name, (category.pr == 0 ? false : true), this.MType).ContinueWith(t =>
                     {
                         // Add reports failure with a negative result. Otherwise its value is kept
                         // as Count on the new entry.
@@ -167,7 +167,7 @@ namespace Melralor.ir.Adapters
                         {
                             // The in-memory list is updated so the star flips on the next redraw
                             // without reloading favourites.
-                            FavCat.Add(new FavCategoryTemp() { Count = t.Result, Fav = new FavCategory() { CatId = Find.id, CatName = Name, IsSub = (Find.pr == 0 ? false : true), Type = (int)MType, ID = Find.id } });
+                            FavCat.Add(new FavCategoryTemp() { Count = t.Result, Fav = new FavCategory() { CatId = category.id, CatName = Name, IsSub = (category.pr == 0 ? false : true), Type = (int)MType, ID = category.id } });
                             Toast.MakeText(_context, "عملیات ثبت شد", ToastLength.Long).Show();
                             this.NotifyDataSetChanged();
                         }
@@ -187,7 +187,7 @@ namespace Melralor.ir.Adapters
                         if (t.Result > 0)
                         {
                             // Removes only the first entry with the same id, sub flag and type.
-                            FavCat.Remove(FavCat.Where(f => (f.Fav.CatId == Find.id && f.Fav.IsSub == (Find.pr == 0 ? false : true) && f.Fav.Type == (int)MType)).FirstOrDefault());
+                            FavCat.Remove(FavCat.Where(f => (f.Fav.CatId == category.id && f.Fav.IsSub == (category.pr == 0 ? false : true) && f.Fav.Type == (int)MType)).FirstOrDefault());
                             Toast.MakeText(_context, "دسته از لیست علاقمندی حذف گردید", ToastLength.Long).Show();
                             this.NotifyDataSetChanged();
                         }
@@ -206,12 +206,12 @@ namespace Melralor.ir.Adapters
         }
         void TxtListChild_Click(object sender, EventArgs e)
         {
-            var Item = (sender as TextView).Tag.FromJava<List<int>>();
-            var g = Item[0];
-            var c = Item[1];
+            var positions = (sender as TextView).Tag.FromJava<List<int>>();
+            var groupPosition = positions[0];
+            var childPosition = positions[1];
             if (ChildItemClick != null)
             {
-                ChildItemClick(g, c);
+                ChildItemClick(groupPosition, childPosition);
             }
         }
 

@@ -105,8 +105,8 @@ namespace Melralor.ir.Adapters
             TextView Counttxt = view.FindViewById<TextView>(Resource.Id.txtcount);
 
             ImageButton item_remove = view.FindViewById<ImageButton>(Resource.Id.btndelete);
-            // The delete button gets its own copy of the item so the confirm handler can find the
-            // entry without knowing the position.
+            // The delete button carries the item so the confirm handler can find the entry
+            // without knowing the position.
             item_remove.Tag = item.ToJava();
 
             if (convertView == null)
@@ -162,7 +162,7 @@ namespace Melralor.ir.Adapters
         private void Btndelete_Click(object sender, EventArgs e)
         {
 
-            Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(mycontex);
+            AlertDialog.Builder alert = new AlertDialog.Builder(mycontex);
             alert.SetMessage("آیا مایلید رشته مورد نظر از لیست علاقمندی حذف گردد ؟");
 
             alert.SetPositiveButton("موافقم", (s, r) =>
@@ -176,18 +176,17 @@ namespace Melralor.ir.Adapters
 
                 // The button's tag is read when the user confirms, which is after the row may have
                 // been rebound.
-                var temp = ((View)(sender as ImageButton)).Tag.FromJava<FavCategoryTemp>();
+                var item = (sender as ImageButton).Tag.FromJava<FavCategoryTemp>();
 
-                model.Delete(temp.Fav).ContinueWith(t =>
+                model.Delete(item.Fav).ContinueWith(t =>
                 {
 
                     // A positive result means rows were deleted; only then is the entry dropped
                     // from the list.
                     if (t.Result > 0)
                     {
-                        // Matching is by favourite ID, not by reference, because the tag holds a
-                        // copy rather than the instance in the list.
-                        items.Remove(items.Where(c => c.Fav.ID == temp.Fav.ID).FirstOrDefault());
+                        // Matching is by favourite ID, not by reference.
+                        items.Remove(items.Where(c => c.Fav.ID == item.Fav.ID).FirstOrDefault());
 
 
                         Toast.MakeText(mycontex, "آیتم از لیست علاقمندی حذف گردید", ToastLength.Long).Show();

@@ -61,22 +61,22 @@ namespace Melralor.ir.EClass
              }
              Typeface fonttf = Typeface.CreateFromAsset(mycontex.Assets, "fonts/BYekan.ttf");
              TextView txtName = row.FindViewById<TextView>(Resource.Id.txtName);
-             ImageView btnReadLaw = row.FindViewById<ImageView>(Resource.Id.btnDelete);
+             ImageView btnDelete = row.FindViewById<ImageView>(Resource.Id.btnDelete);
 
              // Only a freshly inflated row gets the handler; recycled rows already carry it, and
              // attaching again would fire the removal once per attach.
              if (convertView == null)
              {
-                 btnReadLaw.Click += Img_Click;
+                 btnDelete.Click += Img_Click;
              }
             
              txtName.SetTextColor(Color.Black);
-             txtName.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+             txtName.SetTypeface(fonttf, TypefaceStyle.Normal);
 
              txtName.Text = items[position].name;
              // The tag carries the current item, so a recycled button acts on the item it now
              // shows rather than the one it was inflated for.
-             btnReadLaw.Tag = items[position].ToJava();
+             btnDelete.Tag = items[position].ToJava();
             return row;
          }
 
@@ -84,8 +84,8 @@ namespace Melralor.ir.EClass
          {
              // The item comes back from the tag, and Remove finds it through CatModel's equality;
              // if nothing in items matches, nothing is removed and the list still refreshes.
-             CatModel C =(( sender as ImageView).Tag).FromJava<CatModel>();
-             items.Remove(C);
+             CatModel item = (sender as ImageView).Tag.FromJava<CatModel>();
+             items.Remove(item);
              NotifyDataSetChanged();
          }
     }
@@ -153,20 +153,20 @@ namespace Melralor.ir.EClass
                  txtName.Click += Txt_Click;
              }
              txtName.SetTextColor(Color.Black);
-             txtName.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             var Obj=items.Keys.ElementAt(position);
+             txtName.SetTypeface(fonttf, TypefaceStyle.Normal);
+             var country=items.Keys.ElementAt(position);
              // Regions missing from Selecteditems show unchecked; the indexer throws on a missing
              // key, and the catch turns that into false.
              try
              {
-                 txtName.Checked = Selecteditems[Obj];
+                 txtName.Checked = Selecteditems[country];
              }
              catch
              {
                  txtName.Checked = false;
              }
              // Regions with id above 31 get the grey background, all others white.
-             if (Obj.id > 31)
+             if (country.id > 31)
              {
                  row.SetBackgroundColor(Color.ParseColor("#e2e0e0"));
              }
@@ -174,32 +174,32 @@ namespace Melralor.ir.EClass
              {
                  row.SetBackgroundColor(Color.ParseColor("#ffffff"));
              }
-             txtName.Text = Obj.name;
+             txtName.Text = country.name;
              // The tag stores the region together with its state at bind time; the click reads
              // only the key and takes the live state from the checkbox.
-             txtName.Tag = new KeyValuePair<CountryModel, bool>(Obj,items[Obj]).ToJava();
+             txtName.Tag = new KeyValuePair<CountryModel, bool>(country,items[country]).ToJava();
             return row;
          }
         
 
          void Txt_Click(object sender, EventArgs e)
          {
-             KeyValuePair<CountryModel, bool> KV = ((( sender as CheckBox).Tag).FromJava<KeyValuePair<CountryModel, bool>>());
-             var UserModel = KV.Key;
+             KeyValuePair<CountryModel, bool> entry = (sender as CheckBox).Tag.FromJava<KeyValuePair<CountryModel, bool>>();
+             var country = entry.Key;
              // items is updated before the event fires, so listeners see the new state already
              // stored.
-             items[UserModel] = (sender as CheckBox).Checked; 
+             items[country] = (sender as CheckBox).Checked; 
              // Checking the region with id 0 raises the event with that entry's key and true, then
              // refreshes all rows.
-             if (UserModel.id == 0 && (sender as CheckBox).Checked)
+             if (country.id == 0 && (sender as CheckBox).Checked)
              {
-                 var gt=items.Where(c=>c.Key.id==0).FirstOrDefault();
+                 var allEntry=items.Where(c=>c.Key.id==0).FirstOrDefault();
                  if(ChangeCountry != null )
-                 ChangeCountry(new KeyValuePair<CountryModel, bool>(gt.Key, true));
+                 ChangeCountry(new KeyValuePair<CountryModel, bool>(allEntry.Key, true));
                  NotifyDataSetChanged();
              }
              else if (ChangeCountry != null)
-             ChangeCountry(new KeyValuePair<CountryModel,bool>(UserModel, (sender as CheckBox).Checked));
+             ChangeCountry(new KeyValuePair<CountryModel,bool>(country, (sender as CheckBox).Checked));
          }
 
          /// <summary>
@@ -207,18 +207,18 @@ namespace Melralor.ir.EClass
          /// </summary>
          void Txt_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
          {
-             KeyValuePair<CountryModel, bool> KV = (((sender as CheckBox).Tag).FromJava<KeyValuePair<CountryModel, bool>>());
-             var UserModel = KV.Key;
-             items[UserModel] = (sender as CheckBox).Checked; 
-             if (UserModel.id == 0 && (sender as CheckBox).Checked)
+             KeyValuePair<CountryModel, bool> entry = (sender as CheckBox).Tag.FromJava<KeyValuePair<CountryModel, bool>>();
+             var country = entry.Key;
+             items[country] = (sender as CheckBox).Checked; 
+             if (country.id == 0 && (sender as CheckBox).Checked)
              {
-                 var gt = items.Where(c => c.Key.id == 0).FirstOrDefault();
+                 var allEntry = items.Where(c => c.Key.id == 0).FirstOrDefault();
                  if (ChangeCountry != null)
-                     ChangeCountry(new KeyValuePair<CountryModel, bool>(gt.Key, true));
+                     ChangeCountry(new KeyValuePair<CountryModel, bool>(allEntry.Key, true));
                  NotifyDataSetChanged();
              }
              else if (ChangeCountry != null)
-            ChangeCountry(new KeyValuePair<CountryModel, bool>(UserModel, (sender as CheckBox).Checked));
+            ChangeCountry(new KeyValuePair<CountryModel, bool>(country, (sender as CheckBox).Checked));
          }
      }
 

@@ -72,11 +72,11 @@ namespace Melralor.ir.EClass
 
              ImageView btndelete = row.FindViewById<ImageView>(Resource.Id.btndelete);
 
-             txtTitle.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtDate.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtCountry.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtexDate.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtowner.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+             txtTitle.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtDate.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtCountry.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtexDate.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtowner.SetTypeface(fonttf, TypefaceStyle.Normal);
 
              txtTitle.TextSize = 14;
              txtCountry.TextSize = 12;
@@ -92,21 +92,21 @@ namespace Melralor.ir.EClass
                  MainLayout.SetBackgroundColor(Color.ParseColor("#ffffff"));
              }
 
-             var Obj = items[position];
+             var fav = items[position];
 
-             txtTitle.Text = Obj.title;
+             txtTitle.Text = fav.title;
              // Dashes in the stored dates are shown as slashes, e.g. 1399-05-12 shows as
              // 1399/05/12; a null date throws here.
-             txtDate.Text = " انتشار : " + Obj.date.Replace("-", "/");
-             txtexDate.Text = " اعتبار : " + Obj.date_asnad.Replace("-", "/");
-             txtCountry.Text =Obj.country;
-             txtowner.Text = Obj.company;
+             txtDate.Text = " انتشار : " + fav.date.Replace("-", "/");
+             txtexDate.Text = " اعتبار : " + fav.date_asnad.Replace("-", "/");
+             txtCountry.Text =fav.country;
+             txtowner.Text = fav.company;
              DateTime edate = DateTime.Now;
              // An expiry date that will not parse is treated as now, so the row shows red as
              // expired.
              try
              {
-                 edate = Melralor.ir.PersianDate.GetDate(Obj.date_asnad.Replace("-", "/"));
+                 edate = PersianDate.GetDate(fav.date_asnad.Replace("-", "/"));
              }
              catch
              {
@@ -125,16 +125,16 @@ namespace Melralor.ir.EClass
              if (convertView == null)
              {
                  // Attached only to new rows so a recycled row keeps one handler.
-                 btndelete.Click += Btndelete_Click; ;
+                 btndelete.Click += Btndelete_Click;
              }
-             btndelete.Tag = Obj.ToJava();
+             btndelete.Tag = fav.ToJava();
 
              return row;
          }
 
          void Btndelete_Click(object sender, EventArgs e)
          {
-             Fav F = (((sender as ImageView).Tag).FromJava<Fav>());
+             Fav fav = (sender as ImageView).Tag.FromJava<Fav>();
              AlertDialog.Builder alert = new AlertDialog.Builder(mycontex);
              alert.SetMessage("آیا مایلید آیتم مورد نظر از لیست علاقمندی حذف گردد ؟");
              alert.SetPositiveButton("موافقم", (s, r) =>
@@ -146,13 +146,12 @@ namespace Melralor.ir.EClass
                  progressDialog.Show();
                  // The continuation runs on the UI scheduler, since it touches the list, shows
                  // toasts and dismisses the dialog.
-                 FavModel.Delete(F.id_melralor,(MType)F.type).ContinueWith(t =>
+                 FavModel.Delete(fav.id_melralor,(MType)fav.type).ContinueWith(t =>
                  {
                      if (t.Result > 0)
                      {
-                         // Removes by ID rather than by object, because F is a copy taken from the
-                         // tag.
-                         items.Remove(items.Where(c => c.ID == F.ID).FirstOrDefault());
+                         // Removes by ID rather than by object.
+                         items.Remove(items.Where(c => c.ID == fav.ID).FirstOrDefault());
                          Toast.MakeText(mycontex, "آیتم از لیست علاقمندی حذف گردید", ToastLength.Long).Show();
                          NotifyDataSetChanged();
                      }

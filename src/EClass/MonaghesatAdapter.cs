@@ -80,11 +80,11 @@ namespace Melralor.ir.EClass
 
              ImageView img = row.FindViewById<ImageView>(Resource.Id.ImgMonaghes);
 
-             txtTitle.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtDate.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtCountry.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtexDate.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
-             txtowner.SetTypeface(fonttf, Android.Graphics.TypefaceStyle.Normal);
+             txtTitle.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtDate.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtCountry.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtexDate.SetTypeface(fonttf, TypefaceStyle.Normal);
+             txtowner.SetTypeface(fonttf, TypefaceStyle.Normal);
 
              txtTitle.TextSize = 14;
              txtCountry.TextSize = 12;
@@ -99,9 +99,9 @@ namespace Melralor.ir.EClass
                  MainLayout.SetBackgroundColor(Color.ParseColor("#ffffff"));
              }
 
-             var Obj = items[position];
-             // Obj.id must be an integer string, since int.Parse throws otherwise.
-             if (!SeenModel.Seen(int.Parse(Obj.id), _type))
+             var item = items[position];
+             // item.id must be an integer string, since int.Parse throws otherwise.
+             if (!SeenModel.Seen(int.Parse(item.id), _type))
              {
                  txtTitle.SetTextColor(Color.Black);
              }
@@ -110,16 +110,16 @@ namespace Melralor.ir.EClass
                  txtTitle.SetTextColor(Color.ParseColor("#f29393"));
              }
 
-                 txtTitle.Text = Obj.title;
-             txtDate.Text = " انتشار : " + Obj.date.Replace("-", "/");
-             txtexDate.Text = " اعتبار : " + Obj.date_asnad.Replace("-", "/");
-             txtCountry.Text =Obj.country;
-             txtowner.Text = Obj.company;
+                 txtTitle.Text = item.title;
+             txtDate.Text = " انتشار : " + item.date.Replace("-", "/");
+             txtexDate.Text = " اعتبار : " + item.date_asnad.Replace("-", "/");
+             txtCountry.Text =item.country;
+             txtowner.Text = item.company;
              // Only the date part of today is used, so an expiry of today still counts as valid.
              DateTime edate = new DateTime( DateTime.Now.Year,DateTime.Now.Month,DateTime.Now.Day);
              try
              {
-                 edate = Melralor.ir.PersianDate.GetDate(Obj.date_asnad.Replace("-", "/"));
+                 edate = PersianDate.GetDate(item.date_asnad.Replace("-", "/"));
              }
              catch
              {
@@ -135,26 +135,26 @@ namespace Melralor.ir.EClass
                  txtexDate.SetTextColor(Color.Red);
                  img.SetImageResource(Resource.Drawable.ArchiveColRed); 
              }
-             btnMonagheseDetil.Tag = Obj.ToJava();
+             btnMonagheseDetil.Tag = item.ToJava();
              // With no stored user or no token, the star comes from the local favourites store,
-             // and Obj.fav is rewritten to match; otherwise the fav value already on the item is
+             // and item.fav is rewritten to match; otherwise the fav value already on the item is
              // trusted.
              if (new UserModel().Get() == null || string.IsNullOrEmpty(Melralor.ir.Controller.ShareController.Token))
              {
-                 if (FavModel.Get(int.Parse(Obj.id),_type) == null)
+                 if (FavModel.Get(int.Parse(item.id),_type) == null)
                  {
                      btnMonagheseDetil.SetImageResource(Resource.Drawable.star_white);
-                     Obj.fav = 0;
+                     item.fav = 0;
                  }
                  else
                  {
                      btnMonagheseDetil.SetImageResource(Resource.Drawable.star_orange);
-                     Obj.fav = 1;
+                     item.fav = 1;
                  }
              }
              else
              {
-                 if (Obj.fav == 0)
+                 if (item.fav == 0)
                  {
                      btnMonagheseDetil.SetImageResource(Resource.Drawable.star_white);
                  }
@@ -167,7 +167,7 @@ namespace Melralor.ir.EClass
              {
                  // Attached only to new rows; the tag set above ties each click to the current
                  // item.
-                 btnMonagheseDetil.Click += Like_Click;;
+                 btnMonagheseDetil.Click += Like_Click;
              }
 
              return row;
@@ -179,35 +179,35 @@ namespace Melralor.ir.EClass
          /// </summary>
          void Like_Click(object sender, EventArgs e)
          {
-             MonaghesatModel M = (((sender as ImageView).Tag).FromJava<MonaghesatModel>());
+             MonaghesatModel item = (sender as ImageView).Tag.FromJava<MonaghesatModel>();
              Fav FavItem =null;
               if (new UserModel().Get() == null) {
-                   FavItem = FavModel.Get(int.Parse(M.id), _type);
+                   FavItem = FavModel.Get(int.Parse(item.id), _type);
               }
-              else  if (M.fav == 1)
+              else  if (item.fav == 1)
               {
                   FavItem=new Fav()
                   {
-                      company = M.company,
-                      country = M.country,
-                      date = M.date,
-                      date_asnad = M.date_asnad,
-                      ID = int.Parse(M.id),
-                      id_melralor = int.Parse(M.id),
-                      title = M.title,
+                      company = item.company,
+                      country = item.country,
+                      date = item.date,
+                      date_asnad = item.date_asnad,
+                      ID = int.Parse(item.id),
+                      id_melralor = int.Parse(item.id),
+                      title = item.title,
                       type = (int)_type
                   };
               }
               // The detail model is what Add stores; irantender_id holds the numeric id of the
               // tender.
-              MonagheseDetailModel mdl = new MonagheseDetailModel()
+              MonagheseDetailModel detailModel = new MonagheseDetailModel()
               {
-                  province = M.country,
-                  date = M.date,
-                  company = M.company,
-                  date_asnad = M.date_asnad,
-                  irantender_id = int.Parse(M.id),
-                  title = M.title
+                  province = item.country,
+                  date = item.date,
+                  company = item.company,
+                  date_asnad = item.date_asnad,
+                  irantender_id = int.Parse(item.id),
+                  title = item.title
               };
               var text=FavItem!=null? "آیا مایلید آیتم مورد نظر از لیست علاقمندی حذف گردد ؟":"آیا مایلید آیتم مورد نظر به لیست علاقمندی اضافه گردد ؟";
              AlertDialog.Builder alert = new AlertDialog.Builder(mycontex);
@@ -222,14 +222,14 @@ namespace Melralor.ir.EClass
                 // A null FavItem means add; otherwise the item is removed.
                 if (FavItem == null)
                 {
-                    FavModel.Add(mdl, _type).ContinueWith(t =>
+                    FavModel.Add(detailModel, _type).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {
                             // Updates the row's item in the list as well as the button, so
                             // rebinding keeps the new star; this assumes the item is still in
                             // items.
-                            items.Where(c => c.id == M.id).FirstOrDefault().fav = 1;
+                            items.Where(c => c.id == item.id).FirstOrDefault().fav = 1;
                             (sender as ImageView).SetImageResource(Resource.Drawable.star_orange);
                             Toast.MakeText(mycontex, "عملیات موفقیت آمیز بود", ToastLength.Long).Show();
                             NotifyDataSetChanged();
@@ -243,11 +243,11 @@ namespace Melralor.ir.EClass
                 }
                 else
                 {
-                    FavModel.Delete(mdl.irantender_id, _type).ContinueWith(t =>
+                    FavModel.Delete(detailModel.irantender_id, _type).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {
-                            items.Where(c => c.id == M.id).FirstOrDefault().fav = 0;
+                            items.Where(c => c.id == item.id).FirstOrDefault().fav = 0;
                             (sender as ImageView).SetImageResource(Resource.Drawable.star_white);
                             Toast.MakeText(mycontex, "مناقصه از لیست علاقمندی حذف گردید", ToastLength.Long).Show();
                             NotifyDataSetChanged();

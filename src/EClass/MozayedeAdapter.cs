@@ -37,7 +37,7 @@ namespace Melralor.ir.EClass
             items = new List<MozayedeModel>();
             FavModel = new FavModel();
             SeenModel = new SeenModel();
-            _type = Model.MType.mozayede;
+            _type = MType.mozayede;
         }
         public override MozayedeModel this[int position]
         {
@@ -60,7 +60,7 @@ namespace Melralor.ir.EClass
 
 
             // The font is loaded from assets on every bind, including binds of recycled rows.
-            Typeface _typedef = Typeface.CreateFromAsset(mycontex.Assets, "fonts/BYekan.ttf");
+            Typeface font = Typeface.CreateFromAsset(mycontex.Assets, "fonts/BYekan.ttf");
 
 
             TextView title = row.FindViewById<TextView>(Resource.Id.MonagheseTitle);
@@ -72,11 +72,11 @@ namespace Melralor.ir.EClass
             ImageView imglike = row.FindViewById<ImageView>(Resource.Id.imgLike);
             ImageView imgstate = row.FindViewById<ImageView>(Resource.Id.imgstate);
 
-            title.SetTypeface(_typedef, TypefaceStyle.Normal);
-            txt_advert.SetTypeface(_typedef, TypefaceStyle.Normal);
-            txt_province.SetTypeface(_typedef, TypefaceStyle.Normal);
-            txt_expiration.SetTypeface(_typedef, TypefaceStyle.Normal);
-            txt_company.SetTypeface(_typedef, TypefaceStyle.Normal);
+            title.SetTypeface(font, TypefaceStyle.Normal);
+            txt_advert.SetTypeface(font, TypefaceStyle.Normal);
+            txt_province.SetTypeface(font, TypefaceStyle.Normal);
+            txt_expiration.SetTypeface(font, TypefaceStyle.Normal);
+            txt_company.SetTypeface(font, TypefaceStyle.Normal);
             title.TextSize = 14;
             txt_province.TextSize = 12;
             txt_company.TextSize = 12;
@@ -101,11 +101,11 @@ namespace Melralor.ir.EClass
             // a pink title.
             if (!SeenModel.Seen(int.Parse(current.id), MType.mozayede))
             {
-                title.SetTextColor(Android.Graphics.Color.Black);
+                title.SetTextColor(Color.Black);
             }
             else
             {
-                title.SetTextColor(Android.Graphics.Color.ParseColor("#f29393"));
+                title.SetTextColor(Color.ParseColor("#f29393"));
             }
 
 
@@ -116,26 +116,26 @@ namespace Melralor.ir.EClass
             txt_company.Text = current.company;
             // The expiry is compared at midnight today. An item expiring today still counts as
             // valid.
-            var currentOrg = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+            var expiryDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             try
             {
                 // If the date cannot be parsed, the fallback is today. Such rows are therefore
                 // shown as valid (green), never as expired.
-                currentOrg = PersianDate.GetDate(current.date_asnad.Replace("-", "/"));
+                expiryDate = PersianDate.GetDate(current.date_asnad.Replace("-", "/"));
 
             }
             catch
             {
-                currentOrg = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+                expiryDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
             }
-            if (currentOrg >= new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day))
+            if (expiryDate >= new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day))
             {
-                txt_expiration.SetTextColor(Android.Graphics.Color.ParseColor("#186611"));
+                txt_expiration.SetTextColor(Color.ParseColor("#186611"));
                 imgstate.SetImageResource(Resource.Drawable.arrow32);
             }
             else
             {
-                txt_expiration.SetTextColor(Android.Graphics.Color.Red);
+                txt_expiration.SetTextColor(Color.Red);
                 imgstate.SetImageResource(Resource.Drawable.Redarrow32);
             }
 
@@ -190,26 +190,26 @@ namespace Melralor.ir.EClass
             // A non-null FavItem means the item is already a favourite, so the dialog offers
             // removal. Null means it offers adding.
             Fav FavItem = null;
-            var M = (((sender as ImageView).Tag).FromJava<MozayedeModel>());
+            var item = (sender as ImageView).Tag.FromJava<MozayedeModel>();
             if (new UserModel().Get() == null || string.IsNullOrEmpty(ShareController.Token))
             {
-                FavItem = FavModel.Get(int.Parse(M.id), _type);
+                FavItem = FavModel.Get(int.Parse(item.id), _type);
             }
             else
             {
                 // When logged in, this Fav object serves only as an "already favourite" marker.
                 // Its fields are not read afterwards.
-                if (M.fav == 1)
+                if (item.fav == 1)
                 {
                     FavItem = new Fav()
                     {
-                        company = M.company,
-                        country = M.country,
-                        date = M.date,
-                        date_asnad = M.date_asnad,
-                        ID = int.Parse(M.id),
-                        id_melralor = int.Parse(M.id),
-                        title = M.title,
+                        company = item.company,
+                        country = item.country,
+                        date = item.date,
+                        date_asnad = item.date_asnad,
+                        ID = int.Parse(item.id),
+                        id_melralor = int.Parse(item.id),
+                        title = item.title,
                         type = (int)_type
                     };
                 }
@@ -217,24 +217,24 @@ namespace Melralor.ir.EClass
             }
             // This is built for both paths. Add uses all fields, while Delete uses only
             // irantender_id.
-            var mdl = new MonagheseDetailModel()
+            var detailModel = new MonagheseDetailModel()
             {
-                province = M.country,
-                date = M.date,
-                company = M.company,
-                date_asnad = M.date_asnad,
-                irantender_id = int.Parse(M.id),
-                title = M.title
+                province = item.country,
+                date = item.date,
+                company = item.company,
+                date_asnad = item.date_asnad,
+                irantender_id = int.Parse(item.id),
+                title = item.title
 
             };
 
             string message = FavItem != null ? "آیا مایلید آیتم مورد نظر از لیست علاقمندی حذف گردد ؟" : "آیا مایلید آیتم مورد نظر به لیست علاقمندی اضافه گردد ؟";
-            var builder = new Android.App.AlertDialog.Builder(mycontex);
+            var builder = new AlertDialog.Builder(mycontex);
             builder.SetMessage(message);
             builder.SetPositiveButton("موافقم", delegate (object s, DialogClickEventArgs r)
             {
 
-                Android.App.ProgressDialog progressDialog = new Android.App.ProgressDialog(mycontex);
+                ProgressDialog progressDialog = new ProgressDialog(mycontex);
                 progressDialog.Indeterminate = true;
 
                 progressDialog.SetMessage("در حال ثبت ...");
@@ -243,14 +243,14 @@ namespace Melralor.ir.EClass
                 {
 
 
-                    FavModel.Add(mdl, _type).ContinueWith(t =>
+                    FavModel.Add(detailModel, _type).ContinueWith(t =>
                     {
                         // A result greater than zero is treated as success.
                         if (t.Result > 0)
                         {
-                            // M is a copy taken from the tag, so the flag is set on the matching
-                            // list entry by id. Otherwise the next bind would show the old state.
-                            items.Where(c => c.id == M.id).FirstOrDefault().fav = 1;
+                            // The flag is set on the matching list entry by id, so the next bind
+                            // shows the new state.
+                            items.Where(c => c.id == item.id).FirstOrDefault().fav = 1;
                             (sender as ImageView).SetImageResource(Resource.Drawable.hearticon2);
                             Toast.MakeText(mycontex, "عملیات موفقیت آمیز بود", ToastLength.Long).Show();
                             // Rebinding redraws every row from the list, so the heart icon follows
@@ -269,11 +269,11 @@ namespace Melralor.ir.EClass
                 {
 
 
-                    FavModel.Delete(mdl.irantender_id, _type).ContinueWith(t =>
+                    FavModel.Delete(detailModel.irantender_id, _type).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {
-                            items.Where(c => c.id == M.id).FirstOrDefault().fav = 0;
+                            items.Where(c => c.id == item.id).FirstOrDefault().fav = 0;
                             (sender as ImageView).SetImageResource(Resource.Drawable.hearticon);
                             Toast.MakeText(mycontex, "مناقصه از لیست علاقمندی حذف گردید", ToastLength.Long).Show();
                             NotifyDataSetChanged();

@@ -51,10 +51,10 @@ namespace Melralor.ir.EClass
             View row = convertView;
             if (row == null)
                 row = LayoutInflater.From(mycontex).Inflate(Android.Resource.Layout.SimpleListItem1, null);
-            Typeface _typedef = Typeface.CreateFromAsset(mycontex.Assets, "fonts/BYekan.ttf");
+            Typeface font = Typeface.CreateFromAsset(mycontex.Assets, "fonts/BYekan.ttf");
             TextView txt = row.FindViewById<TextView>(Android.Resource.Id.Text1);
-            txt.SetTextColor(Android.Graphics.Color.Black);
-            txt.SetTypeface(_typedef, TypefaceStyle.Normal);
+            txt.SetTextColor(Color.Black);
+            txt.SetTypeface(font, TypefaceStyle.Normal);
             txt.Text = items[position].name;
             return row;
         }
