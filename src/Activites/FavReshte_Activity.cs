@@ -33,7 +33,7 @@ namespace Melralor.ir.Activites
         Button BtnAdd;
         
         public FavCategoryModel FavCategoryModel { get; set; }
-        public Adapters.ReshteFavAdapter ReshteFavAdapter { get; set; }
+        public ReshteFavAdapter ReshteFavAdapter { get; set; }
 
 
         /// <summary>
@@ -46,14 +46,14 @@ namespace Melralor.ir.Activites
             FavCategoryModel = new FavCategoryModel();
         }
 
-        public static Intent CreateIntent(Context c, MType T)
+        public static Intent CreateIntent(Context c, MType type)
         {
-            Intent Intent = new Intent(c, typeof(FavReshte_Activity));
+            Intent intent = new Intent(c, typeof(FavReshte_Activity));
 
             // The enum is boxed to an int extra; OnCreate reads it back with a default of 0.
-            Intent.PutExtra(__Type, Box.Save(T));
+            intent.PutExtra(__Type, Box.Save(type));
 
-            return Intent;
+            return intent;
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -108,8 +108,7 @@ namespace Melralor.ir.Activites
 
             BtnAdd.Click += BtnAdd_Click;
 
-            // This handler builds the same kind of search intent as the adapter's row click, but
-            // it sends Fav.ID instead of Fav.CatId.
+            // This handler builds the same kind of search intent as the adapter's row click.
             FavList.ItemClick += FavList_ItemClick;
 
 
@@ -141,7 +140,7 @@ namespace Melralor.ir.Activites
 
         private void FavList_ItemClick(object sender, ListView.ItemClickEventArgs e)
         {
-            var temp = this.ReshteFavAdapter.items[e.Position];
+            var item = this.ReshteFavAdapter.items[e.Position];
 
             Intent searchintent = new Intent();
 
@@ -161,8 +160,8 @@ namespace Melralor.ir.Activites
 
             searchintent.PutExtra("CurrentCountry", "");
             // Which id is filled depends on IsSub, the same as in the adapter.
-            searchintent.PutExtra("CurrentSubCatId", temp.Fav.IsSub ? temp.Fav.CatId.ToString() : "");
-            searchintent.PutExtra("CurrentCatId", !temp.Fav.IsSub ? temp.Fav.CatId.ToString() : "");
+            searchintent.PutExtra("CurrentSubCatId", item.Fav.IsSub ? item.Fav.CatId.ToString() : "");
+            searchintent.PutExtra("CurrentCatId", !item.Fav.IsSub ? item.Fav.CatId.ToString() : "");
             searchintent.PutExtra("KeyWord","");
             searchintent.PutExtra("Etebar", 0);
 
@@ -187,9 +186,9 @@ namespace Melralor.ir.Activites
                 try
                 {
 
-                    List<FavCategory> Cat = new List<FavCategory>();
+                    List<FavCategory> Cat;
 
-                    List<FavCategoryTemp> CatTemp = new List<FavCategoryTemp>();
+                    List<FavCategoryTemp> CatTemp;
 
                     UserModel model = new UserModel();
 

@@ -43,7 +43,7 @@ namespace Melralor.ir.Activites
 
         public EClass.MonaghesatAdapter MonaghesatAdapter { get; set; }
         public EClass.MozayedeAdapter MozayedeAdapter { get; set; }
-        public Adapters.AutoCompleteAdapter AutoCompleteAdapter { get; set; }
+        public AutoCompleteAdapter AutoCompleteAdapter { get; set; }
 
         public SeenModel SeenModel { get; set; }
         public SearchByBargozarkonande_Activity()
@@ -139,12 +139,12 @@ namespace Melralor.ir.Activites
 
         private void Search_ItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            var temp = AutoCompleteAdapter.resultList[e.Position];
+            var company = AutoCompleteAdapter.resultList[e.Position];
                                 
 
             // A new company resets paging, adapters and the loaded-page record, so results from
             // the earlier company are not appended.
-            CurrentCompanyId = temp.id;
+            CurrentCompanyId = company.id;
 
             Currentpage = 1;
             PreviousTotalItemCount = 0;
@@ -153,7 +153,7 @@ namespace Melralor.ir.Activites
             MonaghesatAdapter = new EClass.MonaghesatAdapter(this, Type);
             MozayedeAdapter = new EClass.MozayedeAdapter(this);
 
-            Search.Text = temp.name;
+            Search.Text = company.name;
 
             AddedPage.Clear();
 
@@ -178,9 +178,9 @@ namespace Melralor.ir.Activites
 
                 string id = "";
 
-                // Value 0 and estelam both use the Monaghesat adapter; everything else uses the
+                // Monaghese and estelam both use the Monaghesat adapter; everything else uses the
                 // Mozayede adapter.
-                if ((int)Type == 0 || Type == MType.estelam)
+                if (Type == MType.monaghese || Type == MType.estelam)
                 {
                     id = MonaghesatAdapter.items[e.Position].id;
                 }
@@ -193,14 +193,14 @@ namespace Melralor.ir.Activites
                 Intent intent = new Intent(this, typeof(MonagheseDetailActivity));
 
                 intent.PutExtra("type", (int)Type);
-                intent.PutExtra("fav", (int)Type == 0 || Type == MType.estelam ? MonaghesatAdapter.items[e.Position].fav : MozayedeAdapter.items[e.Position].fav);
+                intent.PutExtra("fav", Type == MType.monaghese || Type == MType.estelam ? MonaghesatAdapter.items[e.Position].fav : MozayedeAdapter.items[e.Position].fav);
                 intent.PutExtra("id", id);
 
                 // The ad is marked as seen before the refresh, so its row redraws in the seen
                 // state.
                 this.SeenModel.AddSeen(int.Parse(id),Type);
 
-                if ((int)Type == 0 || Type == MType.estelam)
+                if (Type == MType.monaghese || Type == MType.estelam)
                 {
                     MonaghesatAdapter.NotifyDataSetChanged();
                 }
@@ -280,7 +280,7 @@ namespace Melralor.ir.Activites
 
 
             var adapter = MonaghesatAdapter;
-            List<MonaghesatModel> serverdata = Controller.MonaghesatController.Search(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
+            List<MonaghesatModel> serverdata = MonaghesatController.Search(Page, "", "", "", "", 0, CurrentCompanyId, "", "", 0, ShareController.Token);
 
 
             RunOnUiThread(() =>

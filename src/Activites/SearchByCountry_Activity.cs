@@ -71,7 +71,7 @@ namespace Melralor.ir.Activites
         /// Builds the launch intent; the type travels as an int through Box and is read back in
         /// OnCreate, where a missing extra yields Box.Load of 0.
         /// </summary>
-        public static Intent CreateIntent(Android.Content.Context c, MType MType)
+        public static Intent CreateIntent(Context c, MType MType)
         {
             Intent intent = new Intent(c, typeof(SearchByCountry_Activity));
             intent.PutExtra(__MType, Box.Save(MType));
@@ -80,7 +80,7 @@ namespace Melralor.ir.Activites
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
-            Typeface type = Typeface.CreateFromAsset(this.Assets, "fonts/BYekan.ttf");
+            Typeface font = Typeface.CreateFromAsset(this.Assets, "fonts/BYekan.ttf");
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.SearchByCountry_Activity);
 
@@ -97,14 +97,14 @@ namespace Melralor.ir.Activites
             ActionBar.CustomView.FindViewById<TextView>(Resource.Id.tv_title_back).Click += RegisterActivity_Click;
             TextView tv_titlePage = ActionBar.CustomView.FindViewById<TextView>(Resource.Id.tv_titlePage);
             tv_titlePage.Text = "جستجو بر اساس استان - کشور";
-            tv_titlePage.SetTypeface(type, TypefaceStyle.Normal);
+            tv_titlePage.SetTypeface(font, TypefaceStyle.Normal);
 
             Button btnSearchByCountry = FindViewById<Button>(Resource.Id.btnSearchByCountry);
             btnSearchByCountry.Click += SearchByCountry_Activity_Click;
 
 
-            btnSearchByCountry.SetTypeface(type, TypefaceStyle.Normal);
-            tv_titlePage.SetTypeface(type, TypefaceStyle.Normal);
+            btnSearchByCountry.SetTypeface(font, TypefaceStyle.Normal);
+            tv_titlePage.SetTypeface(font, TypefaceStyle.Normal);
 
 
             monlist = FindViewById<ListView>(Resource.Id.lvMonaghesat);
@@ -224,7 +224,7 @@ namespace Melralor.ir.Activites
                     // The page is gathered here and handed to the adapters only on the UI thread,
                     // which the list reads them on.
                     var serverdata = new List<MonaghesatModel>();
-                    var serverdata1 = new List<MozayedeModel>();
+                    var mozayedeData = new List<MozayedeModel>();
                     switch (MType)
                     {
                         case Model.MType.monaghese:
@@ -233,7 +233,7 @@ namespace Melralor.ir.Activites
                             break;
                         case Model.MType.mozayede:
 
-                            serverdata1.AddRange(MozayedeController.Search(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
+                            mozayedeData.AddRange(MozayedeController.Search(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
                             break;
                         case Model.MType.estelam:
                             serverdata.AddRange(EstelamController.Search(Page, "", "", CurrentCountry, "", 0, 0, "", "", 0, ShareController.Token));
@@ -253,7 +253,7 @@ namespace Melralor.ir.Activites
                             ChangeSearch = false;
                         }
                         MonaghesatAdapter.items.AddRange(serverdata);
-                        MozayedeAdapter.items.AddRange(serverdata1);
+                        MozayedeAdapter.items.AddRange(mozayedeData);
 
                         if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
                         {

@@ -58,7 +58,7 @@ namespace Melralor.ir.Activites
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
-            Typeface type = Typeface.CreateFromAsset(this.Assets, "fonts/BYekan.ttf");
+            Typeface font = Typeface.CreateFromAsset(this.Assets, "fonts/BYekan.ttf");
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.MohlatEtebarActivity);
 
@@ -72,7 +72,7 @@ namespace Melralor.ir.Activites
             ActionBar.CustomView.FindViewById<TextView>(Resource.Id.tv_title_back).Click += RegisterActivity_Click;
             TextView tv_titlePage = ActionBar.CustomView.FindViewById<TextView>(Resource.Id.tv_titlePage);
             tv_titlePage.Text = "جستجو بر اساس مهلت";
-            tv_titlePage.SetTypeface(type, TypefaceStyle.Normal);
+            tv_titlePage.SetTypeface(font, TypefaceStyle.Normal);
 
 
             TextView btn_search_mohlat_anjam = FindViewById<TextView>(Resource.Id.btn_search_mohlat_anjam);
@@ -81,7 +81,7 @@ namespace Melralor.ir.Activites
 
             monlist.ItemClick += Monlist_ItemClick;
             monlist.Scroll += Monlist_Scroll;
-            btn_search_mohlat_anjam.SetTypeface(type, TypefaceStyle.Normal);
+            btn_search_mohlat_anjam.SetTypeface(font, TypefaceStyle.Normal);
 
             MonaghesatAdapter = new MonaghesatAdapter(this, Type);
             MozayedeAdapter = new MozayedeAdapter(this);
@@ -130,19 +130,19 @@ namespace Melralor.ir.Activites
                 return;
 
             string id = "";
-            if (Type == Model.MType.monaghese || Type == Model.MType.estelam)
+            if (Type == MType.monaghese || Type == MType.estelam)
                 id = MonaghesatAdapter.items[e.Position].id;
             else
                 id = MozayedeAdapter.items[e.Position].id;
 
             var intent = new Intent(this, typeof(MonagheseDetailActivity));
-            intent.PutExtra("fav", Type == Model.MType.monaghese || Type == Model.MType.estelam ? MonaghesatAdapter.items[e.Position].fav : MozayedeAdapter.items[e.Position].fav);
+            intent.PutExtra("fav", Type == MType.monaghese || Type == MType.estelam ? MonaghesatAdapter.items[e.Position].fav : MozayedeAdapter.items[e.Position].fav);
             intent.PutExtra("type", (int)Type);
             intent.PutExtra("id", id);
             // int.Parse throws when the id is not numeric.
             SeenModel.AddSeen(int.Parse(id), Type);
 
-            if (Type == Model.MType.monaghese || Type == Model.MType.estelam)
+            if (Type == MType.monaghese || Type == MType.estelam)
                 MonaghesatAdapter.NotifyDataSetChanged();
             else
                 MozayedeAdapter.NotifyDataSetChanged();
@@ -170,13 +170,13 @@ namespace Melralor.ir.Activites
 
                     switch (Type)
                     {
-                        case Model.MType.monaghese:
+                        case MType.monaghese:
                             GetMonagheseData(Page);
                             break;
-                        case Model.MType.mozayede:
+                        case MType.mozayede:
                             GetMozayadeData(Page);
                             break;
-                        case Model.MType.estelam:
+                        case MType.estelam:
                             GetEstelamData(Page);
                             break;
                     }
@@ -309,10 +309,10 @@ namespace Melralor.ir.Activites
         {
             if (MozayedeAdapter != null && MonaghesatAdapter != null)
             {
-                var no = Type == Model.MType.mozayede ? MozayedeAdapter.items.Count : MonaghesatAdapter.items.Count;
+                var count = Type == MType.mozayede ? MozayedeAdapter.items.Count : MonaghesatAdapter.items.Count;
                 // With fewer than 15 rows loaded, no next page is requested, since a short first
                 // page leaves nothing more to fetch.
-                if (no < 15)
+                if (count < 15)
                     return;
             }
 

@@ -40,12 +40,12 @@ namespace Melralor.ir.Activites
         /// The type and favourites are passed through Box, and only the returned int goes
         /// into the Intent; OnCreate loads them back with the same keys.
         /// </summary>
-        public static Intent CreateIntent(Context C, MType T, List<FavCategoryTemp> FavCat)
+        public static Intent CreateIntent(Context context, MType type, List<FavCategoryTemp> FavCat)
         {
-            Intent Intent = new Intent(C, typeof(SearchByReshte_Activity));
-            Intent.PutExtra(__Type, Box.Save(T));
-            Intent.PutExtra(__FavCat, Box.Save(FavCat));
-            return Intent;
+            Intent intent = new Intent(context, typeof(SearchByReshte_Activity));
+            intent.PutExtra(__Type, Box.Save(type));
+            intent.PutExtra(__FavCat, Box.Save(FavCat));
+            return intent;
         }
         public SearchByReshte_Activity()
         {
@@ -81,23 +81,23 @@ namespace Melralor.ir.Activites
 
         void ExpandableDataAdapter_ChildItemClick(int groupPosition, int childPosition)
         {
-            Category C = ExpandableDataAdapter.DataChild[ExpandableDataAdapter.DataHeader[groupPosition]][childPosition];
-            Intent Intent = new Intent();
+            Category category = ExpandableDataAdapter.DataChild[ExpandableDataAdapter.DataHeader[groupPosition]][childPosition];
+            Intent intent;
             if (this.MType == Model.MType.monaghese)
-                Intent = new Intent(this, typeof(MonaghestatActivity));
+                intent = new Intent(this, typeof(MonaghestatActivity));
             else if (this.MType == Model.MType.mozayede)
-                Intent = new Intent(this, typeof(MozayedatActivity));
+                intent = new Intent(this, typeof(MozayedatActivity));
             else
-                Intent = new Intent(this, typeof(EstelamActivity));
-            Intent.PutExtra("CurrentCountry", "");
+                intent = new Intent(this, typeof(EstelamActivity));
+            intent.PutExtra("CurrentCountry", "");
             // A child with pr 0 is the synthetic "all subgroups" row inserted by LoadAdapter,
             // whose id is the parent's, so it opens a search by whole category; any other child
             // searches by its own subcategory id.
-            Intent.PutExtra("CurrentSubCatId", C.pr == 0 ? "" : C.id.ToString());
-            Intent.PutExtra("CurrentCatId", C.pr == 0 ? C.id.ToString() : "");
-            Intent.PutExtra("KeyWord", "");
-            Intent.PutExtra("Etebar", 0);
-            this.StartActivity(Intent);
+            intent.PutExtra("CurrentSubCatId", category.pr == 0 ? "" : category.id.ToString());
+            intent.PutExtra("CurrentCatId", category.pr == 0 ? category.id.ToString() : "");
+            intent.PutExtra("KeyWord", "");
+            intent.PutExtra("Etebar", 0);
+            this.StartActivity(intent);
             OverridePendingTransition(Resource.Animation.LeftMenuAnimationIn, Resource.Animation.LeftMenuAnimationOut);
         }
         void RegisterActivity_Click(object sender, EventArgs e)
@@ -119,14 +119,12 @@ namespace Melralor.ir.Activites
                 {
                     // Runs on a worker thread; views are only touched inside RunOnUiThread below.
                     ServerItems = CategoryModel.MozayedeCategorySubCategoryList(MType);
-                    List<FavCategoryTemp> FavCat = new List<FavCategoryTemp>();
                     UserModel userModel = new UserModel();
                     // Favourites are fetched when a user is stored or when the token is null or
                     // empty; otherwise this.FavCat keeps the list passed in the Intent.
                     if(userModel.Get()!=null||string.IsNullOrEmpty(ShareController.Token))
                     {
-                        FavCat = FavCategoryModel.GetFav(MType);
-                        this.FavCat = FavCat;
+                        this.FavCat = FavCategoryModel.GetFav(MType);
                     }
                     this.RunOnUiThread(() =>
                     {
@@ -158,11 +156,11 @@ namespace Melralor.ir.Activites
             foreach (Category c in Cat.Where(c => c.pr == 0))
             {
                 ExpandableDataAdapter.DataHeader.Add(c);
-                List<Category> CC = Cat.Where(ca => ca.pr == c.id).ToList();
+                List<Category> children = Cat.Where(ca => ca.pr == c.id).ToList();
                 // Prepended at child index 0 with pr 0 and the parent's id, so selecting it is
                 // handled as "whole category" in ExpandableDataAdapter_ChildItemClick.
-                CC.Insert(0, new Category() { name = "همه زیرگروه ها", pr = 0, id = c.id, fav = c.fav, type = (int)MType });
-                ExpandableDataAdapter.DataChild.Add(c, CC);
+                children.Insert(0, new Category() { name = "همه زیرگروه ها", pr = 0, id = c.id, fav = c.fav, type = (int)MType });
+                ExpandableDataAdapter.DataChild.Add(c, children);
             }
             CatList.SetAdapter(ExpandableDataAdapter);
         }

@@ -43,9 +43,9 @@ namespace Melralor.ir.Activites
         private List<int> AddedPage = new List<int>();
         public static Intent CreateIntent(Context c,MType MType)
         {
-            Intent Intent = new Intent(c, typeof(SearchByToday_Activity));
-            Intent.PutExtra(__MType, Box.Save(MType));
-            return Intent;
+            Intent intent = new Intent(c, typeof(SearchByToday_Activity));
+            intent.PutExtra(__MType, Box.Save(MType));
+            return intent;
         }
         public MonaghesatAdapter MonaghesatAdapter { get; set; }
         public MozayedeAdapter MozayedeAdapter { get; set; }
@@ -93,18 +93,18 @@ namespace Melralor.ir.Activites
             if (Searching == false)
                 return;
             string ID = "";
-            if (MType == Melralor.ir.Model.MType.monaghese || MType == Melralor.ir.Model.MType.estelam)
+            if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
                 ID = MonaghesatAdapter.items[e.Position].id;
             else
                 ID = MozayedeAdapter.items[e.Position].id;
             Intent detailIntent = new Intent(this, typeof(MonagheseDetailActivity));
             detailIntent.PutExtra("type", (int)MType);
-            detailIntent.PutExtra("fav", (MType == Melralor.ir.Model.MType.monaghese || MType == Melralor.ir.Model.MType.estelam) ? MonaghesatAdapter.items[e.Position].fav : MozayedeAdapter.items[e.Position].fav);
+            detailIntent.PutExtra("fav", (MType == Model.MType.monaghese || MType == Model.MType.estelam) ? MonaghesatAdapter.items[e.Position].fav : MozayedeAdapter.items[e.Position].fav);
             detailIntent.PutExtra("id", ID);
             // ID must parse as an int here or Int32.Parse throws. The item is marked seen before
             // the adapter refresh so the row redraws in its seen state.
             SeenModel.AddSeen(Int32.Parse(ID), MType);
-            if (MType == Melralor.ir.Model.MType.monaghese || MType == Melralor.ir.Model.MType.estelam)
+            if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
                 MonaghesatAdapter.NotifyDataSetChanged();
             else
                 MozayedeAdapter.NotifyDataSetChanged();
@@ -125,7 +125,7 @@ namespace Melralor.ir.Activites
                 try
                 {
                     List<MonaghesatModel> serverdata = new List<MonaghesatModel>();
-                    List<MozayedeModel> serverdata1 = new List<MozayedeModel>();
+                    List<MozayedeModel> mozayedeData = new List<MozayedeModel>();
                     switch (MType)
                     {
                         case Model.MType.monaghese:
@@ -133,7 +133,7 @@ namespace Melralor.ir.Activites
                             serverdata = MonaghesatController.Search(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
                             break;
                         case Model.MType.mozayede:
-                            serverdata1 = MozayedeController.Search(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
+                            mozayedeData = MozayedeController.Search(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
                             break;
                         case Model.MType.estelam:
                             serverdata = EstelamController.Search(Page, "", "", "", "", 0, 0, "", PersianDate.GetNowDate().Replace('/', '-'), 0, ShareController.Token);
@@ -145,9 +145,9 @@ namespace Melralor.ir.Activites
                         // them on.
                         if (serverdata != null)
                             MonaghesatAdapter.items.AddRange(serverdata);
-                        if (serverdata1 != null)
-                            MozayedeAdapter.items.AddRange(serverdata1);
-                        if (MType == Melralor.ir.Model.MType.monaghese || MType == Melralor.ir.Model.MType.estelam)
+                        if (mozayedeData != null)
+                            MozayedeAdapter.items.AddRange(mozayedeData);
+                        if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
                         {
                             // The adapter is attached only once, on the first non-null result;
                             // later pages only notify it.
@@ -161,16 +161,16 @@ namespace Melralor.ir.Activites
                         }
                         else
                         {
-                            if (serverdata1 != null && FirstLoad)
+                            if (mozayedeData != null && FirstLoad)
                             {
                                 monlist.Adapter = MozayedeAdapter;
                                 FirstLoad = false;
                             }
-                            if (serverdata1 != null)
+                            if (mozayedeData != null)
                                 MozayedeAdapter.NotifyDataSetChanged();
                         }
                         progressDialog.Dismiss();
-                        if (MType == Melralor.ir.Model.MType.monaghese || MType == Melralor.ir.Model.MType.estelam)
+                        if (MType == Model.MType.monaghese || MType == Model.MType.estelam)
                         {
                             // With no items or an empty first title, the list is swapped for a
                             // one-line message; the notice adapter is then no longer attached and
@@ -210,10 +210,10 @@ namespace Melralor.ir.Activites
         {
             // With fewer than 15 items, the first page is taken as the whole result and no more
             // pages are requested.
-            if (MType == Melralor.ir.Model.MType.estelam || MType == Melralor.ir.Model.MType.monaghese)
+            if (MType == Model.MType.estelam || MType == Model.MType.monaghese)
                 if (MonaghesatAdapter != null && MonaghesatAdapter.items.Count < 15)
                     return;
-            if (MType == Melralor.ir.Model.MType.mozayede)
+            if (MType == Model.MType.mozayede)
                 if (MozayedeAdapter != null && MozayedeAdapter.items.Count < 15)
                     return;
             // A grown TotalItemCount means the last requested page has arrived, so another one may
