@@ -41,9 +41,9 @@ namespace Melralor.ir
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
             int id = item.ItemId;
-            // 16908332 is the platform id of the home/up button, so this handles the up arrow the
-            // same way as the custom back button.
-            if (id == 16908332)
+            // Android.Resource.Id.Home is the platform id of the home/up button, so this handles the up
+            // arrow the same way as the custom back button.
+            if (id == Android.Resource.Id.Home)
             {
                 Finish();
                 OverridePendingTransition(Resource.Animation.slideleft, Resource.Animation.slideright);

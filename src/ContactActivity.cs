@@ -83,9 +83,9 @@ namespace Melralor.ir
                 Toast.MakeText(this, "فیلدهای مورد نیاز را تکمیل فرمایید", ToastLength.Long).Show();
                 return;
             }
-            UserModel UModel = new UserModel();
+            UserModel userModel = new UserModel();
             // user may be null; an empty user name is then sent with the message.
-            User user = UModel.Get();
+            User user = userModel.Get();
 
 
             var progressDialog = new ProgressDialog(this);
@@ -103,7 +103,7 @@ namespace Melralor.ir
             {
                 try
                 {
-                    resMessage = UModel.Email(RName, RTell, RMessage, (user == null) ? "" : user.UserName);
+                    resMessage = userModel.Email(RName, RTell, RMessage, (user == null) ? "" : user.UserName);
                     RunOnUiThread(() =>
                     {
                         progressDialog.Dismiss();
@@ -128,7 +128,7 @@ namespace Melralor.ir
 
 
 
-            callIntent.SetData(Android.Net.Uri.Parse(System.String.Format("tel:{0}", "09120000000")));
+            callIntent.SetData(Android.Net.Uri.Parse(String.Format("tel:{0}", "09120000000")));
             StartActivity(callIntent);
         }
 
@@ -148,7 +148,7 @@ namespace Melralor.ir
         public override bool OnOptionsItemSelected(IMenuItem item)
         {
             int id = item.ItemId;
-            if (id == 16908332)
+            if (id == Android.Resource.Id.Home)
             {
                 Finish();
                 OverridePendingTransition(Resource.Animation.slideleft, Resource.Animation.slideright);

@@ -110,13 +110,13 @@ namespace Melralor.ir
             // Taps are ignored until a load has returned at least one titled item, and also while
             // the placeholder message list is shown.
             if (!Searching) return;
-            var item = Adapter.items[e.Position].id;
+            var id = Adapter.items[e.Position].id;
             var MonaghesatDetailIntent = new Intent(this, typeof(MonagheseDetailActivity));
             MonaghesatDetailIntent.PutExtra("type", (int)MType.estelam);
             MonaghesatDetailIntent.PutExtra("fav", Adapter.items[e.Position].fav);
-            MonaghesatDetailIntent.PutExtra("id", item);
+            MonaghesatDetailIntent.PutExtra("id", id);
             // Throws FormatException if the item id is not an integer string.
-            var val = Int32.Parse(item);
+            var val = Int32.Parse(id);
             SeenModel.AddSeen(val,MType.estelam);
             Adapter.NotifyDataSetChanged();
             StartActivity(MonaghesatDetailIntent);
@@ -184,7 +184,7 @@ namespace Melralor.ir
                     });
 
                 }
-                catch (System.Exception)
+                catch (Exception)
                 {
                     // The failed page leaves AddedPage, so the next scroll asks for it again.
                     RunOnUiThread(() =>

@@ -49,7 +49,7 @@ namespace Melralor.ir
                 var type = (MType)int.Parse(Intent.GetStringExtra("type"));
                 // Any type other than monaghese or mozayede gets the estelam title.
                 aTitle.Text = (type == MType.monaghese ? "مناقصات مورد علاقه" : (type == MType.mozayede ? "مزایدات مورد علاقه" : "استعلام های مورد علاقه"));
-                FavModel n = new FavModel();
+                FavModel favModel = new FavModel();
 
 
                 progressDialog = new ProgressDialog(this);
@@ -61,7 +61,7 @@ namespace Melralor.ir
                 {
                     try
                     {
-                        lifav = n.GetAll(type);
+                        lifav = favModel.GetAll(type);
                         RunOnUiThread(() =>
                         {
                             progressDialog.Dismiss();

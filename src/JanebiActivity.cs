@@ -106,13 +106,13 @@ namespace Melralor.ir
             switch (this.Type)
             {
                 case MType.monaghese:
-                    StartActivity(typeof(Melralor.ir.SearchMonaghesatActivity));
+                    StartActivity(typeof(SearchMonaghesatActivity));
                 break;
                 case MType.mozayede:
-                    StartActivity(typeof(Melralor.ir.SearchMozayedeActivity));
+                    StartActivity(typeof(SearchMozayedeActivity));
                 break;
                 case MType.estelam:
-                    StartActivity(typeof(Melralor.ir.SearchEstelamActivity));
+                    StartActivity(typeof(SearchEstelamActivity));
                 break;
             }
             // Runs even when no case matched, so an unmatched type still animates.

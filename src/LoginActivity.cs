@@ -34,7 +34,7 @@ namespace Melralor.ir
             ActionBar.SetDisplayHomeAsUpEnabled(true);
 
 
-            // Set our view from the "main" layout resource
+            // Set our view from the "login" layout resource
             SetContentView(Resource.Layout.login);
 
             ActionBar.SetDisplayShowCustomEnabled(true);
@@ -44,7 +44,7 @@ namespace Melralor.ir
             ActionBar.CustomView.FindViewById<ImageView>(Resource.Id.backbtn).Click += RegisterActivity_Click;
             ActionBar.CustomView.FindViewById<TextView>(Resource.Id.lbl_back).Click += RegisterActivity_Click;
             TextView lblTitle = ActionBar.CustomView.FindViewById<TextView>(Resource.Id.lbl_title);
-            lblTitle.Text = ("ورود به سامانه");
+            lblTitle.Text = "ورود به سامانه";
             lblTitle.SetTypeface(Font, TypefaceStyle.Normal);
 
             UserName = FindViewById<EditText>(Resource.Id.UserName);
@@ -118,10 +118,10 @@ namespace Melralor.ir
             progressDialog.Indeterminate = true;
             progressDialog.SetMessage("منتظر بمانید...");
             progressDialog.Show();
-            string U = UserName.Text;
-            string P = Pass.Text;
-            Boolean Rem = RememberMe.Checked;
-            int Res = 0;
+            string user = UserName.Text;
+            string password = Pass.Text;
+            Boolean remember = RememberMe.Checked;
+            int result = 0;
             string Message = "";
             string Token; string username = "";
             Boolean addtodb = false;
@@ -129,18 +129,18 @@ namespace Melralor.ir
             {
                 try
                 {
-                    Res = ShareController.Login(U, P, out Message, out Token, out username);
+                    result = ShareController.Login(user, password, out Message, out Token, out username);
                     // A result of 1 or more counts as success. Only then are the credentials
                     // stored locally, along with the remember-me flag.
-                    if (Res >= 1)
+                    if (result >= 1)
                     {
-                        UserModel um = new UserModel();
-                        addtodb = um.Add(U, P, Rem);
+                        UserModel userModel = new UserModel();
+                        addtodb = userModel.Add(user, password, remember);
                     }
                     RunOnUiThread(() =>
                     {
                         progressDialog.Dismiss();
-                        if (Res < 1) { Toast.MakeText(this, Message, ToastLength.Short).Show(); }
+                        if (result < 1) { Toast.MakeText(this, Message, ToastLength.Short).Show(); }
                         else if (addtodb) { Toast.MakeText(this, "شما با موفقیت وارد شدید", ToastLength.Short).Show(); var intent = new Intent(this, typeof(MainActivity));
                             intent.PutExtra("username", username);
                             SetResult(Result.Ok, intent); Finish(); }

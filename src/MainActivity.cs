@@ -33,7 +33,7 @@ namespace Melralor.ir
         Button btnRegister;
         Button btnOnlinePay;
         Typeface textfont;
-        UserModel O = new UserModel();
+        UserModel userModel = new UserModel();
         /// <summary>
         /// Captured at field init, which runs on the UI thread while the activity is built.
         /// </summary>
@@ -42,13 +42,13 @@ namespace Melralor.ir
         protected override void OnCreate(Bundle bundle)
         {
             // Font loads before layout so GetMain and GetTemp can apply it.
-            textfont = Android.Graphics.Typeface.CreateFromAsset(Assets, "fonts/BYekan.ttf");
+            textfont = Typeface.CreateFromAsset(Assets, "fonts/BYekan.ttf");
             base.OnCreate(bundle);
             // Must precede SetContentView below.
             RequestWindowFeature(WindowFeatures.NoTitle);
             // A stored user chooses the signed-in layout; with no user the guest layout is always
             // shown.
-            var user = O.Get();
+            var user = userModel.Get();
             if (user == null)
             {
                 SetContentView(Resource.Layout.Main);
@@ -110,7 +110,7 @@ namespace Melralor.ir
             // Token cleared on every create; the background login below refills it on success.
             ShareController.Token = "";
             // Line1Number is read only below API 20.
-            if (int.Parse(Android.OS.Build.VERSION.Sdk) < 20)
+            if (int.Parse(Build.VERSION.Sdk) < 20)
                 ShareController.CheckNumber((GetSystemService(Context.TelephonyService) as TelephonyManager).Line1Number);
             GetCountAllDoc();
 
@@ -222,7 +222,7 @@ namespace Melralor.ir
         /// </summary>
         private void GetCountAllDoc()
         {
-            int count = 0, Res = 0;
+            int count = 0, loginResult = 0;
             string Token = "", username = "", Message = "";
             new System.Threading.Thread(() =>
             {
@@ -255,19 +255,19 @@ namespace Melralor.ir
                     }
                     // Re-reads the stored user on this thread rather than sharing the one from
                     // OnCreate.
-                    UserModel dt = new UserModel();
-                    User user = dt.Get();
+                    UserModel model = new UserModel();
+                    User user = model.Get();
                     if (user != null)
                     {
                         // Auto-login on a Splash-started launch only with RememberMe; after an
                         // in-app login it always runs.
                         if (user.RememberMe || SplashActivity.FromMain == false)
-                            Res = ShareController.Login(user.UserName, user.Pass, out Message, out Token, out username);
+                            loginResult = ShareController.Login(user.UserName, user.Pass, out Message, out Token, out username);
                     }
                     RunOnUiThread(() =>
                     {
-                        // Res of 1 or more counts as success; 0 or less clears the token.
-                        if (Res >= 1)
+                        // loginResult of 1 or more counts as success; 0 or less clears the token.
+                        if (loginResult >= 1)
                         {
                             ShareController.Token = Token;
                             User.Text = username;
@@ -291,17 +291,17 @@ namespace Melralor.ir
         }
         void Btnestelam_Click(object sender, EventArgs e)
         {
-            StartActivity(JanebiActivity.CreateIntent(this, Melralor.ir.Model.MType.estelam));
+            StartActivity(JanebiActivity.CreateIntent(this, MType.estelam));
         }
 
         void Btnmozayedat_Click(object sender, EventArgs e)
         {
-            StartActivity(JanebiActivity.CreateIntent(this, Model.MType.mozayede));
+            StartActivity(JanebiActivity.CreateIntent(this, MType.mozayede));
         }
 
         void Btnmonaghesat_Click(object sender, EventArgs e)
         {
-            StartActivity(JanebiActivity.CreateIntent(this, Model.MType.monaghese));
+            StartActivity(JanebiActivity.CreateIntent(this, MType.monaghese));
         }
 
 

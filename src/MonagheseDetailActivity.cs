@@ -36,14 +36,14 @@ namespace Melralor.ir
         /// detail loads and after each favourite toggle.
         /// </summary>
         bool IsFav = false;
-        FavModel obj;
+        FavModel favModel;
 
         Fav favobj;
         /// <summary>
         /// Null until the background load in GetDetailInfo finishes; favourite add and delete both
         /// read it.
         /// </summary>
-        MonagheseDetailModel mdl;
+        MonagheseDetailModel detailModel;
 
         TextView id;
         TextView code;
@@ -93,20 +93,20 @@ namespace Melralor.ir
             tv_first.SetTypeface(font, TypefaceStyle.Normal);
             btnFav.SetTypeface(font, TypefaceStyle.Normal);
 
-            TextView dt1 = FindViewById<TextView>(Resource.Id.textView1);
-            TextView dt2 = FindViewById<TextView>(Resource.Id.textView2);
-            TextView dt3 = FindViewById<TextView>(Resource.Id.textView3);
-            TextView dt4 = FindViewById<TextView>(Resource.Id.textView4);
-            TextView dt5 = FindViewById<TextView>(Resource.Id.textView5);
-            TextView dt6 = FindViewById<TextView>(Resource.Id.textView6);
-            TextView dt7 = FindViewById<TextView>(Resource.Id.textView7);
-            TextView dt8 = FindViewById<TextView>(Resource.Id.textView8);
+            TextView lbl1 = FindViewById<TextView>(Resource.Id.textView1);
+            TextView lbl2 = FindViewById<TextView>(Resource.Id.textView2);
+            TextView lbl3 = FindViewById<TextView>(Resource.Id.textView3);
+            TextView lbl4 = FindViewById<TextView>(Resource.Id.textView4);
+            TextView lbl5 = FindViewById<TextView>(Resource.Id.textView5);
+            TextView lbl6 = FindViewById<TextView>(Resource.Id.textView6);
+            TextView lbl7 = FindViewById<TextView>(Resource.Id.textView7);
+            TextView lbl8 = FindViewById<TextView>(Resource.Id.textView8);
             lbl9 = FindViewById<TextView>(Resource.Id.textView9);
-            TextView dt10 = FindViewById<TextView>(Resource.Id.textView10);
-            TextView dt11 = FindViewById<TextView>(Resource.Id.textView11);
-            TextView dt12 = FindViewById<TextView>(Resource.Id.textView12);
-            TextView dt13 = FindViewById<TextView>(Resource.Id.textView13);
-            TextView dt14 = FindViewById<TextView>(Resource.Id.textView14);
+            TextView lbl10 = FindViewById<TextView>(Resource.Id.textView10);
+            TextView lbl11 = FindViewById<TextView>(Resource.Id.textView11);
+            TextView lbl12 = FindViewById<TextView>(Resource.Id.textView12);
+            TextView lbl13 = FindViewById<TextView>(Resource.Id.textView13);
+            TextView lbl14 = FindViewById<TextView>(Resource.Id.textView14);
             TextView lbltype = FindViewById<TextView>(Resource.Id.instutiton);
 
             id = FindViewById<TextView>(Resource.Id.textView_value1);
@@ -132,20 +132,20 @@ namespace Melralor.ir
             btnzip.Visibility = ViewStates.Invisible;
             btnpic.Visibility = ViewStates.Invisible;
 
-            dt1.SetTypeface(font, TypefaceStyle.Normal);
-            dt2.SetTypeface(font, TypefaceStyle.Normal);
-            dt3.SetTypeface(font, TypefaceStyle.Normal);
-            dt4.SetTypeface(font, TypefaceStyle.Normal);
-            dt5.SetTypeface(font, TypefaceStyle.Normal);
-            dt6.SetTypeface(font, TypefaceStyle.Normal);
-            dt7.SetTypeface(font, TypefaceStyle.Normal);
-            dt8.SetTypeface(font, TypefaceStyle.Normal);
+            lbl1.SetTypeface(font, TypefaceStyle.Normal);
+            lbl2.SetTypeface(font, TypefaceStyle.Normal);
+            lbl3.SetTypeface(font, TypefaceStyle.Normal);
+            lbl4.SetTypeface(font, TypefaceStyle.Normal);
+            lbl5.SetTypeface(font, TypefaceStyle.Normal);
+            lbl6.SetTypeface(font, TypefaceStyle.Normal);
+            lbl7.SetTypeface(font, TypefaceStyle.Normal);
+            lbl8.SetTypeface(font, TypefaceStyle.Normal);
             lbl9.SetTypeface(font, TypefaceStyle.Normal);
-            dt10.SetTypeface(font, TypefaceStyle.Normal);
-            dt11.SetTypeface(font, TypefaceStyle.Normal);
-            dt12.SetTypeface(font, TypefaceStyle.Normal);
-            dt13.SetTypeface(font, TypefaceStyle.Normal);
-            dt14.SetTypeface(font, TypefaceStyle.Normal);
+            lbl10.SetTypeface(font, TypefaceStyle.Normal);
+            lbl11.SetTypeface(font, TypefaceStyle.Normal);
+            lbl12.SetTypeface(font, TypefaceStyle.Normal);
+            lbl13.SetTypeface(font, TypefaceStyle.Normal);
+            lbl14.SetTypeface(font, TypefaceStyle.Normal);
             lbltype.SetTypeface(font, TypefaceStyle.Normal);
             id.SetTypeface(font, TypefaceStyle.Normal);
             code.SetTypeface(font, TypefaceStyle.Normal);
@@ -166,7 +166,7 @@ namespace Melralor.ir
             btnzip.SetTypeface(font, TypefaceStyle.Normal);
 
 
-            obj = new FavModel();
+            favModel = new FavModel();
 
             string sid = Intent.GetStringExtra("id");
             int CurrentType = Intent.GetIntExtra("type", 0);
@@ -183,17 +183,17 @@ namespace Melralor.ir
             // Reads the same "type" extra as CurrentType; a missing extra gives 0 and, with the
             // cast, picks the organiser label for that enum value.
             MType type = (MType)Intent.GetIntExtra("type", 0);
-            string temp = "";
+            string labelText = "";
             switch (type)
             {
                 case MType.mozayede:
-                    temp = "مزایده گذار :"; break;
+                    labelText = "مزایده گذار :"; break;
                 case MType.monaghese:
-                    temp = "مناقصه گذار :"; break;
+                    labelText = "مناقصه گذار :"; break;
                 default:
-                    temp = "استعلام گذار :"; break;
+                    labelText = "استعلام گذار :"; break;
             }
-            lbltype.Text = temp;
+            lbltype.Text = labelText;
         }
 
         /// <summary>
@@ -213,13 +213,13 @@ namespace Melralor.ir
                 progressDialog.Indeterminate = true;
                 progressDialog.SetMessage("در حال ثبت ...");
                 progressDialog.Show();
-                // If the detail has not loaded yet, mdl is still null at this point and is passed
-                // to Add as it is.
+                // If the detail has not loaded yet, detailModel is still null at this point and is
+                // passed to Add as it is.
                 if (!IsFav)
                 {
                     // The continuation runs on uiScheduler, so it can change the icon and show a
                     // toast without RunOnUiThread.
-                    obj.Add(mdl, CurrentType).ContinueWith(t =>
+                    favModel.Add(detailModel, CurrentType).ContinueWith(t =>
                     {
                         // Reading Result rethrows if Add faulted, so a failed task never reaches
                         // the dismiss call below.
@@ -243,7 +243,7 @@ namespace Melralor.ir
                 {
                     // Before the detail has loaded, the notice is removed by the id it was opened
                     // with.
-                    obj.Delete(mdl?.irantender_id ?? int.Parse(Intent.GetStringExtra("id")), CurrentType).ContinueWith(t =>
+                    favModel.Delete(detailModel?.irantender_id ?? int.Parse(Intent.GetStringExtra("id")), CurrentType).ContinueWith(t =>
                     {
                         if (t.Result > 0)
                         {
@@ -290,50 +290,50 @@ namespace Melralor.ir
             {
                 try
                 {
-                    MonagheseDetailModel dt = null;
-                    if (type == 0 || type == 2)
+                    MonagheseDetailModel detail = null;
+                    if (type == (int)MType.monaghese || type == (int)MType.estelam)
                     {
                         // int.Parse throws on a null or non-numeric id; the catch below shows
                         // the failure and the screen stays empty.
-                        dt = MonaghesatController.Get(int.Parse(ide));
+                        detail = MonaghesatController.Get(int.Parse(ide));
                     }
                     else
                     {
-                        dt = MozayedeController.Get(int.Parse(ide));
+                        detail = MozayedeController.Get(int.Parse(ide));
                     }
 
-                    favobj = obj.Get(dt.irantender_id, (MType)type);
+                    favobj = favModel.Get(detail.irantender_id, (MType)type);
                     // The picture is downloaded here, off the UI thread.
-                    var bitmap = dt.file_pic_url != "" ? ShareController.GetImageBitmapFromUrl(dt.file_pic_url) : null;
+                    var bitmap = detail.file_pic_url != "" ? ShareController.GetImageBitmapFromUrl(detail.file_pic_url) : null;
 
 
                     RunOnUiThread(() =>
                     {
-                        // mdl is assigned on the UI thread so the favourite handlers, which also
-                        // run there, see a fully loaded model.
-                        mdl = dt;
+                        // detailModel is assigned on the UI thread so the favourite handlers, which
+                        // also run there, see a fully loaded model.
+                        detailModel = detail;
 
                         progressDialog.Dismiss();
-                        id.Text = dt.irantender_id.ToString();
-                        code.Text = dt.code;
-                        descagahi.Text = dt.comment;
-                        monaghese.Text = dt.company;
-                        title.Text = dt.title;
-                        price.Text = dt.baravord;
-                        pricetazmin.Text = dt.tazmin;
-                        dateenteshar.Text = dt.date;
-                        asnad.Text = dt.date_asnad;
-                        osatan.Text = dt.province;
+                        id.Text = detail.irantender_id.ToString();
+                        code.Text = detail.code;
+                        descagahi.Text = detail.comment;
+                        monaghese.Text = detail.company;
+                        title.Text = detail.title;
+                        price.Text = detail.baravord;
+                        pricetazmin.Text = detail.tazmin;
+                        dateenteshar.Text = detail.date;
+                        asnad.Text = detail.date_asnad;
+                        osatan.Text = detail.province;
                         // province_id values above 31 are labelled as a country instead of a
                         // province; an empty or non-numeric value is labelled a province.
-                        lbl9.Text = int.TryParse(dt.province_id, out int provinceId) && provinceId > 31 ? "کشور :" : "استان :";
-                        resane.Text = dt.rasaneh;
-                        tell.Text = dt.tel;
-                        address.Text = dt.address;
-                        desc.Text = dt.disc;
+                        lbl9.Text = int.TryParse(detail.province_id, out int provinceId) && provinceId > 31 ? "کشور :" : "استان :";
+                        resane.Text = detail.rasaneh;
+                        tell.Text = detail.tel;
+                        address.Text = detail.address;
+                        desc.Text = detail.disc;
                         // With no stored user or no token, favourite state comes from the local
                         // record or the intent flag; otherwise the value set in OnCreate is kept.
-                        if (new Melralor.ir.Model.UserModel().Get() == null || string.IsNullOrEmpty(ShareController.Token))
+                        if (new UserModel().Get() == null || string.IsNullOrEmpty(ShareController.Token))
                         {
                             IsFav = (favobj != null || Intent.GetIntExtra("fav", 0) == 1);
                             if (IsFav)
@@ -352,9 +352,9 @@ namespace Melralor.ir
 
                         // Only an empty string counts as "no picture"; a null URL passes this
                         // check.
-                        if (dt.file_pic_url != "")
+                        if (detail.file_pic_url != "")
                         {
-                            picurl = dt.file_pic_url;
+                            picurl = detail.file_pic_url;
                             pic.SetImageBitmap(bitmap);
                             // The handler is attached only once per load, so repeated loads would
                             // add duplicate handlers.
@@ -365,35 +365,35 @@ namespace Melralor.ir
 
                         // Visibility and the click handler are both keyed on the same empty-string
                         // check, so a hidden button never has a URL behind it.
-                        zip.Visibility = dt.file_asnad_url == "" ?
+                        zip.Visibility = detail.file_asnad_url == "" ?
                             ViewStates.Invisible : ViewStates.Visible;
 
-                        if (dt.file_asnad_url != "")
+                        if (detail.file_asnad_url != "")
                         {
                             zip.Text = "دریافت اسناد";
-                            zipurl = dt.file_asnad_url;
+                            zipurl = detail.file_asnad_url;
                             zip.Click += Zip_Click;
                         }
 
 
-                        btnpic.Visibility = dt.pic_btn_link == "" ?
+                        btnpic.Visibility = detail.pic_btn_link == "" ?
                             ViewStates.Invisible : ViewStates.Visible;
-                        btnzip.Visibility = dt.asnad_btn_link == "" ?
+                        btnzip.Visibility = detail.asnad_btn_link == "" ?
                             ViewStates.Invisible : ViewStates.Visible;
 
 
                         // The server supplies both the caption and the link for each optional
                         // button.
-                        if (dt.pic_btn_link != "")
+                        if (detail.pic_btn_link != "")
                         {
-                            btnpic.Text = dt.pic_btn_text;
-                            piclink = dt.pic_btn_link;
+                            btnpic.Text = detail.pic_btn_text;
+                            piclink = detail.pic_btn_link;
                             btnpic.Click += Btnpic_Click;
                         }
-                        if (dt.asnad_btn_link != "")
+                        if (detail.asnad_btn_link != "")
                         {
-                            btnzip.Text = dt.asnad_btn_text;
-                            ziplink = dt.asnad_btn_link;
+                            btnzip.Text = detail.asnad_btn_text;
+                            ziplink = detail.asnad_btn_link;
                             btnzip.Click += Btnzip_Click;
                         }
 
@@ -440,14 +440,14 @@ namespace Melralor.ir
             // view.
             if (piclink.Contains("register"))
             {
-                it = new Intent(this, typeof(Melralor.ir.RegisterActivity));
+                it = new Intent(this, typeof(RegisterActivity));
                 this.StartActivity(it);
             }
             else
             {
                 // The parsed uri is not used; the raw link string is what gets passed on.
                 var uri = Android.Net.Uri.Parse(piclink);
-                it = new Intent(this, typeof(Melralor.ir.IFreamActivity));
+                it = new Intent(this, typeof(IFreamActivity));
                 it.PutExtra("Url", piclink);
                 this.StartActivity(it);
             }

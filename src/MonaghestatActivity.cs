@@ -106,7 +106,7 @@ namespace Melralor.ir
             KeyWord = Intent.GetStringExtra("KeyWord");
             Etebar = Intent.GetIntExtra("Etebar", 0);
 
-            Adapter = new MonaghesatAdapter(this, Model.MType.monaghese);
+            Adapter = new MonaghesatAdapter(this, MType.monaghese);
             GetData(1);
         }
 
@@ -118,9 +118,9 @@ namespace Melralor.ir
 
         private void Fav_Click(object sender, EventArgs e)
         {
-            Intent subcatlist = new Intent(this, typeof(FavListActivity));
-            subcatlist.PutExtra("type", ((int)MType.monaghese).ToString());
-            this.StartActivity(subcatlist);
+            Intent intent = new Intent(this, typeof(FavListActivity));
+            intent.PutExtra("type", ((int)MType.monaghese).ToString());
+            this.StartActivity(intent);
         }
 
         private void RegisterActivity_Click(object sender, EventArgs e)
@@ -139,7 +139,7 @@ namespace Melralor.ir
                     return;
                 string id = Adapter.items[e.Position].id;
                 Intent MonagheseDetailIntent = new Intent(this, typeof(MonagheseDetailActivity));
-                MonagheseDetailIntent.PutExtra("type", 0);
+                MonagheseDetailIntent.PutExtra("type", (int)MType.monaghese);
                 MonagheseDetailIntent.PutExtra("fav", Adapter.items[e.Position].fav);
                 MonagheseDetailIntent.PutExtra("id",id);
                 // Recorded as seen before the adapter refresh, so the row can show its seen state

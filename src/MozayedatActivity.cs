@@ -122,7 +122,7 @@ namespace Melralor.ir
 
                 var id = Adapter.items[e.Position].id;
                 var intent = new Intent(this, typeof(MonagheseDetailActivity));
-                intent.PutExtra("type", 1);
+                intent.PutExtra("type", (int)MType.mozayede);
                 intent.PutExtra("fav", Adapter.items[e.Position].fav);
                 intent.PutExtra("id", id);
                 // The id string must parse as an int, or int.Parse throws here before the detail
@@ -137,7 +137,7 @@ namespace Melralor.ir
         private void Fav_Click(object sender, EventArgs e)
         {
             var intent = new Intent(this, typeof(FavListActivity));
-            intent.PutExtra("type", Convert.ToString(1));
+            intent.PutExtra("type", Convert.ToString((int)MType.mozayede));
             this.StartActivity(intent);
         }
         private void RegisterActivity_Click(object sender, EventArgs e)

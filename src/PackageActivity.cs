@@ -21,7 +21,7 @@ namespace Melralor.ir
     {
         private List<MyPackage> _Data = new List<MyPackage>();
         private ListView li;
-        private string Setup1 = "";
+        private string userId = "";
 
         protected override void OnCreate(Bundle bundle)
         {
@@ -53,7 +53,7 @@ namespace Melralor.ir
 
             // The "Id" extra comes from RegisterActivity. It is the second element of the step 1
             // reply.
-            Setup1 = this.Intent.GetStringExtra("Id");
+            userId = this.Intent.GetStringExtra("Id");
             Data();
         }
 
@@ -79,18 +79,18 @@ namespace Melralor.ir
                 progressDialog.SetMessage("منتظر بمانید...");
                 progressDialog.Show();
 
-                new Thread(new System.Threading.ThreadStart(delegate
+                new Thread(new ThreadStart(delegate
                 {
                     try
                     {
 
-                        ir.melralor.www.TenderAppMobileServiceService Service = new ir.melralor.www.TenderAppMobileServiceService();
+                        ir.melralor.www.TenderAppMobileServiceService service = new ir.melralor.www.TenderAppMobileServiceService();
 
-                        // Setup1 is the user id returned by registration step 1. The reply is a
+                        // userId is the user id returned by registration step 1. The reply is a
                         // JSON string array in which "2" in the first slot means success, and the
                         // second slot then holds the payment URL.
-                        string ss = Service.UserRegisterStep2(Setup1, packageId);
-                        List<string> result = JsonConvert.DeserializeObject<List<string>>(ss);
+                        string reply = service.UserRegisterStep2(userId, packageId);
+                        List<string> result = JsonConvert.DeserializeObject<List<string>>(reply);
                         RunOnUiThread(() =>
                         {
                             progressDialog.Dismiss();
@@ -105,7 +105,7 @@ namespace Melralor.ir
                             }
                             else
                             {
-                                new Android.App.AlertDialog.Builder(this).SetTitle("پیام سیستم").SetMessage("عملیات با شکست مواجه شد").SetPositiveButton("بستن", handllerNotingButton).Show();
+                                new AlertDialog.Builder(this).SetTitle("پیام سیستم").SetMessage("عملیات با شکست مواجه شد").SetPositiveButton("بستن", handllerNotingButton).Show();
                             }
                         });
                     }
@@ -128,7 +128,7 @@ namespace Melralor.ir
             progressDialog.Show();
 
 
-            new Thread(new System.Threading.ThreadStart(delegate
+            new Thread(new ThreadStart(delegate
             {
                 try
                 {
@@ -138,8 +138,8 @@ namespace Melralor.ir
                     RunOnUiThread(() =>
                     {
                         progressDialog.Dismiss();
-                        PackageAdapter sdv = new PackageAdapter(this, _Data);
-                        li.Adapter = sdv;
+                        PackageAdapter adapter = new PackageAdapter(this, _Data);
+                        li.Adapter = adapter;
                     });
                 }
                 catch (Exception)

@@ -52,8 +52,8 @@ namespace Melralor.ir
             webview.Settings.JavaScriptEnabled = true;
 
             // This client handles SSL errors for the page, so it must be set before LoadUrl.
-            WebViewClientAuthentication wa = new WebViewClientAuthentication();
-            webview.SetWebViewClient(wa);
+            WebViewClientAuthentication client = new WebViewClientAuthentication();
+            webview.SetWebViewClient(client);
             webview.LoadUrl(url);
         }
 

@@ -131,21 +131,21 @@ namespace Melralor.ir
             // The field values are read here on the UI thread, before the worker thread starts.
             string name = TxtName.Text;
             string mobile = TxtTell.Text;
-            string comoany = TxtCompany.Text;
+            string company = TxtCompany.Text;
             // The button is hidden while the request is running, so a second tap cannot start
             // another registration. Every path brings it back.
             BtnRegister.Visibility = ViewStates.Invisible;
-            new Thread(new System.Threading.ThreadStart(delegate
+            new Thread(new ThreadStart(delegate
             {
                 try
                 {
-                    ir.melralor.www.TenderAppMobileServiceService Service = new ir.melralor.www.TenderAppMobileServiceService();
+                    ir.melralor.www.TenderAppMobileServiceService service = new ir.melralor.www.TenderAppMobileServiceService();
 
                     // The reply is a JSON string array. On success, "2" in the first slot comes
                     // with the new user id, which is passed on to package selection. Otherwise the
                     // second slot is a message from the server, shown as it stands.
-                    string ss = Service.UserRegisterStep1(comoany, name, mobile);
-                    List<string> result = JsonConvert.DeserializeObject<List<string>>(ss);
+                    string reply = service.UserRegisterStep1(company, name, mobile);
+                    List<string> result = JsonConvert.DeserializeObject<List<string>>(reply);
                     RunOnUiThread(() =>
                     {
                         progressDialog.Dismiss();
@@ -160,7 +160,7 @@ namespace Melralor.ir
                         {
                             // A failure reply must still have two entries, or indexing result[1]
                             // throws inside the UI callback.
-                            new Android.App.AlertDialog.Builder(this).SetTitle("پیام سیستم").SetMessage(result[1]).SetPositiveButton("بستن", handllerNotingButton).Show();
+                            new AlertDialog.Builder(this).SetTitle("پیام سیستم").SetMessage(result[1]).SetPositiveButton("بستن", handllerNotingButton).Show();
                         }
                     });
                 }

@@ -341,7 +341,7 @@ namespace Melralor.ir
             base.OnActivityResult(requestCode, resultCode, data);
 
             // Only a successful result from the region picker replaces SelectedCountry.
-            if ((int)resultCode == (int)Result.Ok && requestCode == 1000) {
+            if (resultCode == Result.Ok && requestCode == 1000) {
 
                 SelectedCountry = SelectCountry.GetIntent(data);
                 lblSelectedCountry.Text = "";

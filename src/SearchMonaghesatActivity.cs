@@ -334,7 +334,7 @@ namespace Melralor.ir
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            if ((int)resultCode == (int)Result.Ok && requestCode == 1000) {
+            if (resultCode == Result.Ok && requestCode == 1000) {
 
                 SelectedCountry = SelectCountry.GetIntent(data);
                 // An empty result leaves the label empty.

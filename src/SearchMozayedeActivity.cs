@@ -60,7 +60,7 @@ namespace Melralor.ir
             ActionBar.CustomView.FindViewById<ImageView>(Resource.Id.backbtn).Click += RegisterActivity_Click;
             ActionBar.CustomView.FindViewById<TextView>(Resource.Id.lbl_back).Click += RegisterActivity_Click;
             TextView lblTitle = ActionBar.CustomView.FindViewById<TextView>(Resource.Id.lbl_title);
-            lblTitle.Text = ("جستجوی پیشرفته مزایدات");
+            lblTitle.Text = "جستجوی پیشرفته مزایدات";
             lblTitle.SetTypeface(Font, TypefaceStyle.Normal);
 
             TextView lbl_KeyWord = FindViewById<TextView>(Resource.Id.lbl_Username);
@@ -135,7 +135,7 @@ namespace Melralor.ir
             OverridePendingTransition(Resource.Animation.EnterUp, Resource.Animation.ExitUp);
         }
 
-        protected void BtnSeletedCountry_Click(object sender, System.EventArgs e)
+        protected void BtnSeletedCountry_Click(object sender, EventArgs e)
         {
             // The request code 1000 has to match the check in OnActivityResult, or the chosen
             // provinces are never read back.
@@ -150,30 +150,30 @@ namespace Melralor.ir
         void BtnSearch_Click(object sender, EventArgs e)
         {
 
-            string Category = "";
-            string SubCategory = "";
+            string catIds = "";
+            string subCatIds = "";
 
             string Countries = "";
             foreach (var item in liCat.Where(c => c.sub == false))
             {
-                Category += item.id + ",";
+                catIds += item.id + ",";
             }
-            if (Category.Count() > 0)
+            if (catIds.Count() > 0)
             {
-                Category = Category.Remove(Category.Length - 1);
+                catIds = catIds.Remove(catIds.Length - 1);
             }
             foreach (var item in liCat.Where(c => c.sub == true))
             {
-                SubCategory += item.id + ",";
+                subCatIds += item.id + ",";
             }
 
-            if (SubCategory.Count() > 0)
+            if (subCatIds.Count() > 0)
             {
-                SubCategory = SubCategory.Remove(SubCategory.Length - 1);
+                subCatIds = subCatIds.Remove(subCatIds.Length - 1);
             }
-            foreach (CountryModel C in this.SelectedCountry)
+            foreach (CountryModel country in this.SelectedCountry)
             {
-                Countries += C.id + ",";
+                Countries += country.id + ",";
             }
 
             if (Countries.Count() > 0)
@@ -183,12 +183,12 @@ namespace Melralor.ir
 
             // When nothing was added to the list, this falls back to the spinner's current choice,
             // so a single pick still filters without pressing the add button.
-            if (liCat.Count == 0 && this.Category.SelectedItemPosition > 0) { Category = this.CurrentCatId.ToString(); }
-            if (liCat.Count == 0 && this.SubCategory.SelectedItemPosition > 0) { SubCategory = this.CurrentSubCatId.ToString(); }
+            if (liCat.Count == 0 && this.Category.SelectedItemPosition > 0) { catIds = this.CurrentCatId.ToString(); }
+            if (liCat.Count == 0 && this.SubCategory.SelectedItemPosition > 0) { subCatIds = this.CurrentSubCatId.ToString(); }
             var intent = new Intent(this, typeof(MozayedatActivity));
             intent.PutExtra("CurrentCountry", Countries);
-            intent.PutExtra("CurrentSubCatId", SubCategory);
-            intent.PutExtra("CurrentCatId", Category);
+            intent.PutExtra("CurrentSubCatId", subCatIds);
+            intent.PutExtra("CurrentCatId", catIds);
             intent.PutExtra("KeyWord", KeyWord.Text);
             // The spinner position is sent instead of an id. This works because the adapter above
             // uses ids 0, 1 and 2 in the same order as the positions.
@@ -286,7 +286,7 @@ namespace Melralor.ir
                     {
                         lblSelectedCountry.Text += item.name + " |";
                     }
-                    // Removes the last "|". For the names A and B the label reads "A | B ".
+                    // Removes the last "|". For the names A and B the label reads "A |B ".
                     lblSelectedCountry.Text = lblSelectedCountry.Text.Remove(lblSelectedCountry.Text.Length - 1);
                 }
 

@@ -21,13 +21,13 @@ namespace Melralor.ir
         /// This key carries the full province list into the dialog and also carries the selection
         /// back in the result.
         /// </summary>
-        const string __b = "bbbb";
+        const string __CountryList = "bbbb";
         const string __SelectedList = "SelectedList";
-        ListView L;
-        public static Intent CreateIntent(Context t, List<CountryModel> s, List<CountryModel> SelectedList)
+        ListView listView;
+        public static Intent CreateIntent(Context context, List<CountryModel> countries, List<CountryModel> SelectedList)
         {
-            var intent = new Intent(t, typeof(SelectCountry));
-            intent.PutExtra(__b, Box.Save(s));
+            var intent = new Intent(context, typeof(SelectCountry));
+            intent.PutExtra(__CountryList, Box.Save(countries));
             intent.PutExtra(__SelectedList, Box.Save(SelectedList));
             return intent;
         }
@@ -35,21 +35,21 @@ namespace Melralor.ir
         /// Reads a result intent built by B_Click. The stored value must be a
         /// Dictionary&lt;CountryModel,bool&gt; under the same key.
         /// </summary>
-        public static List<CountryModel> GetIntent(Intent t)
+        public static List<CountryModel> GetIntent(Intent intent)
         {
             // Box stores objects and hands out int handles, so only the handle travels in the
             // intent.
-            return Box.Load<Dictionary<CountryModel, bool>>(t.GetIntExtra(__b, 0)).Select(c => c.Key).ToList();
+            return Box.Load<Dictionary<CountryModel, bool>>(intent.GetIntExtra(__CountryList, 0)).Select(c => c.Key).ToList();
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.SelectCountry);
-            L = FindViewById<ListView>(Resource.Id.companylist);
-            Button B = FindViewById<Button>(Resource.Id.btnselect);
+            listView = FindViewById<ListView>(Resource.Id.companylist);
+            Button btnSelect = FindViewById<Button>(Resource.Id.btnselect);
 
-            List<CountryModel> liCountrys = Box.Load<List<CountryModel>>(Intent.GetIntExtra(__b, 0));
+            List<CountryModel> liCountrys = Box.Load<List<CountryModel>>(Intent.GetIntExtra(__CountryList, 0));
             List<CountryModel> SelectedCountry = Box.Load<List<CountryModel>>(Intent.GetIntExtra(__SelectedList, 0));
 
             Dictionary<CountryModel, bool> Countrys = new Dictionary<CountryModel, bool>();
@@ -68,18 +68,18 @@ namespace Melralor.ir
             this.Adapter = new CountryAdapter(this); ;
             Adapter.items = Countrys;
             Adapter.Selecteditems = Selectedcountrys;
-            L.Adapter = Adapter;
+            listView.Adapter = Adapter;
             Adapter.ChangeCountry += new CountryAdapter.Change(Adapter_ChangeCountry);
-            B.Click += new EventHandler(B_Click);
+            btnSelect.Click += new EventHandler(B_Click);
 
             Typeface Font = Typeface.CreateFromAsset(this.Assets, "fonts/BYekan.ttf");
-            B.SetTypeface(Font, TypefaceStyle.Normal);
+            btnSelect.SetTypeface(Font, TypefaceStyle.Normal);
         }
 
         void B_Click(object sender, EventArgs e)
         {
             Intent intent = new Intent();
-            intent.PutExtra(__b, Box.Save(this.Adapter.Selecteditems)); //ذخیره آیتم که کاربر کلیک کرده است
+            intent.PutExtra(__CountryList, Box.Save(this.Adapter.Selecteditems)); //ذخیره آیتم که کاربر کلیک کرده است
             SetResult(Result.Ok, intent);
             Finish();
         }
@@ -88,40 +88,40 @@ namespace Melralor.ir
         /// Keeps the selection consistent. Id 0 acts as an "all" entry: choosing it clears the
         /// other picks, and choosing any other entry removes id 0.
         /// </summary>
-        void Adapter_ChangeCountry(KeyValuePair<CountryModel, bool> I)
+        void Adapter_ChangeCountry(KeyValuePair<CountryModel, bool> item)
         {
 
             // Id 0 never matches this test, so toggling "all" always takes this first branch.
             // Entries are matched by id, but removal and update below use the model itself as the
             // key.
-            if (Adapter.Selecteditems.Where(c => c.Key.id == I.Key.id && c.Key.id != 0).FirstOrDefault().Key == null)
+            if (Adapter.Selecteditems.Where(c => c.Key.id == item.Key.id && c.Key.id != 0).FirstOrDefault().Key == null)
             {
-                if (I.Key.id == 0)
+                if (item.Key.id == 0)
                 {
                     Adapter.Selecteditems.Clear();
                 }
-                if (I.Value)
+                if (item.Value)
                 {
-                    var A = Adapter.Selecteditems.Where(c => c.Key.id == 0).FirstOrDefault();
-                    if (A.Key != null)
+                    var allEntry = Adapter.Selecteditems.Where(c => c.Key.id == 0).FirstOrDefault();
+                    if (allEntry.Key != null)
                     {
-                        Adapter.Selecteditems.Remove(A.Key);
+                        Adapter.Selecteditems.Remove(allEntry.Key);
 
                     }
-                    Adapter.Selecteditems.Add(I.Key, I.Value); ;
+                    Adapter.Selecteditems.Add(item.Key, item.Value); ;
                 }
 
             }
             else
             {
-                if (I.Value)
+                if (item.Value)
                 {
-                    Adapter.Selecteditems[I.Key] = I.Value;
+                    Adapter.Selecteditems[item.Key] = item.Value;
 
                 }
                 else
                 {
-                    Adapter.Selecteditems.Remove(I.Key);
+                    Adapter.Selecteditems.Remove(item.Key);
 
                 }
             }

@@ -83,9 +83,9 @@ namespace Melralor.ir
                 Toast.MakeText(this, "فیلدهای مورد نیاز را تکمیل فرمایید", ToastLength.Long).Show();
                 return;
             }
-            UserModel um = new UserModel();
+            UserModel userModel = new UserModel();
             // The stored user may be null. In that case an empty user name is sent below.
-            Melralor.ir.Model.User u = um.Get();
+            User user = userModel.Get();
             ProgressDialog progress = new ProgressDialog(this);
             progress.Indeterminate = true;
             progress.SetMessage("منتظر بمانید...");
@@ -103,7 +103,7 @@ namespace Melralor.ir
                 {
                     // This is a blocking service call, so it runs on a background thread. The
                     // toast shows whatever message string the service returns.
-                    message = um.Temdid(RName, RTell, RMessage, u == null ? "" : u.UserName, ShareController.Token);
+                    message = userModel.Temdid(RName, RTell, RMessage, user == null ? "" : user.UserName, ShareController.Token);
 
                     // The dialog and the toast are views, so they must be changed on the UI
                     // thread.
